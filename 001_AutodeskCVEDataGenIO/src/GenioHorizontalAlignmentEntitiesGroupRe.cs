@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using Ignytion.Math;
 
 namespace Autodesk.CVE.Data.GenIO
 {

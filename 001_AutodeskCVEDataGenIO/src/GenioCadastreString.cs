@@ -1,0 +1,174 @@
+using Ignytion.Math.Core;
+using Ignytion.Math.Geometry2D;
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.CVE.Data.GenIO
+{
+    /// <summary>
+    /// Cadastre string element: each record holds a point, a symbol reference bearing and the raw
+    /// texts of the survey point, feature code and cadastral point.
+    /// </summary>
+    public class GenioCadastreString : GenioElement
+    {
+        private readonly List<Record> _records = new();
+        private Vec2D _terminator;
+        public override GenioElementType ElementType => GenioElementType.CadastreString;
+        public override bool IsSupported => true;
+        public override int RecordCount => _records.Count;
+        public override Boundary Boundary2D
+        {
+            get
+            {
+                if (_records.Count == 0) { return null; }
+
+                Boundary boundary = new();
+                foreach (Record rec in _records)
+                {
+                    boundary.Apply(rec.Vector.AbsXAbsYRegularZ);
+                }
+                return boundary;
+            }
+        }
+
+        public Record this[int index] => (index < _records.Count && index >= 0) ? _records[index] : throw new GenioException(Localizer.GetString("ExceptionRecordIndexOutOfBounds"), GenioErrorReason.GenioElement, this);
+
+        public GenioCadastreString() { }
+        public GenioCadastreString(OptionString option) : base(option) { }
+
+        public override void Clear(bool clearListItems)
+        {
+            _records.Clear();
+            base.Clear(clearListItems);
+        }
+        public override bool Read(string fileName)
+        {
+            Clear(false);
+            CreateElementReader(fileName);
+            _terminator = new(LocalStringOption.TerminatorX, LocalStringOption.TerminatorY);
+            LocalIsValidRead = ReadFields(ConvertFields);
+            CloseReader();
+            return LocalIsValidRead;
+        }
+        /// <summary>
+        /// Fields come seven per record; true means the terminator ended the string.
+        /// </summary>
+        internal bool ConvertFields(ref string[] fields)
+        {
+            int index = 0;
+            while (index < fields.Length)
+            {
+                Record rec = new();
+                rec.Vector.X = Conversion.GetGenioDouble(fields[index++].Trim());
+                rec.Vector.Y = Conversion.GetGenioDouble(fields[index++].Trim());
+                if (Conversion.IsTerminator(rec.Vector, _terminator)) return true;
+                rec.Vector.Z = Conversion.GetGenioDouble(fields[index++].Trim());
+                rec.SymRefBearing = Conversion.GetGenioDouble(fields[index++].Trim());
+                rec.SurveyPoint = fields[index++];
+                rec.FeatureCode = fields[index++];
+                rec.CadastralPoint = fields[index++];
+                if (LocalStringOption.IsUsingOrigin)
+                {
+                    rec.Vector.X += LocalStringOption.OriginX;
+                    rec.Vector.Y += LocalStringOption.OriginY;
+                }
+                _records.Add(rec);
+            }
+            return false;
+        }
+        public override Vec3D GetCoordinate(int index)
+        {
+            return _records[index].Vector;
+        }
+        public override Vec3D GetAbsCoordinate(int index)
+        {
+            Record rec = _records[index];
+            return new(Math.Abs(rec.Vector.X), Math.Abs(rec.Vector.Y), rec.Vector.Z);
+        }
+
+        public override Vec3D GetAbsCoordinate(int index, double defaultZ)
+        {
+            double z = _records[index].Vector.Z;
+            // Both -999 and -999.9 count as a null level.
+            if (z == -999d || z == -999.9) z = defaultZ;
+            Record rec = _records[index];
+            return new(Math.Abs(rec.Vector.X), Math.Abs(rec.Vector.Y), z);
+        }
+        public override double[] GetCoordinateArray()
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                coordinates[index] = _records[rec].Vector.X;
+                coordinates[index + 1] = _records[rec].Vector.Y;
+                coordinates[index + 2] = _records[rec].Vector.Z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override double[] GetCoordinateArray(double defaultZ)
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                double z = _records[rec].Vector.Z;
+                if (z == -999d || z == -999.9) z = defaultZ;
+                coordinates[index] = _records[rec].Vector.X;
+                coordinates[index + 1] = _records[rec].Vector.Y;
+                coordinates[index + 2] = z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override double[] GetAbsCoordinateArray()
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                coordinates[index] = Math.Abs(_records[rec].Vector.X);
+                coordinates[index + 1] = Math.Abs(_records[rec].Vector.Y);
+                coordinates[index + 2] = _records[rec].Vector.Z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override double[] GetAbsCoordinateArray(double defaultZ)
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                double z = _records[rec].Vector.Z;
+                if (z == -999d || z == -999.9) z = defaultZ;
+                coordinates[index] = Math.Abs(_records[rec].Vector.X);
+                coordinates[index + 1] = Math.Abs(_records[rec].Vector.Y);
+                coordinates[index + 2] = z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override bool CanBuild(GenioBuildTarget target)
+        {
+            // Points are built one by one, so a single record is enough.
+            if (_records.Count > 0)
+            {
+                CannotBuildReason = string.Empty;
+                return true;
+            }
+            CannotBuildReason = Localizer.GetString("CannotBuildFewerThanOnePoint");
+            return false;
+        }
+        public int AddRecord(Record record)
+        {
+            _records.Add(record);
+            return _records.Count;
+        }
+        public struct Record
+        {
+            public Vec3D Vector;
+            public double SymRefBearing;
+            public string SurveyPoint;
+            public string FeatureCode;
+            public string CadastralPoint;
+        }
+    }
+}

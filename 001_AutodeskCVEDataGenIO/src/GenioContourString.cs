@@ -1,0 +1,167 @@
+using Ignytion.Math.Core;
+using Ignytion.Math.Geometry2D;
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.CVE.Data.GenIO
+{
+    /// <summary>
+    /// Contour string element: 2D points whose level is the ContourLevel of the 080 statement.
+    /// </summary>
+    public class GenioContourString : GenioElement
+    {
+        private readonly List<Vec3D> _records = new();
+        private Vec2D _terminator;
+        public override GenioElementType ElementType => GenioElementType.ContourString;
+        public override bool IsSupported => true;
+        public override int RecordCount => _records.Count;
+        public override Boundary Boundary2D
+        {
+            get
+            {
+                if (_records.Count == 0) { return null; }
+
+                Boundary boundary = new();
+                foreach (Vec3D point in _records)
+                {
+                    boundary.Apply(point.AbsXAbsYRegularZ);
+                }
+                return boundary;
+            }
+        }
+
+        public Vec3D this[int index] => (index < _records.Count && index >= 0) ? _records[index] : throw new GenioException(Localizer.GetString("ExceptionRecordIndexOutOfBounds"), GenioErrorReason.GenioElement, this);
+
+        public GenioContourString() { }
+        public GenioContourString(OptionString option) : base(option) { }
+
+        public override void Clear(bool clearListItems)
+        {
+            _records.Clear();
+            base.Clear(clearListItems);
+        }
+        public override bool Read(string fileName)
+        {
+            Clear(false);
+            CreateElementReader(fileName);
+            _terminator = new(LocalStringOption.TerminatorX, LocalStringOption.TerminatorY);
+            LocalIsValidRead = ReadFields(ConvertFields);
+            CloseReader();
+            if (LocalIsValidRead) CreateDiscontinuities();
+            return LocalIsValidRead;
+        }
+        /// <summary>
+        /// Fields come two per record; true means the terminator ended the string.
+        /// </summary>
+        internal bool ConvertFields(ref string[] fields)
+        {
+            int index = 0;
+            while (index < fields.Length)
+            {
+                Vec3D point = new();
+                point.X = Conversion.GetGenioDouble(fields[index++].Trim());
+                point.Y = Conversion.GetGenioDouble(fields[index++].Trim());
+                if (Conversion.IsTerminator(point, _terminator)) return true;
+                // The file holds X and Y only.
+                point.Z = LocalStringOption.ContourLevel;
+                if (LocalStringOption.IsUsingOrigin)
+                {
+                    point.X += LocalStringOption.OriginX;
+                    point.Y += LocalStringOption.OriginY;
+                }
+                _records.Add(point);
+            }
+            return false;
+        }
+        private void CreateDiscontinuities()
+        {
+            if (_records.Count == 0) return;
+            LocalDiscontinuityCount = 0;
+            LocalDiscontinuities = new GenioDiscontinuity[_records.Count];
+            for (int index = 0; index < _records.Count; index++)
+            {
+                LocalDiscontinuities[index] = Conversion.GetGenioDiscontinuityType(_records[index].X, _records[index].Y);
+                if (LocalDiscontinuities[index] == GenioDiscontinuity.Start) LocalDiscontinuityCount++;
+            }
+        }
+        public override Vec3D GetCoordinate(int index)
+        {
+            return _records[index];
+        }
+        public override Vec3D GetAbsCoordinate(int index)
+        {
+            Vec3D point = _records[index];
+            return new(Math.Abs(point.X), Math.Abs(point.Y), point.Z);
+        }
+
+        public override Vec3D GetAbsCoordinate(int index, double defaultZ)
+        {
+            double z = _records[index].Z;
+            // Both -999 and -999.9 count as a null level.
+            if (z == -999d || z == -999.9) z = defaultZ;
+            Vec3D point = _records[index];
+            return new(Math.Abs(point.X), Math.Abs(point.Y), z);
+        }
+        public override double[] GetCoordinateArray()
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                coordinates[index] = _records[rec].X;
+                coordinates[index + 1] = _records[rec].Y;
+                coordinates[index + 2] = _records[rec].Z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override double[] GetCoordinateArray(double defaultZ)
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                double z = _records[rec].Z;
+                if (z == -999d || z == -999.9) z = defaultZ;
+                coordinates[index] = _records[rec].X;
+                coordinates[index + 1] = _records[rec].Y;
+                coordinates[index + 2] = z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override double[] GetAbsCoordinateArray()
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                coordinates[index] = Math.Abs(_records[rec].X);
+                coordinates[index + 1] = Math.Abs(_records[rec].Y);
+                coordinates[index + 2] = _records[rec].Z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override double[] GetAbsCoordinateArray(double defaultZ)
+        {
+            double[] coordinates = new double[_records.Count * 3];
+            for (int rec = 0, index = 0; rec < _records.Count; rec++)
+            {
+                double z = _records[rec].Z;
+                if (z == -999d || z == -999.9) z = defaultZ;
+                coordinates[index] = Math.Abs(_records[rec].X);
+                coordinates[index + 1] = Math.Abs(_records[rec].Y);
+                coordinates[index + 2] = z;
+                index += 3;
+            }
+            return coordinates;
+        }
+        public override bool CanBuild(GenioBuildTarget target)
+        {
+            return CanBuildDiscontinuityString(target, _records.Count, IsClosed);
+        }
+        public int AddRecord(Vec3D record)
+        {
+            _records.Add(record);
+            return _records.Count;
+        }
+    }
+}
