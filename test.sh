@@ -12,7 +12,9 @@ if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
-dotnet build tests/GenIO.Tests/GenIO.Tests.csproj -c Release -nologo -v q
+for project in 003_Autodesk/Autodesk.Civil.Mx.csproj tests/GenIO.Tests/GenIO.Tests.csproj; do
+    dotnet build "$project" -c Release -nologo -v q
+done
 runner=$(find "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net48*' | head -1)
 out=tests/GenIO.Tests/bin/Release/net48
 set +e
