@@ -1,4 +1,3 @@
-using Autodesk.Civil.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using System;
 

@@ -8,6 +8,7 @@ using Autodesk.AECC.Interop.Land;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Interop.Common;
 using Autodesk.CVE.Data.GenIO;
+using Ignytion.Math.Core;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace Autodesk.Civil.GenIO
@@ -597,7 +598,7 @@ namespace Autodesk.Civil.GenIO
                     if (!AddBreaklinesToSurface(breaklineIds, tinSurface))
                         return false;
                     break;
-                case SurfaceCreationType.PointFile:
+                case SurfaceCreationType.PointFiles:
                     // The point file is named after the drawing, the model and the element, so a
                     // second import asks before it overwrites.
                     var fileComboName = Path.GetFileNameWithoutExtension(Path.Combine(Gio.AeccDoc.Path, Gio.AeccDoc.Name));
@@ -1340,5 +1341,175 @@ namespace Autodesk.Civil.GenIO
         }
 
         #endregion CreateElementObjects
-    }
+    
+
+        /// <summary>Characters the CAD host does not take in a layer name.</summary>
+        private static readonly char[] invalidLayerNameChars =
+            { '<', '>', '/', '\\', '"', ':', ';', '?', '*', '|', ',', '=', '`' };
+
+        #region CreateElementObjects (polylines, text, breaklines)
+
+        /// <summary>
+        ///     One 3D polyline through all records of the string.
+        /// </summary>
+        private bool Create3DPolyline(GenioModel model, GenioElement element, ImportOptions options)
+        {
+            try
+            {
+                var layerName = GetOrCreateLayer(model, element, options);
+                var polyline =
+                    Gio.AcadDoc.ModelSpace.Add3DPoly(element.GetAbsCoordinateArray(Gio.OptionsImport.DefaultZ));
+                polyline.Layer = layerName;
+                // Closed strings leave out the repeated last record, so the polyline closes itself.
+                polyline.Closed = element.IsClosed;
+                var polyId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
+                    new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
+                if (polyId != ObjectId.Null)
+                    if (options.AddXRecordData && !AssignExtendedData(polyId, model, element, options))
+                        return false;
+            }
+            catch
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        ///     One 3D polyline per continuous segment; a segment of a single record draws nothing.
+        /// </summary>
+        private bool CreateDiscon3DPolyline(GenioModel model, GenioElement element, ImportOptions options)
+        {
+            try
+            {
+                var layerName = GetOrCreateLayer(model, element, options);
+                foreach (var segment in element.GetDisconSegmentPoints())
+                {
+                    if (segment.Count < 2) continue;
+                    var pointArray = new double[segment.Count * 3];
+                    for (var i = 0; i < segment.Count; i++)
+                    {
+                        var point = element.GetAbsCoordinate(segment[i], Gio.OptionsImport.DefaultZ);
+                        pointArray[i * 3] = point.X;
+                        pointArray[i * 3 + 1] = point.Y;
+                        pointArray[i * 3 + 2] = point.Z;
+                    }
+
+                    var polyline = Gio.AcadDoc.ModelSpace.Add3DPoly(pointArray);
+                    polyline.Layer = layerName;
+                    var polyId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
+                        new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
+                    if (polyId != ObjectId.Null)
+                        if (options.AddXRecordData && !AssignExtendedData(polyId, model, element, options))
+                            return false;
+                }
+            }
+            catch
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        ///     One text per record, at the record's point, with its height and bearing.
+        /// </summary>
+        private bool CreateTextString(GenioModel model, GenioTextString element, ImportOptions options)
+        {
+            try
+            {
+                var layerName = GetOrCreateLayer(model, element, options);
+                for (var i = 0; i < element.RecordCount; i++)
+                {
+                    var record = element[i];
+                    var text = Gio.AcadDoc.ModelSpace.AddText(record.TextString,
+                        element.GetAbsCoordinateAsArray(i, Gio.OptionsImport.DefaultZ), record.Height);
+                    text.Layer = layerName;
+                    // GENIO bearings run clockwise from north; text rotation runs anticlockwise
+                    // from east.
+                    text.Rotation = Math.PI / 2 -
+                                    Conversion.GetGenioAngleInRadians(record.CircleBearing, element.AngleOption.AngleType);
+                    var textId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
+                        new Handle(Convert.ToInt64(text.Handle, 16)), 0);
+                    if (textId != ObjectId.Null)
+                        if (options.AddXRecordData && !AssignExtendedData(textId, model, element, options))
+                            return false;
+                }
+            }
+            catch
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        ///     A two-point 3D polyline for one surface breakline edge; ObjectId.Null on failure.
+        /// </summary>
+        private ObjectId CreateEdgeBreakline(GenioModel model, GenioTriangulation element, ImportOptions options,
+            Vec3D pointA, Vec3D pointB, string layerName, string reference)
+        {
+            try
+            {
+                var polyline =
+                    Gio.AcadDoc.ModelSpace.Add3DPoly([pointA.X, pointA.Y, pointA.Z, pointB.X, pointB.Y, pointB.Z]);
+                polyline.Layer = layerName;
+                var edgeId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
+                    new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
+                if (options.AddXRecordData && !AssignExtendedData(edgeId, model, element, options, reference))
+                    return ObjectId.Null;
+                return edgeId;
+            }
+            catch
+            {
+                return ObjectId.Null;
+            }
+        }
+
+        #endregion CreateElementObjects (polylines, text, breaklines)
+
+        #region NameOrCreateMethods (layers)
+
+        /// <summary>The layer, created when the drawing lacks it; returns the name to use.</summary>
+        private string GetOrCreateLayer(string layerName)
+        {
+            layerName = ValidLayerName(layerName);
+            if (!layerNameCache.ContainsKey(layerName.ToLowerInvariant()))
+            {
+                Gio.AcadDoc.Layers.Add(layerName);
+                layerNameCache.Add(layerName.ToLowerInvariant(), true);
+            }
+
+            return layerName;
+        }
+
+        /// <summary>As GetOrCreateLayer(string); a layer it creates gets the colour (ACI).</summary>
+        private string GetOrCreateLayer(string layerName, int color)
+        {
+            layerName = ValidLayerName(layerName);
+            if (!layerNameCache.ContainsKey(layerName.ToLowerInvariant()))
+            {
+                Gio.AcadDoc.Layers.Add(layerName).Color = color;
+                layerNameCache.Add(layerName.ToLowerInvariant(), true);
+            }
+
+            return layerName;
+        }
+
+        /// <summary>Model and string names flow into layer names, so characters the host refuses become '_'.</summary>
+        private static string ValidLayerName(string layerName)
+        {
+            if (string.IsNullOrWhiteSpace(layerName)) return "0";
+            var chars = layerName.Trim().ToCharArray();
+            for (var i = 0; i < chars.Length; i++)
+                if (Array.IndexOf(invalidLayerNameChars, chars[i]) >= 0)
+                    chars[i] = '_';
+            return new string(chars);
+        }
+
+        #endregion NameOrCreateMethods (layers)
+}
 }

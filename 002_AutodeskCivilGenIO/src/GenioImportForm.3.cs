@@ -8,9 +8,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using Autodesk.CVE.Data.GenIO;
-using Autodesk.CVE.Math;
-using Autodesk.CVE.UOR.Root;
-using Autodesk.AECC.UOR.Root;
 
 
 namespace Autodesk.Civil.GenIO

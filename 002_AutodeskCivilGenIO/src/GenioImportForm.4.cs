@@ -42,7 +42,7 @@ namespace Autodesk.Civil.GenIO {
           }
           lvModels.EndUpdate();
           hideBadModels = false;
-          tsbHideBadModels.Image = Resources.Invalid_Show;
+          tsbHideBadModels.Image = Properties.Resources.Invalid_Show;
         } else {
           lvModels.BeginUpdate();
           for (int i = 0; i < reader.Data.ModelCount; i++) {
@@ -53,7 +53,7 @@ namespace Autodesk.Civil.GenIO {
           }
           lvModels.EndUpdate();
           hideBadModels = true;
-          tsbHideBadModels.Image = Resources.Invalid_Hide;
+          tsbHideBadModels.Image = Properties.Resources.Invalid_Hide;
         }
       } catch (GenioException ex) {
         new GenioExceptionForm(ex).ShowDialog();
@@ -78,7 +78,7 @@ namespace Autodesk.Civil.GenIO {
             lvElements.EndUpdate();
           }
           hideBadElements = false;
-          tsbHideBadElements.Image = Resources.Invalid_Show;
+          tsbHideBadElements.Image = Properties.Resources.Invalid_Show;
         } else {
           if (selectedModel is not null) {
             lvElements.BeginUpdate();
@@ -91,7 +91,7 @@ namespace Autodesk.Civil.GenIO {
             lvElements.EndUpdate();
           }
           hideBadElements = true;
-          tsbHideBadElements.Image = Resources.Invalid_Hide;
+          tsbHideBadElements.Image = Properties.Resources.Invalid_Hide;
         }
       } catch (GenioException ex) {
         new GenioExceptionForm(ex).ShowDialog();

@@ -12,8 +12,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 using System.Windows.Forms.VisualStyles;
 using System.Resources;
-using CveData = CVE.Data;
-using CveOps = CVE.Ops;
 
 namespace Autodesk.Civil.GenIO
 {

@@ -580,14 +580,14 @@ namespace Autodesk.Civil.GenIO
 		private void AddDebugFeatures()
 		{
 			System.Windows.Forms.ToolStripMenuItem menuItem = new ToolStripMenuItem();
-			menuItem.Image = Resources.Debug_Info;
+			menuItem.Image = Properties.Resources.Debug_Info;
 			menuItem.Name = "miDebugDumpElement";
 			menuItem.Size = new System.Drawing.Size(174, 22);
 			menuItem.Text = "Dump Debug Information";
 			menuItem.Click += new System.EventHandler(miDebugDumpElement_Click);
 			this.ctmElements.Items.Add(menuItem);
 			System.Windows.Forms.ToolStripMenuItem menuItem2 = new ToolStripMenuItem();
-			menuItem2.Image = Resources.Debug_Info;
+			menuItem2.Image = Properties.Resources.Debug_Info;
 			menuItem2.Name = "miDebugDumpModel";
 			menuItem2.Size = new System.Drawing.Size(174, 22);
 			menuItem2.Text = "Dump Debug Information";
