@@ -126,8 +126,8 @@ namespace Autodesk.CVE.Data.GenIO
     public enum GenioAlignmentEntityType
     {
         NoCode = 0,
-        None = NoCode,
         Ignore = NoCode,
+        None,
         Straight,
         FixedLine = Straight,
         Arc,
