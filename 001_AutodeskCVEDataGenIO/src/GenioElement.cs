@@ -149,26 +149,45 @@ namespace Autodesk.CVE.Data.GenIO
         }
         public virtual Vec3D GetAbsCoordinate(int index, double defaultZ)
         {
-            Vec3D v = GetAbsCoordinate(index);
+            return WithDefaultZ(GetAbsCoordinate(index), defaultZ);
+        }
+        /// <summary>
+        /// The array overloads give X, Y and Z of every record in turn, from GetCoordinate and
+        /// GetAbsCoordinate.
+        /// </summary>
+        public virtual double[] GetCoordinateArray()
+        {
+            return ToCoordinateArray(GetCoordinate);
+        }
+        public virtual double[] GetCoordinateArray(double defaultZ)
+        {
+            return ToCoordinateArray(index => WithDefaultZ(GetCoordinate(index), defaultZ));
+        }
+        public virtual double[] GetAbsCoordinateArray()
+        {
+            return ToCoordinateArray(GetAbsCoordinate);
+        }
+        public virtual double[] GetAbsCoordinateArray(double defaultZ)
+        {
+            return ToCoordinateArray(index => GetAbsCoordinate(index, defaultZ));
+        }
+        private static Vec3D WithDefaultZ(Vec3D v, double defaultZ)
+        {
             // Both -999 and -999.9 count as a null level.
             if (v.Z == -999d || v.Z == -999.9) v.Z = defaultZ;
             return v;
         }
-        public virtual double[] GetCoordinateArray()
+        private double[] ToCoordinateArray(Func<int, Vec3D> coordinate)
         {
-            return new double[0];
-        }
-        public virtual double[] GetCoordinateArray(double defaultZ)
-        {
-            return new double[0];
-        }
-        public virtual double[] GetAbsCoordinateArray()
-        {
-            return new double[0];
-        }
-        public virtual double[] GetAbsCoordinateArray(double defaultZ)
-        {
-            return new double[0];
+            double[] coordinates = new double[RecordCount * 3];
+            for (int rec = 0; rec < RecordCount; rec++)
+            {
+                Vec3D v = coordinate(rec);
+                coordinates[rec * 3] = v.X;
+                coordinates[rec * 3 + 1] = v.Y;
+                coordinates[rec * 3 + 2] = v.Z;
+            }
+            return coordinates;
         }
         public virtual double[] GetAbsCoordinateAsArray(int index, double defaultZ)
         {
@@ -192,6 +211,22 @@ namespace Autodesk.CVE.Data.GenIO
         public virtual string GetOutputChunk(bool includeFormatOrderAngle)
         {
             return string.Empty;
+        }
+
+        /// <summary>
+        /// Marks each record's discontinuity from the signs of its X and Y; with no records the
+        /// previous state is left as it was.
+        /// </summary>
+        protected void CreateDiscontinuities()
+        {
+            if (RecordCount == 0) return;
+            LocalDiscontinuityCount = 0;
+            LocalDiscontinuities = new GenioDiscontinuity[RecordCount];
+            for (int index = 0; index < RecordCount; index++)
+            {
+                LocalDiscontinuities[index] = Conversion.GetGenioDiscontinuityType(GetCoordinate(index));
+                if (LocalDiscontinuities[index] == GenioDiscontinuity.Start) LocalDiscontinuityCount++;
+            }
         }
 
         /// <summary>

@@ -251,7 +251,7 @@ public class GenioInterfaceString : GenioElement
     /// Creates the array of discontinuities based upon the values contained in the 
     /// records in this element.
     /// </summary>
-    private void CreateDiscontinuities()
+    private new void CreateDiscontinuities()
     {
         if (_records.Count != 0)
         {

@@ -99,20 +99,6 @@ namespace Autodesk.CVE.Data.GenIO
             }
             return false;
         }
-        private void CreateDiscontinuities()
-        {
-            // With no records the discontinuity count and array keep whatever they held before.
-            if (_records.Count == 0) return;
-            LocalDiscontinuityCount = 0;
-            LocalDiscontinuities = new GenioDiscontinuity[_records.Count];
-            for (int index = 0; index < _records.Count; index++)
-            {
-                LocalDiscontinuities[index] = Conversion.GetGenioDiscontinuityType(_records[index].Vector.X, _records[index].Vector.Y);
-                // Only Start entries are counted; this count is what stops IsClosed from reporting
-                // true.
-                if (LocalDiscontinuities[index] == GenioDiscontinuity.Start) LocalDiscontinuityCount++;
-            }
-        }
         public override Vec3D GetCoordinate(int index)
         {
             return _records[index].Vector;

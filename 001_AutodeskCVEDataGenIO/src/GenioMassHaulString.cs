@@ -93,19 +93,6 @@ namespace Autodesk.CVE.Data.GenIO
             }
             return false;
         }
-        private void CreateDiscontinuities()
-        {
-            // No records means the previous discontinuity state is left as it was.
-            if (_records.Count == 0) return;
-            LocalDiscontinuityCount = 0;
-            LocalDiscontinuities = new GenioDiscontinuity[_records.Count];
-            for (int index = 0; index < _records.Count; index++)
-            {
-                LocalDiscontinuities[index] = Conversion.GetGenioDiscontinuityType(_records[index].Vector.X, _records[index].Vector.Y);
-                // Only Start entries add to the discontinuity count.
-                if (LocalDiscontinuities[index] == GenioDiscontinuity.Start) LocalDiscontinuityCount++;
-            }
-        }
         public override Vec3D GetCoordinate(int index)
         {
             return _records[index].Vector;

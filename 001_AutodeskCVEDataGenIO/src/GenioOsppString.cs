@@ -73,87 +73,12 @@ namespace Autodesk.CVE.Data.GenIO
             }
             return false;
         }
-        private void CreateDiscontinuities()
-        {
-            if (_records.Count == 0) return;
-            LocalDiscontinuityCount = 0;
-            LocalDiscontinuities = new GenioDiscontinuity[_records.Count];
-            for (int index = 0; index < _records.Count; index++)
-            {
-                LocalDiscontinuities[index] = Conversion.GetGenioDiscontinuityType(_records[index].X, _records[index].Y);
-                if (LocalDiscontinuities[index] == GenioDiscontinuity.Start) LocalDiscontinuityCount++;
-            }
-        }
+
         public override Vec3D GetCoordinate(int index)
         {
             return _records[index];
         }
-        public override Vec3D GetAbsCoordinate(int index)
-        {
-            Vec3D point = _records[index];
-            return new(Math.Abs(point.X), Math.Abs(point.Y), point.Z);
-        }
 
-        public override Vec3D GetAbsCoordinate(int index, double defaultZ)
-        {
-            double z = _records[index].Z;
-            // Both -999 and -999.9 count as a null level.
-            if (z == -999d || z == -999.9) z = defaultZ;
-            Vec3D point = _records[index];
-            return new(Math.Abs(point.X), Math.Abs(point.Y), z);
-        }
-        public override double[] GetCoordinateArray()
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                coordinates[index] = _records[rec].X;
-                coordinates[index + 1] = _records[rec].Y;
-                coordinates[index + 2] = _records[rec].Z;
-                index += 3;
-            }
-            return coordinates;
-        }
-        public override double[] GetCoordinateArray(double defaultZ)
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                double z = _records[rec].Z;
-                if (z == -999d || z == -999.9) z = defaultZ;
-                coordinates[index] = _records[rec].X;
-                coordinates[index + 1] = _records[rec].Y;
-                coordinates[index + 2] = z;
-                index += 3;
-            }
-            return coordinates;
-        }
-        public override double[] GetAbsCoordinateArray()
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                coordinates[index] = Math.Abs(_records[rec].X);
-                coordinates[index + 1] = Math.Abs(_records[rec].Y);
-                coordinates[index + 2] = _records[rec].Z;
-                index += 3;
-            }
-            return coordinates;
-        }
-        public override double[] GetAbsCoordinateArray(double defaultZ)
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                double z = _records[rec].Z;
-                if (z == -999d || z == -999.9) z = defaultZ;
-                coordinates[index] = Math.Abs(_records[rec].X);
-                coordinates[index + 1] = Math.Abs(_records[rec].Y);
-                coordinates[index + 2] = z;
-                index += 3;
-            }
-            return coordinates;
-        }
         public override bool CanBuild(GenioBuildTarget target)
         {
             return CanBuildDiscontinuityString(target, _records.Count, IsClosed);

@@ -79,72 +79,7 @@ namespace Autodesk.CVE.Data.GenIO
         {
             return _records[index].Vector;
         }
-        public override Vec3D GetAbsCoordinate(int index)
-        {
-            Record rec = _records[index];
-            return new(Math.Abs(rec.Vector.X), Math.Abs(rec.Vector.Y), rec.Vector.Z);
-        }
 
-        public override Vec3D GetAbsCoordinate(int index, double defaultZ)
-        {
-            double z = _records[index].Vector.Z;
-            // Both -999 and -999.9 count as a null level.
-            if (z == -999d || z == -999.9) z = defaultZ;
-            Record rec = _records[index];
-            return new(Math.Abs(rec.Vector.X), Math.Abs(rec.Vector.Y), z);
-        }
-        public override double[] GetCoordinateArray()
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                coordinates[index] = _records[rec].Vector.X;
-                coordinates[index + 1] = _records[rec].Vector.Y;
-                coordinates[index + 2] = _records[rec].Vector.Z;
-                index += 3;
-            }
-            return coordinates;
-        }
-        public override double[] GetCoordinateArray(double defaultZ)
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                double z = _records[rec].Vector.Z;
-                if (z == -999d || z == -999.9) z = defaultZ;
-                coordinates[index] = _records[rec].Vector.X;
-                coordinates[index + 1] = _records[rec].Vector.Y;
-                coordinates[index + 2] = z;
-                index += 3;
-            }
-            return coordinates;
-        }
-        public override double[] GetAbsCoordinateArray()
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                coordinates[index] = Math.Abs(_records[rec].Vector.X);
-                coordinates[index + 1] = Math.Abs(_records[rec].Vector.Y);
-                coordinates[index + 2] = _records[rec].Vector.Z;
-                index += 3;
-            }
-            return coordinates;
-        }
-        public override double[] GetAbsCoordinateArray(double defaultZ)
-        {
-            double[] coordinates = new double[_records.Count * 3];
-            for (int rec = 0, index = 0; rec < _records.Count; rec++)
-            {
-                double z = _records[rec].Vector.Z;
-                if (z == -999d || z == -999.9) z = defaultZ;
-                coordinates[index] = Math.Abs(_records[rec].Vector.X);
-                coordinates[index + 1] = Math.Abs(_records[rec].Vector.Y);
-                coordinates[index + 2] = z;
-                index += 3;
-            }
-            return coordinates;
-        }
         public override bool CanBuild(GenioBuildTarget target)
         {
             // Points are built one by one, so a single record is enough.
