@@ -350,8 +350,7 @@ namespace Autodesk.CVE.Data.GenIO
         }
 
         /// <summary>
-        /// Each FORMAT record spans NumberOfLinesPerRecord lines; a field beyond the end of a short
-        /// line is empty, and a partly present one keeps what is there, untrimmed.
+        /// Each FORMAT record spans NumberOfLinesPerRecord lines, cut into fields by the FORMAT.
         /// </summary>
         private bool ReadRecords(FieldConverter converter, OptionFormat format)
         {
@@ -373,11 +372,7 @@ namespace Autodesk.CVE.Data.GenIO
                     string[] fields = new string[format.FieldCount];
                     for (int field = 0; field < fields.Length; field++)
                     {
-                        OptionFormatNode node = format[field];
-                        string text = lines[node.Line];
-                        if (node.Position >= text.Length) fields[field] = string.Empty;
-                        else if (node.Position + node.Width > text.Length) fields[field] = text.Substring(node.Position);
-                        else fields[field] = text.Substring(node.Position, node.Width);
+                        fields[field] = format.GetField(lines, field);
                     }
 
                     if (converter(ref fields)) return true;

@@ -230,16 +230,14 @@ namespace Autodesk.CVE.Data.GenIO
                 }
                 for (int field = 0; field + 1 < format.FieldCount; field += step)
                 {
-                    if (!TryGetField(lines, format[field], out double x) || !TryGetField(lines, format[field + 1], out double y)) continue;
+                    if (!TryGetNumber(format.GetField(lines, field), out double x) || !TryGetNumber(format.GetField(lines, field + 1), out double y)) continue;
                     if (x == option.TerminatorX && y == option.TerminatorY) return true;
                 }
             }
         }
 
-        private static bool TryGetField(string[] lines, OptionFormatNode node, out double value)
+        private static bool TryGetNumber(string text, out double value)
         {
-            string line = lines[node.Line];
-            string text = node.Position >= line.Length ? string.Empty : line.Substring(node.Position, Math.Min(node.Width, line.Length - node.Position));
             return double.TryParse(text.Trim().Replace('D', 'E').Replace('d', 'E'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
         }
 

@@ -68,6 +68,17 @@ namespace Autodesk.CVE.Data.GenIO
         /// <summary>The expanded field, with the line and column it starts at.</summary>
         public OptionFormatNode this[int field] => _fields[field];
 
+        /// <summary>
+        /// The text of a field cut from the lines of one record: empty beyond the end of a short
+        /// line, and what is there, untrimmed, when the line ends inside the field.
+        /// </summary>
+        internal string GetField(string[] lines, int field)
+        {
+            OptionFormatNode node = _fields[field];
+            string text = lines[node.Line];
+            return node.Position >= text.Length ? string.Empty : text.Substring(node.Position, Math.Min(node.Width, text.Length - node.Position));
+        }
+
         /// <summary>The nodes as written, in order, with their repeat counts.</summary>
         public OptionFormatNode[] GetNodes()
         {
