@@ -1356,24 +1356,28 @@ namespace Autodesk.Civil.GenIO
         {
             try
             {
-                var layerName = GetOrCreateLayer(model, element, options);
-                var polyline =
-                    Gio.AcadDoc.ModelSpace.Add3DPoly(element.GetAbsCoordinateArray(Gio.OptionsImport.DefaultZ));
-                polyline.Layer = layerName;
                 // Closed strings leave out the repeated last record, so the polyline closes itself.
-                polyline.Closed = element.IsClosed;
-                var polyId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
-                    new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
-                if (polyId != ObjectId.Null)
-                    if (options.AddXRecordData && !AssignExtendedData(polyId, model, element, options))
-                        return false;
+                return Add3DPolyline(element.GetAbsCoordinateArray(Gio.OptionsImport.DefaultZ), element.IsClosed,
+                    GetOrCreateLayer(model, element, options), model, element, options);
             }
             catch
             {
                 return false;
             }
+        }
 
-            return true;
+        /// <summary>
+        ///     Adds a 3D polyline on the layer, with the element's xrecord when the options ask for it.
+        /// </summary>
+        private bool Add3DPolyline(double[] points, bool closed, string layerName, GenioModel model,
+            GenioElement element, ImportOptions options)
+        {
+            var polyline = Gio.AcadDoc.ModelSpace.Add3DPoly(points);
+            polyline.Layer = layerName;
+            polyline.Closed = closed;
+            var polyId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
+                new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
+            return polyId == ObjectId.Null || !options.AddXRecordData || AssignExtendedData(polyId, model, element, options);
         }
 
         /// <summary>
@@ -1396,13 +1400,8 @@ namespace Autodesk.Civil.GenIO
                         pointArray[i * 3 + 2] = point.Z;
                     }
 
-                    var polyline = Gio.AcadDoc.ModelSpace.Add3DPoly(pointArray);
-                    polyline.Layer = layerName;
-                    var polyId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
-                        new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
-                    if (polyId != ObjectId.Null)
-                        if (options.AddXRecordData && !AssignExtendedData(polyId, model, element, options))
-                            return false;
+                    if (!Add3DPolyline(pointArray, false, layerName, model, element, options))
+                        return false;
                 }
             }
             catch
