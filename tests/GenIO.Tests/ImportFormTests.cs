@@ -102,6 +102,10 @@ namespace GenIO.Tests
                 Assert.Contains(layer, alignment);
                 Assert.Contains("entities=3", alignment);
                 Assert.True(Tagged(alignment));
+                // Its vertical codes give a line, a parabola and a line.
+                var profile = Line("AeccProfile", "name=\"G001\"");
+                Assert.Contains("entities=3", profile);
+                Assert.All(new[] { profile, Line("AeccProfileView", "name=\"G001\"") }, l => { Assert.Contains(layer, l); Assert.True(Tagged(l), l); });
                 Assert.DoesNotContain("Failed to build the string. | SITE | G001 | GeometryString", events);
             }
             finally
