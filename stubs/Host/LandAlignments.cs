@@ -148,8 +148,7 @@ namespace Autodesk.AECC.Interop.Land
 
     /// <summary>
     /// Fixed alignment entities. Points are {X, Y, ...}; only X and Y are used. Each entity
-    /// follows the one whose id is given (0 for the first); that entity's end direction decides
-    /// the turn of an arc.
+    /// follows the one whose id is given (0 for the first).
     /// </summary>
     public sealed class AeccAlignmentEntities
     {
@@ -168,17 +167,22 @@ namespace Autodesk.AECC.Interop.Land
         }
 
         /// <summary>
-        /// An arc that starts at startPoint, around centerPoint (the caller passes the circle
-        /// centre here), with the radius |start - centre|. It ends where the ray from the centre
-        /// through endPoint meets the circle. It turns the way that continues the previous
-        /// entity's direction, or, for a first entity, the way that gives the shorter arc.
+        /// An arc on the circle through startPoint, middlePoint (a point of the arc between its
+        /// ends) and endPoint, turning the way that passes middlePoint. It ends where the ray from
+        /// the centre through endPoint meets the circle.
         /// </summary>
-        public IAeccAlignmentEntity AddFixedCurve1(int previousEntityId, double[] startPoint, double[] centerPoint,
+        public IAeccAlignmentEntity AddFixedCurve1(int previousEntityId, double[] startPoint, double[] middlePoint,
             double[] endPoint)
         {
-            var previous = Previous(previousEntityId);
-            return Append(new AeccAlignmentArc(startPoint[0], startPoint[1], centerPoint[0], centerPoint[1],
-                endPoint[0], endPoint[1], previous?.EndDirection));
+            Previous(previousEntityId);
+            // The centre of the circle, from the middle and end points taken relative to the start.
+            double bx = middlePoint[0] - startPoint[0], by = middlePoint[1] - startPoint[1];
+            double ex = endPoint[0] - startPoint[0], ey = endPoint[1] - startPoint[1];
+            var d = 2 * (bx * ey - by * ex);
+            var ux = (ey * (bx * bx + by * by) - by * (ex * ex + ey * ey)) / d;
+            var uy = (bx * (ex * ex + ey * ey) - ex * (bx * bx + by * by)) / d;
+            return Append(new AeccAlignmentArc(startPoint[0], startPoint[1], startPoint[0] + ux, startPoint[1] + uy,
+                endPoint[0], endPoint[1], (bx, by)));
         }
 
         /// <summary>
@@ -252,7 +256,7 @@ namespace Autodesk.AECC.Interop.Land
     public sealed class AeccAlignmentArc : AeccAlignmentEntity, IAeccAlignmentArc
     {
         internal AeccAlignmentArc(double x0, double y0, double cx, double cy, double x1, double y1,
-            (double X, double Y)? previous)
+            (double X, double Y) ahead)
         {
             Radius = Math.Sqrt((x0 - cx) * (x0 - cx) + (y0 - cy) * (y0 - cy));
             if (!(Radius > 0) || double.IsInfinity(Radius))
@@ -269,12 +273,9 @@ namespace Autodesk.AECC.Interop.Land
             var a1 = Math.Atan2(EndNorthing - cy, EndEasting - cx);
             var sweepAnticlockwise = Wrap(a1 - a0);
             var sweepClockwise = Wrap(a0 - a1);
-            bool anticlockwise;
-            if (previous.HasValue)
-                // The anticlockwise tangent at the start is the radius turned left by 90 degrees.
-                anticlockwise = -(y0 - cy) * previous.Value.X + (x0 - cx) * previous.Value.Y >= 0;
-            else
-                anticlockwise = sweepAnticlockwise <= sweepClockwise;
+            // The anticlockwise tangent at the start is the radius turned left by 90 degrees; the
+            // arc turns the way whose start tangent leans toward ahead.
+            var anticlockwise = -(y0 - cy) * ahead.X + (x0 - cx) * ahead.Y >= 0;
             Clockwise = !anticlockwise;
             var sweep = anticlockwise ? sweepAnticlockwise : sweepClockwise;
             var sign = anticlockwise ? 1.0 : -1.0;
