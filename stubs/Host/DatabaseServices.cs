@@ -150,6 +150,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly Dictionary<string, ObjectId> entries =
             new Dictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
 
+        public bool Contains(string entryName) => entries.ContainsKey(entryName);
+
         /// <summary>Throws KeyNotFoundException when the key is not there.</summary>
         public ObjectId GetAt(string entryName)
         {

@@ -50,6 +50,13 @@ namespace Autodesk.AutoCAD.Interop
 
         public AcadModelSpace ModelSpace { get; } = new AcadModelSpace();
 
+        /// <summary>The object with this hex handle; with no such object it throws, as COM does.</summary>
+        public object HandleToObject(string handle)
+        {
+            var id = Database.Drawing.GetObjectId(false, new Handle(Convert.ToInt64(handle, 16)), 0);
+            return Database.Drawing.Find(id) ?? throw new COMException("No object with the handle '" + handle + "'.");
+        }
+
         /// <summary>
         /// Each "\x03" (Ctrl+C) cancels the running command; any other text goes to
         /// Document.CommandQueue.

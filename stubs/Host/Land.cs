@@ -347,6 +347,9 @@ namespace Autodesk.AECC.Interop.Land
 
         /// <summary>Forms the triangles from the point-file points and the breaklines.</summary>
         void Rebuild();
+
+        /// <summary>The triangles of the last Rebuild as double[], nine values (X, Y, Z of three vertices) each.</summary>
+        object OutputTriangles { get; }
     }
 
     public sealed class AeccTinSurfaceDefinitionProperties
@@ -496,6 +499,8 @@ namespace Autodesk.AECC.Interop.Land
 
         /// <summary>The triangles of the last Rebuild.</summary>
         internal IReadOnlyList<Point3d[]> Triangles => triangles;
+
+        public object OutputTriangles => triangles.SelectMany(t => t).SelectMany(p => new[] { p.X, p.Y, p.Z }).ToArray();
 
         internal override IEnumerable<Point3d> ExtentPoints() =>
             triangles.Count > 0

@@ -73,6 +73,14 @@ namespace Autodesk.AECC.Interop.Land
 
         /// <summary>Plan extents of the entities, each as double[3] (Z = 0).</summary>
         void GetBoundingBox(out object minPoint, out object maxPoint);
+
+        /// <summary>
+        /// The point at station, offset to the right (negative: left), and the direction of the
+        /// alignment there in radians anticlockwise from the X axis. Stations beyond the ends are
+        /// taken on the first or last entity.
+        /// </summary>
+        void PointLocation(double station, double offset, out double easting, out double northing,
+            out double bearing);
     }
 
     public sealed class AeccAlignment : Entity, IAeccAlignment
@@ -112,6 +120,19 @@ namespace Autodesk.AECC.Interop.Land
             maxPoint = new[] { points.Max(p => p.X), points.Max(p => p.Y), 0.0 };
         }
 
+        public void PointLocation(double station, double offset, out double easting, out double northing,
+            out double bearing)
+        {
+            var along = station - StartingStation;
+            var index = 0;
+            while (index < Entities.List.Count - 1 && along > Entities.List[index].Length)
+                along -= Entities.List[index++].Length;
+            var (x, y, dx, dy) = Entities.List[index].Locate(along);
+            easting = x + offset * dy;
+            northing = y - offset * dx;
+            bearing = Math.Atan2(dy, dx);
+        }
+
         internal override IEnumerable<Point3d> ExtentPoints() =>
             Entities.List.SelectMany(e => e.Samples).Select(p => new Point3d(p.X, p.Y, 0));
 
@@ -126,6 +147,8 @@ namespace Autodesk.AECC.Interop.Land
     {
         /// <summary>Id of the entity within its alignment, from 1; 0 means "none".</summary>
         int Id { get; }
+
+        double Length { get; }
     }
 
     public interface IAeccAlignmentTangent : IAeccAlignmentEntity
@@ -138,12 +161,21 @@ namespace Autodesk.AECC.Interop.Land
     {
         double EndEasting { get; }
         double EndNorthing { get; }
+        double Radius { get; }
+        bool Clockwise { get; }
     }
 
     public interface IAeccAlignmentSpiral : IAeccAlignmentEntity
     {
         double EndEasting { get; }
         double EndNorthing { get; }
+
+        /// <summary>Radius at the start and at the end; infinite where the spiral is straight.</summary>
+        double RadiusIn { get; }
+
+        double RadiusOut { get; }
+        bool Clockwise { get; }
+        AeccAlignmentSpiralType SpiralType { get; }
     }
 
     /// <summary>
@@ -157,6 +189,11 @@ namespace Autodesk.AECC.Interop.Land
         internal AeccAlignmentEntities()
         {
         }
+
+        public int Count => List.Count;
+
+        /// <summary>The entity at this (0-based) position along the alignment.</summary>
+        public IAeccAlignmentEntity Item(int index) => List[index];
 
         /// <summary>A tangent from start to end.</summary>
         public IAeccAlignmentEntity AddFixedLine1(double[] startPoint, double[] endPoint)
@@ -230,6 +267,9 @@ namespace Autodesk.AECC.Interop.Land
         /// <summary>Points along the entity, for the bounding box and extents.</summary>
         internal List<Point3d> Samples { get; } = new List<Point3d>();
 
+        /// <summary>The point at this distance from the start, and the unit direction there.</summary>
+        internal abstract (double X, double Y, double DX, double DY) Locate(double along);
+
         internal static (double X, double Y) Unit(double x, double y, (double X, double Y)? otherwise)
         {
             var length = Math.Sqrt(x * x + y * y);
@@ -251,6 +291,10 @@ namespace Autodesk.AECC.Interop.Land
             Samples.Add(new Point3d(x0, y0, 0));
             Samples.Add(new Point3d(x1, y1, 0));
         }
+
+        internal override (double X, double Y, double DX, double DY) Locate(double along) =>
+            (StartEasting + EndDirection.X * along, StartNorthing + EndDirection.Y * along, EndDirection.X,
+                EndDirection.Y);
     }
 
     public sealed class AeccAlignmentArc : AeccAlignmentEntity, IAeccAlignmentArc
@@ -279,6 +323,7 @@ namespace Autodesk.AECC.Interop.Land
             Clockwise = !anticlockwise;
             var sweep = anticlockwise ? sweepAnticlockwise : sweepClockwise;
             var sign = anticlockwise ? 1.0 : -1.0;
+            startAngle = a0;
             Length = Radius * sweep;
             EndDirection = (-Math.Sin(a1) * sign, Math.Cos(a1) * sign);
             for (var i = 0; i <= 32; i++)
@@ -288,10 +333,20 @@ namespace Autodesk.AECC.Interop.Land
             }
         }
 
+        private readonly double startAngle;
+
         public double Radius { get; }
         public double CenterEasting { get; }
         public double CenterNorthing { get; }
         public bool Clockwise { get; }
+
+        internal override (double X, double Y, double DX, double DY) Locate(double along)
+        {
+            var sign = Clockwise ? -1.0 : 1.0;
+            var a = startAngle + sign * along / Radius;
+            return (CenterEasting + Radius * Math.Cos(a), CenterNorthing + Radius * Math.Sin(a), -Math.Sin(a) * sign,
+                Math.Cos(a) * sign);
+        }
 
         private static double Wrap(double angle)
         {
@@ -319,33 +374,44 @@ namespace Autodesk.AECC.Interop.Land
             SpiralType = spiralType;
 
             var start = Unit(xi - x0, yi - y0, previous);
-            var heading0 = Math.Atan2(start.Y, start.X);
-            var kIn = Curvature(radiusIn);
-            var kOut = Curvature(radiusOut);
-            var sign = clockwise ? -1.0 : 1.0;
-            double Heading(double s) => heading0 + sign * (kIn * s + (kOut - kIn) * s * s / (2 * length));
-
-            // Simpson's rule over each step of the arc length: x' = cos(heading), y' = sin(heading).
-            var h = length / Steps;
-            double x = x0, y = y0;
-            Samples.Add(new Point3d(x, y, 0));
-            for (var i = 0; i < Steps; i++)
+            startHeading = Math.Atan2(start.Y, start.X);
+            for (var i = 0; i <= 32; i++)
             {
-                double a = Heading(i * h), m = Heading((i + 0.5) * h), b = Heading((i + 1) * h);
-                x += h / 6 * (Math.Cos(a) + 4 * Math.Cos(m) + Math.Cos(b));
-                y += h / 6 * (Math.Sin(a) + 4 * Math.Sin(m) + Math.Sin(b));
-                if ((i + 1) % 8 == 0) Samples.Add(new Point3d(x, y, 0));
+                var point = Locate(length * i / 32);
+                Samples.Add(new Point3d(point.X, point.Y, 0));
             }
 
-            EndEasting = x;
-            EndNorthing = y;
-            EndDirection = (Math.Cos(Heading(length)), Math.Sin(Heading(length)));
+            var end = Locate(length);
+            EndEasting = end.X;
+            EndNorthing = end.Y;
+            EndDirection = (end.DX, end.DY);
         }
+
+        private readonly double startHeading;
 
         public double RadiusIn { get; }
         public double RadiusOut { get; }
         public bool Clockwise { get; }
         public AeccAlignmentSpiralType SpiralType { get; }
+
+        private double Heading(double s) => startHeading + (Clockwise ? -1.0 : 1.0) *
+            (Curvature(RadiusIn) * s + (Curvature(RadiusOut) - Curvature(RadiusIn)) * s * s / (2 * Length));
+
+        /// <summary>Simpson's rule over steps of Length / Steps at most: x' = cos(heading), y' = sin(heading).</summary>
+        internal override (double X, double Y, double DX, double DY) Locate(double along)
+        {
+            var steps = Math.Max(1, (int)Math.Ceiling(along / Length * Steps));
+            var h = along / steps;
+            double x = StartEasting, y = StartNorthing;
+            for (var i = 0; i < steps; i++)
+            {
+                double a = Heading(i * h), m = Heading((i + 0.5) * h), b = Heading((i + 1) * h);
+                x += h / 6 * (Math.Cos(a) + 4 * Math.Cos(m) + Math.Cos(b));
+                y += h / 6 * (Math.Sin(a) + 4 * Math.Sin(m) + Math.Sin(b));
+            }
+
+            return (x, y, Math.Cos(Heading(along)), Math.Sin(Heading(along)));
+        }
 
         private static double Curvature(double radius) =>
             radius > 0 && !double.IsInfinity(radius) ? 1.0 / radius : 0.0;
@@ -362,6 +428,10 @@ namespace Autodesk.AECC.Interop.Land
         }
 
         internal IEnumerable<AeccProfile> All => profiles;
+
+        public int Count => profiles.Count;
+
+        public AeccProfile Item(int index) => profiles[index];
 
         public AeccProfile Add(string name, AeccProfileType type, string styleName)
         {
@@ -385,6 +455,19 @@ namespace Autodesk.AECC.Interop.Land
         public string StyleName { get; }
         public AeccProfileEntities Entities { get; } = new AeccProfileEntities();
 
+        /// <summary>Start of the first entity and end of the last; 0 when there are none.</summary>
+        public double StartingStation => Entities.List.Count == 0 ? 0 : Entities.List.Min(e => e.StartStation);
+
+        public double EndingStation => Entities.List.Count == 0 ? 0 : Entities.List.Max(e => e.EndStation);
+
+        /// <summary>The elevation of the entity that holds the station; throws where none does.</summary>
+        public double ElevationAt(double station)
+        {
+            var entity = Entities.List.FirstOrDefault(e => e.StartStation <= station && station <= e.EndStation) ??
+                         throw new ArgumentOutOfRangeException(nameof(station), "No profile entity at the station.");
+            return entity.ElevationAt(station);
+        }
+
         internal override string ListName => Name;
         internal override int ListEntities => Entities.List.Count;
     }
@@ -397,6 +480,10 @@ namespace Autodesk.AECC.Interop.Land
         internal AeccProfileEntities()
         {
         }
+
+        public int Count => List.Count;
+
+        public AeccProfileEntity Item(int index) => List[index];
 
         public AeccProfileEntity AddFixedTangent(double[] startPoint, double[] endPoint)
         {
@@ -428,6 +515,10 @@ namespace Autodesk.AECC.Interop.Land
         public double StartElevation { get; }
         public double EndStation { get; }
         public double EndElevation { get; }
+
+        /// <summary>On the straight line from start to end.</summary>
+        internal virtual double ElevationAt(double station) => StartElevation +
+            (EndElevation - StartElevation) * (station - StartStation) / (EndStation - StartStation);
     }
 
     public sealed class AeccProfileParabola : AeccProfileEntity
@@ -441,6 +532,14 @@ namespace Autodesk.AECC.Interop.Land
 
         public AeccProfileVerticalCurveType CurveType { get; }
         public double Radius { get; }
+
+        /// <summary>
+        /// On the parabola through start and end whose second derivative is 1 / Radius, turning
+        /// down for a crest and up for a sag.
+        /// </summary>
+        internal override double ElevationAt(double station) => base.ElevationAt(station) +
+            (CurveType == AeccProfileVerticalCurveType.aeccCrest ? -1 : 1) * (station - StartStation) *
+            (station - EndStation) / (2 * Radius);
     }
 
     // ---- profile views ----
