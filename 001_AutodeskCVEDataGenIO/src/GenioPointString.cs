@@ -2,6 +2,7 @@ using Ignytion.Math.Core;
 using Ignytion.Math.Geometry2D;
 using System;
 using System.Collections.Generic;
+using System.Text;
 
 namespace Autodesk.CVE.Data.GenIO
 {
@@ -91,6 +92,27 @@ namespace Autodesk.CVE.Data.GenIO
         {
             _records.Add(record);
             return _records.Count;
+        }
+        /// <summary>
+        /// As GenioMasterString: comments, header, one line of X, Y and Z per point, then the
+        /// terminator with the last point's Z.
+        /// </summary>
+        public override string GetOutputChunk(bool includeFormatOrderAngle)
+        {
+            string prefix = IsCommented ? "   " : string.Empty;
+            StringBuilder sb = new();
+            sb.Append(GetFormattedComments(prefix));
+            sb.Append(GenioFormatter.AsStringHeader(prefix, LocalStringOption, ElementType, includeFormatOrderAngle, OutputUpperCase));
+            foreach (Vec3D point in _records)
+            {
+                sb.Append(prefix).Append(GenioFormatter.AsD2317(point.X)).Append(GenioFormatter.AsD2317(point.Y)).Append(GenioFormatter.AsD2317(point.Z)).Append("\r\n");
+            }
+            if (_records.Count > 0)
+            {
+                sb.Append(prefix).Append(GenioFormatter.AsD2317(LocalStringOption.TerminatorX)).Append(GenioFormatter.AsD2317(LocalStringOption.TerminatorY))
+                    .Append(GenioFormatter.AsD2317(_records[_records.Count - 1].Z)).Append("\r\n");
+            }
+            return sb.ToString();
         }
     }
 }
