@@ -13,6 +13,7 @@ namespace GenIO.Tests
     /// The plug-in's forms, driven through their own handlers on the host stand-in drawing. The test
     /// project has no System.Windows.Forms reference, so the forms are reached by reflection.
     /// </summary>
+    [Collection("Drawing")]
     public class ImportFormTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
