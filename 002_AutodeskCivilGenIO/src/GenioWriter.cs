@@ -50,6 +50,7 @@ namespace Autodesk.Civil.GenIO
             {
                 timer.Start();
                 element.IsExported = false;
+                element.ExportId = 0;
                 element.ErrorCondition = null;
                 var objects = new List<ObjectId>();
                 string modelName = null;
