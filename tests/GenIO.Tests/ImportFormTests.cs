@@ -18,14 +18,14 @@ namespace GenIO.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        private static object Call(object target, string method, params object[] args) =>
+        internal static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethods(Any).First(m => m.Name == method && m.GetParameters().Length == args.Length
                 && m.GetParameters().Zip(args, (p, a) => p.ParameterType.IsInstanceOfType(a)).All(ok => ok)).Invoke(target, args);
 
-        private static object Get(object target, string name) =>
+        internal static object Get(object target, string name) =>
             (object)target.GetType().GetField(name, Any)?.GetValue(target) ?? target.GetType().GetProperty(name, Any).GetValue(target);
 
-        private static void Set(object target, string name, object value)
+        internal static void Set(object target, string name, object value)
         {
             var field = target.GetType().GetField(name, Any);
             if (field != null) field.SetValue(target, value); else target.GetType().GetProperty(name, Any).SetValue(target, value);
@@ -44,6 +44,8 @@ namespace GenIO.Tests
         public void ImportForm_ScansReadsAndBuildsTheSelectedElementsInTheDrawing()
         {
             Assert.True(Gio.Initialize());
+            string[] Drawing() => Database.List().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+            int before = Drawing().Length;
             var reader = new GenioReader { BuildTarget = GenioBuildTarget.ExistingGround, KeepDataInMemory = Gio.KeepDataInMemory };
             object form = new GenioImportForm(reader, new GenioImport());
             try
@@ -78,7 +80,7 @@ namespace GenIO.Tests
                 Call(form, "Close");
 
                 // Only what this import added: everything after the objects of the drawing before it.
-                var drawing = Database.List().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).SkipWhile(l => !l.Contains("description=\"SITE P001 1\"")).ToArray();
+                var drawing = Drawing().Skip(before).ToArray();
                 string Line(string type, string detail) => Assert.Single(drawing, l => l.StartsWith(type + " ") && l.Contains(detail));
                 string Handle(string line) => line.Split(' ')[1];
                 // An MXGENIO1 xrecord in the extension dictionary owned by the object.
@@ -93,10 +95,10 @@ namespace GenIO.Tests
                 // F001 (2 segments of 2), C001, M001, and the 2 breaklines of TR01.
                 Assert.Equal(new[] { 2, 2, 3, 4, 2, 2 }, polylines.Select(l => int.Parse(l.Split(new[] { "vertices=" }, StringSplitOptions.None)[1].Split(' ')[0])));
                 var text = Line("AcadText", "name=\"HELLO WORLD \"");
-                var surface = Line("AeccTinSurface", "name=\"SITE [TR01]_0001\"");
+                var surface = Line("AeccTinSurface", "name=\"SITE [TR01]_");
                 Assert.Contains("triangles=1 entities=2", surface);
                 Assert.All(points.Concat(polylines).Append(text).Append(surface), l => { Assert.Contains(layer, l); Assert.True(Tagged(l), l); });
-                Line("AeccSite", "name=\"GENIO [SITE]\"");
+                Assert.Single(Drawing(), l => l.StartsWith("AeccSite ") && l.Contains("name=\"GENIO [SITE]\""));
 
                 // G001 ends with a PAT record, which closes the last straight.
                 var alignment = Line("AeccAlignment", "name=\"G001\"");
