@@ -200,7 +200,7 @@ namespace Autodesk.Civil.GenIO
 
         #region NameOrCreateMethods
 
-        private IAeccPointStyle GetPointStyleByName(string name)
+        internal IAeccPointStyle GetPointStyleByName(string name)
         {
             for (var pointIndex = 0; pointIndex < Gio.AeccDoc.PointStyles.Count; pointIndex++)
                 if (string.Compare(name, Gio.AeccDoc.PointStyles[pointIndex].Name, true,
@@ -211,7 +211,7 @@ namespace Autodesk.Civil.GenIO
             return null;
         }
 
-        private IAeccLabelStyle GetPointLabelStyleByName(string name)
+        internal IAeccLabelStyle GetPointLabelStyleByName(string name)
         {
             for (var labelIndex = 0; labelIndex < Gio.AeccDoc.PointLabelStyles.Count; labelIndex++)
                 if (string.Compare(name, Gio.AeccDoc.PointLabelStyles[labelIndex].Name, true,
@@ -264,7 +264,7 @@ namespace Autodesk.Civil.GenIO
         }
 
         /// <param name="styleName">Name of the surface style to find.</param>
-        private static string GetOrCreateSurfaceStyle(string styleName)
+        internal static string GetOrCreateSurfaceStyle(string styleName)
         {
             var styles = Gio.AeccDoc.SurfaceStyles;
             // An existing style is matched ignoring case and returned by the requested name,
@@ -309,11 +309,41 @@ namespace Autodesk.Civil.GenIO
             }
         }
 
+        /// <summary>The name of a new surface, by the naming option, from the model and element names.</summary>
+        internal static string GetSurfaceName(string modelName, string elementName, ElementNaming naming)
+        {
+            var surfaceName = elementName;
+
+            // Unique naming appends _0001, _0002 and so on until no existing surface matches;
+            // without it, a duplicate name is passed to AddTinSurface as is.
+            switch (naming)
+            {
+                case ElementNaming.PrefixModelName:
+                    surfaceName = modelName + " [" + elementName + "]";
+                    break;
+                case ElementNaming.PostfixUniqueNumber:
+                    surfaceName = CreateUniqueSurfaceName(surfaceName);
+                    break;
+                case ElementNaming.PrefixModelNameAndPostfixUniqueNumber:
+                    surfaceName = modelName + " [" + elementName + "]";
+                    surfaceName = CreateUniqueSurfaceName(surfaceName);
+                    break;
+            }
+
+            return surfaceName;
+        }
+
+        /// <summary>The layer of a GENIO element, by the names of its model and its own.</summary>
+        private string GetOrCreateLayer(GenioModel model, GenioElement element, ImportOptions options)
+        {
+            return GetOrCreateLayer(model.Name, element.Name, element.ElementType, options);
+        }
+
         /// <summary>
         /// The layer name comes from the option template, a fixed name or the matcher, and then
         /// goes to the layer lookup.
         /// </summary>
-        private string GetOrCreateLayer(GenioModel model, GenioElement element, ImportOptions options)
+        internal string GetOrCreateLayer(string modelName, string elementName, Enum elementType, ImportOptions options)
         {
             var layerName = "noname";
 
@@ -324,15 +354,15 @@ namespace Autodesk.Civil.GenIO
                     // The placeholders *modelname*, *stringlabel* and *stringtype* are replaced
                     // case-sensitively.
                     layerName = options.LayerWithVariables
-                        .Replace("*modelname*", model.Name)
-                        .Replace("*stringlabel*", element.Name)
-                        .Replace("*stringtype*", element.ElementType.ToString());
+                        .Replace("*modelname*", modelName)
+                        .Replace("*stringlabel*", elementName)
+                        .Replace("*stringtype*", elementType.ToString());
                     break;
                 case LayerAssignments.Assignment:
                     layerName = options.LayerToAssign;
                     break;
                 case LayerAssignments.FromStringLabels:
-                    layerName = options.LayerMatcher.Match(model.Name, element.Name, element.ElementType,
+                    layerName = options.LayerMatcher.Match(modelName, elementName, elementType,
                         options.LayerToAssign);
                     // -999999 means the matcher gave no colour, so the layer is created without
                     // one.
@@ -372,6 +402,13 @@ namespace Autodesk.Civil.GenIO
                     break;
             }
 
+            return AssignExtendedData(id, model.Name, element.Name, element.ElementType, subReference, options);
+        }
+
+        /// <summary>The six-field xrecord of AssignExtendedData, from the names of the model and element.</summary>
+        internal bool AssignExtendedData(ObjectId id, string modelName, string elementName, Enum elementType,
+            string subReference, ImportOptions options)
+        {
             var error = false;
             var xrecord = new Xrecord();
 
@@ -391,9 +428,9 @@ namespace Autodesk.Civil.GenIO
                 {
                     {new TypedValue((int)DxfCode.Text, dateStamp.ToString("d", CultureInfo.InvariantCulture))},
                     {new TypedValue((int)DxfCode.Text, options.FileName)},
-                    {new TypedValue((int)DxfCode.Text, model.Name)},
-                    {new TypedValue((int)DxfCode.Text, element.Name)},
-                    {new TypedValue((int)DxfCode.Text, element.ElementType.ToString())},
+                    {new TypedValue((int)DxfCode.Text, modelName)},
+                    {new TypedValue((int)DxfCode.Text, elementName)},
+                    {new TypedValue((int)DxfCode.Text, elementType.ToString())},
                     {new TypedValue((int)DxfCode.Text, subReference)}
                 };
                 xrecord.Data = buffer;
@@ -548,23 +585,7 @@ namespace Autodesk.Civil.GenIO
             if (string.IsNullOrEmpty(element.Name))
                 elementName = "noname";
 
-            var surfaceName = elementName;
-
-            // Unique naming appends _0001, _0002 and so on until no existing surface matches;
-            // without it, a duplicate name is passed to AddTinSurface as is.
-            switch (options.SurfaceNaming)
-            {
-                case ElementNaming.PrefixModelName:
-                    surfaceName = model.Name + " [" + elementName + "]";
-                    break;
-                case ElementNaming.PostfixUniqueNumber:
-                    surfaceName = CreateUniqueSurfaceName(surfaceName);
-                    break;
-                case ElementNaming.PrefixModelNameAndPostfixUniqueNumber:
-                    surfaceName = model.Name + " [" + elementName + "]";
-                    surfaceName = CreateUniqueSurfaceName(surfaceName);
-                    break;
-            }
+            var surfaceName = GetSurfaceName(model.Name, elementName, options.SurfaceNaming);
 
             var layerName = GetOrCreateLayer(model, element, options);
             var surface = new AeccTinCreationData
@@ -599,42 +620,8 @@ namespace Autodesk.Civil.GenIO
                         return false;
                     break;
                 case SurfaceCreationType.PointFiles:
-                    // The point file is named after the drawing, the model and the element, so a
-                    // second import asks before it overwrites.
-                    var fileComboName = Path.GetFileNameWithoutExtension(Path.Combine(Gio.AeccDoc.Path, Gio.AeccDoc.Name));
-                    var fpath = Path.Combine(options.PointFilesPath,
-                        fileComboName + " " + model.Name + "[" + element.Name + "].txt");
-                    if (File.Exists(fpath))
-                        if (MessageBox.Show(fpath, Localizer.GetString("ErrFileOverwriteTitle"),
-                                MessageBoxButtons.YesNo,
-                                MessageBoxIcon.Question) == DialogResult.No)
-                            return false;
-                    try
-                    {
-                        using (TextWriter tw = new StreamWriter(fpath))
-                        {
-                            for (var pointIndex = 0; pointIndex < element.Points.Count; pointIndex++)
-                            {
-                                // The commas are replaced by dots so locales with a decimal comma
-                                // still write a file that the PENZ space-delimited format can
-                                // read; the point index goes first as the point number.
-                                var textpoint = string
-                                    .Format("{0} {1} {2} {3}", pointIndex, element.Points[pointIndex].X,
-                                        element.Points[pointIndex].Y,
-                                        element.Points[pointIndex].Z).Replace(',', '.');
-                                tw.WriteLine(textpoint);
-                            }
-                        }
-                    }
-                    catch
-                    {
+                    if (!AddPointFile(tinSurface, model.Name, element.Name, element.Points, options))
                         return false;
-                    }
-
-                    // The file is written fully and closed before it is added, so the surface
-                    // reads complete data.
-                    tinSurface.DefinitionProperties.UseAddPoint = true;
-                    tinSurface.PointFiles.Add(fpath, "PENZ (space delimited)", false, false, false);
                     break;
             }
 
@@ -657,7 +644,7 @@ namespace Autodesk.Civil.GenIO
             return true;
         }
 
-        private bool AddBreaklinesToSurface(ObjectId[] breaklineIds, IAeccTinSurface surface)
+        internal bool AddBreaklinesToSurface(ObjectId[] breaklineIds, IAeccTinSurface surface)
         {
             var trans = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction();
             try
@@ -681,6 +668,51 @@ namespace Autodesk.Civil.GenIO
                 return false;
             }
 
+            return true;
+        }
+
+        /// <summary>
+        ///     Writes the points to a PENZ point file in the point-files folder and adds it to the surface.
+        /// </summary>
+        internal bool AddPointFile(IAeccTinSurface tinSurface, string modelName, string elementName, IList<Vec3D> points,
+            ImportOptions options)
+        {
+            // The point file is named after the drawing, the model and the element, so a
+            // second import asks before it overwrites.
+            var fileComboName = Path.GetFileNameWithoutExtension(Path.Combine(Gio.AeccDoc.Path, Gio.AeccDoc.Name));
+            var fpath = Path.Combine(options.PointFilesPath,
+                fileComboName + " " + modelName + "[" + elementName + "].txt");
+            if (File.Exists(fpath))
+                if (MessageBox.Show(fpath, Localizer.GetString("ErrFileOverwriteTitle"),
+                        MessageBoxButtons.YesNo,
+                        MessageBoxIcon.Question) == DialogResult.No)
+                    return false;
+            try
+            {
+                using (TextWriter tw = new StreamWriter(fpath))
+                {
+                    for (var pointIndex = 0; pointIndex < points.Count; pointIndex++)
+                    {
+                        // The commas are replaced by dots so locales with a decimal comma
+                        // still write a file that the PENZ space-delimited format can
+                        // read; the point index goes first as the point number.
+                        var textpoint = string
+                            .Format("{0} {1} {2} {3}", pointIndex, points[pointIndex].X,
+                                points[pointIndex].Y,
+                                points[pointIndex].Z).Replace(',', '.');
+                        tw.WriteLine(textpoint);
+                    }
+                }
+            }
+            catch
+            {
+                return false;
+            }
+
+            // The file is written fully and closed before it is added, so the surface
+            // reads complete data.
+            tinSurface.DefinitionProperties.UseAddPoint = true;
+            tinSurface.PointFiles.Add(fpath, "PENZ (space delimited)", false, false, false);
             return true;
         }
 

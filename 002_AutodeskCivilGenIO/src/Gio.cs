@@ -3,6 +3,9 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Interop;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
+// The model-file import uses the plug-in's resources and import helpers.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Autodesk.Civil.Mx")]
+
 namespace Autodesk.Civil.GenIO
 {
     /// <summary>
@@ -25,6 +28,9 @@ namespace Autodesk.Civil.GenIO
 
         /// <summary>Folder of the open dialog; it is saved to the registry, so it is never null.</summary>
         public static string GenioPath { get; set; } = string.Empty;
+
+        /// <summary>Folder of the model-file open dialog; it is saved to the registry, so it is never null.</summary>
+        public static string MxPath { get; set; } = string.Empty;
 
         public static bool DebugMode { get; set; }
         public static bool KeepDataInMemory { get; set; }

@@ -1,4 +1,5 @@
 using Autodesk.CVE.Data.GenIO;
+using Autodesk.CVE.Data.Mx;
 
 namespace Autodesk.Civil.GenIO
 {
@@ -52,6 +53,12 @@ namespace Autodesk.Civil.GenIO
         {
             reader.FileName = FileName;
             reader.IgnoreDuplicateElements = IgnoreDuplicateElements;
+        }
+
+        /// <summary>Gives the model-file reader the file its scan reads.</summary>
+        public void Assign(MxReader reader)
+        {
+            reader.FileName = FileName;
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Autodesk.CVE.Data.GenIO;
 
 namespace Autodesk.Civil.GenIO
 {
@@ -66,7 +65,7 @@ namespace Autodesk.Civil.GenIO
         }
 
         /// <summary>The layer of the first rule whose mask matches elementName, else defaultLayer.</summary>
-        public string Match(string modelName, string elementName, GenioElementType elementType, string defaultLayer)
+        public string Match(string modelName, string elementName, Enum elementType, string defaultLayer)
         {
             foreach (var rule in rules)
                 if (rule.Regex.IsMatch(elementName ?? string.Empty))
