@@ -214,7 +214,7 @@ namespace Autodesk.CVE.Data.Mx
         private void EndElement(MxElement element)
         {
             if (element == null) return;
-            Invalidate(element, element.Validate(), element.DataOffset);
+            if (element.IsValid) Invalidate(element, element.Validate(), element.DataOffset);
             if (element is MxTriangulation triangulation) triangulation.NumRecords = triangulation.Faces.Count;
             element.ClearData();
         }
