@@ -1,24 +1,9 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
-using System.Data;
-using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using Ignytion;
+using Autodesk.Civil.GenIO;
 using Autodesk.CVE.Data.Mx;
-using Autodesk.CVE.Definition.Type;
-using Autodesk.AutoCAD.Runtime;
-using Common = Autodesk.Civil.Mx.Com;
-using AcadApp = Autodesk.AutoCAD.ApplicationServices;
-using AcadEdit = Autodesk.AutoCAD.EditorInput;
-using AcadGeom = Autodesk.AutoCAD.Geometry;
-using AcadTF = Autodesk.AutoCAD.GraphicsInterface;
-using AcadRuntime = Autodesk.AutoCAD.Runtime;
-using AcadDb = Autodesk.AutoCAD.DatabaseServices;
-using AcadCm = Autodesk.AutoCAD.Colors;
-using AcadAr = Autodesk.AutoCAD.ApplicationServices.Core;
-using AcadApp3D = Autodesk.AutoCAD.ApplicationServices;
 
 namespace Autodesk.Civil.Mx
 {

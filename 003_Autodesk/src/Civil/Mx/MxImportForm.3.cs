@@ -5,7 +5,9 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Autodesk.Civil.GenIO;
 using Autodesk.CVE.Data.Mx;
+using Properties = Autodesk.Civil.GenIO.Properties;
 
 namespace Autodesk.Civil.Mx;
 

@@ -1,12 +1,11 @@
 using System;
-using System.Data;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
 using Autodesk.CVE.Data.Mx;
-using Ignytion.Math;
+using Autodesk.Civil.GenIO;
 
 namespace Autodesk.Civil.Mx {
 	public partial class MxImportForm : Form {

@@ -1,7 +1,6 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Collections.Generic;
+using Properties = Autodesk.Civil.GenIO.Properties;
 
 namespace Autodesk.Civil.Mx
 {

@@ -3,10 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.Civil;
+using Autodesk.Civil.GenIO;
 using Autodesk.CVE.Data.Mx;
 using Microsoft.Win32;
 
