@@ -13,29 +13,30 @@ namespace GenIO.Tests
     /// The plug-in's forms, driven through their own handlers on the host stand-in drawing. The test
     /// project has no System.Windows.Forms reference, so the forms are reached by reflection.
     /// </summary>
+    [Collection("Drawing")]
     public class ImportFormTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        private static object Call(object target, string method, params object[] args) =>
+        internal static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethods(Any).First(m => m.Name == method && m.GetParameters().Length == args.Length
                 && m.GetParameters().Zip(args, (p, a) => p.ParameterType.IsInstanceOfType(a)).All(ok => ok)).Invoke(target, args);
 
-        private static object Get(object target, string name) =>
+        internal static object Get(object target, string name) =>
             (object)target.GetType().GetField(name, Any)?.GetValue(target) ?? target.GetType().GetProperty(name, Any).GetValue(target);
 
-        private static void Set(object target, string name, object value)
+        internal static void Set(object target, string name, object value)
         {
             var field = target.GetType().GetField(name, Any);
             if (field != null) field.SetValue(target, value); else target.GetType().GetProperty(name, Any).SetValue(target, value);
         }
 
-        private static void DoEvents() =>
+        internal static void DoEvents() =>
             Type.GetType("System.Windows.Forms.Application, System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089")
                 .GetMethod("DoEvents").Invoke(null, null);
 
         /// <summary>The rows of a ListView, each as its sub-item texts joined by " | ".</summary>
-        private static string[] Rows(object form, string listView) =>
+        internal static string[] Rows(object form, string listView) =>
             ((IEnumerable)Get(Get(form, listView), "Items")).Cast<object>()
                 .Select(i => string.Join(" | ", ((IEnumerable)Get(i, "SubItems")).Cast<object>().Select(s => (string)Get(s, "Text")))).ToArray();
 

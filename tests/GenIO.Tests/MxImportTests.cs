@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.Civil.GenIO;
+using Autodesk.Civil.Mx;
+using Autodesk.CVE.Data.Mx;
+using Xunit;
+using static GenIO.Tests.ImportFormTests;
+
+namespace GenIO.Tests
+{
+    /// <summary>
+    /// The model-file import form, driven through its own handlers with its reader and builder on
+    /// the host stand-in drawing, as ImportFormTests drives the GENIO one; not beside it, as both
+    /// use the one drawing.
+    /// </summary>
+    [Collection("Drawing")]
+    public class MxImportTests
+    {
+        [Fact]
+        public void MxImportForm_ScansAModelFileAndBuildsTheSelectedElementsInTheDrawing()
+        {
+            Assert.True(Gio.Initialize());
+            var reader = new MxReader();
+            object form = new MxImportForm(reader, new MxImport());
+            try
+            {
+                Call(form, "Show");
+                DoEvents();
+
+                // What tsbOpen_Click does after its dialog, with breaklines chosen on the options tab.
+                Set(Get(form, "rbSurfacesFromBreaklines"), "Checked", true);
+                Gio.FileName = DataLibraryTests.DataFile("model.mx");
+                var options = (ImportOptions)Call(form, "GetImportOptions");
+                options.FileName = Gio.FileName;
+                Set(form, "importOptions", options);
+                options.Assign(reader);
+                Gio.OptionsImport = options;
+                Call(form, "StartFileScan");
+                Assert.Equal(new[] { "BAD | 0 | 1 | 0", "ROAD | 3 | 0 | 1" }, Rows(form, "lvModels"));
+                Assert.Contains(Rows(form, "lvEvents"), e => e.EndsWith(": Not a number: x"));
+
+                // Picking the ROAD model in the list fills the element list through the form's handler.
+                Set(((System.Collections.IEnumerable)Get(Get(form, "lvModels"), "Items")).Cast<object>().ElementAt(1), "Selected", true);
+                DoEvents();
+                Assert.Same(reader.Data[0], Get(form, "selectedModel"));
+                Assert.Equal(4, Rows(form, "lvElements").Length);
+
+                Call(form, "SelectElements", reader.Data[0], true, 3);
+                Assert.Equal(3, reader.NumberOfSelectedElements);
+                Call(form, "Read");
+                Call(form, "Close");
+
+                // Only what this import added: everything after the objects of the drawing before it.
+                var drawing = Database.List().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).SkipWhile(l => !l.Contains("description=\"ROAD P1 1\"")).ToArray();
+                string Handle(string line) => line.Split(' ')[1];
+                bool Tagged(string line) => drawing.Where(l => l.StartsWith("DBDictionary ") && l.EndsWith(" owner=" + Handle(line)))
+                    .Any(d => drawing.Any(l => l.StartsWith("Xrecord ") && l.Contains("name=\"MXGENIO1\"") && l.EndsWith(" owner=" + Handle(d))));
+
+                var points = drawing.Where(l => l.StartsWith("AeccPoint ")).ToArray();
+                Assert.Equal(2, points.Length);
+                Assert.Contains("xyz=(11,21,5.5) description=\"ROAD P1 2\"", points[1]);
+                // KERB, then the 5 edges of the 2 faces of GROUND as its breaklines.
+                var polylines = drawing.Where(l => l.StartsWith("Acad3DPolyline ")).ToArray();
+                Assert.Equal(new[] { 3, 2, 2, 2, 2, 2 }, polylines.Select(l => int.Parse(l.Split(new[] { "vertices=" }, StringSplitOptions.None)[1].Split(' ')[0])));
+                var surface = Assert.Single(drawing, l => l.StartsWith("AeccTinSurface "));
+                Assert.Contains("name=\"ROAD [GROUND]_0001\" vertices=4 triangles=2 entities=5", surface);
+                Assert.All(points.Concat(polylines).Append(surface), l => { Assert.Contains("layer=GENIO [ROAD] ", l); Assert.True(Tagged(l), l); });
+            }
+            finally
+            {
+                ((IDisposable)form).Dispose();
+            }
+        }
+
+        [Fact]
+        public void MxImportForm_LogsAFileThatIsNotAModelFile()
+        {
+            Assert.True(Gio.Initialize());
+            var reader = new MxReader();
+            object form = new MxImportForm(reader, new MxImport());
+            try
+            {
+                Set(form, "importOptions", new ImportOptions { FileName = DataLibraryTests.DataFile("models.gen") });
+                Call(form, "StartFileScan");
+                Assert.Equal(new[] { Localizer.GetString("ErrFileNotMX") }, Rows(form, "lvEvents"));
+                Assert.Equal(0, reader.Data.ModelCount);
+            }
+            finally
+            {
+                ((IDisposable)form).Dispose();
+            }
+        }
+    }
+}
