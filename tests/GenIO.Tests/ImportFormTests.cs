@@ -31,12 +31,12 @@ namespace GenIO.Tests
             if (field != null) field.SetValue(target, value); else target.GetType().GetProperty(name, Any).SetValue(target, value);
         }
 
-        private static void DoEvents() =>
+        internal static void DoEvents() =>
             Type.GetType("System.Windows.Forms.Application, System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089")
                 .GetMethod("DoEvents").Invoke(null, null);
 
         /// <summary>The rows of a ListView, each as its sub-item texts joined by " | ".</summary>
-        private static string[] Rows(object form, string listView) =>
+        internal static string[] Rows(object form, string listView) =>
             ((IEnumerable)Get(Get(form, listView), "Items")).Cast<object>()
                 .Select(i => string.Join(" | ", ((IEnumerable)Get(i, "SubItems")).Cast<object>().Select(s => (string)Get(s, "Text")))).ToArray();
 
