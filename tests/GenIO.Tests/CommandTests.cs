@@ -31,17 +31,59 @@ namespace GenIO.Tests
         private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes) =>
             nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
 
+        /// <summary>
+        /// Runs the host program with the plug-ins and the typed lines; drive handles each window
+        /// the commands open, which is then closed. Returns what the session printed.
+        /// </summary>
+        internal static string RunSession(string[] plugins, Action<Form> drive, params Func<string>[] typed)
+        {
+            Exception failure = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                Form form = Application.OpenForms.Cast<Form>().Last();
+                try
+                {
+                    drive(form);
+                }
+                catch (Exception exception)
+                {
+                    failure = failure ?? exception;
+                }
+                form.Close();
+                timer.Start();
+            };
+
+            TextReader stdin = Console.In;
+            TextWriter stdout = Console.Out;
+            var output = new StringWriter();
+            try
+            {
+                Console.SetIn(new Typing(typed));
+                Console.SetOut(output);
+                timer.Start();
+                Assert.Equal(0, HostProgram.Program.Main(plugins));
+            }
+            finally
+            {
+                timer.Dispose();
+                Console.SetIn(stdin);
+                Console.SetOut(stdout);
+            }
+            if (failure != null) throw new Exception("A window of the session failed.", failure);
+            return output.ToString();
+        }
+
         [Fact]
         public void HostProgram_ImportThenExportWritesAFileThatReadsBack()
         {
             string exported = Path.Combine(Path.GetTempPath(), "GenioExport.gen");
             File.Delete(exported);
             string before = Database.List();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
+            string AlignmentHandle() => Database.List().Split('\n').Single(l => l.StartsWith("AeccAlignment ") && !before.Contains(l)).Split(' ')[1];
+            string session = RunSession(new[] { typeof(Gio).Assembly.Location }, form =>
             {
-                timer.Stop();
-                Form form = Application.OpenForms.Cast<Form>().Last();
                 if (form is GenioImportForm)
                 {
                     // What tsbOpen_Click does after its dialog; then all of SITE is read.
@@ -68,29 +110,10 @@ namespace GenIO.Tests
                     Call(form, "CollectSelection");
                     Call(form, "Export", exported);
                 }
-                form.Close();
-                timer.Start();
-            };
+            }, () => "GenioDebug", () => "GenioImport", () => "GenioShowXRecord", AlignmentHandle);
 
-            string AlignmentHandle() => Database.List().Split('\n').Single(l => l.StartsWith("AeccAlignment ") && !before.Contains(l)).Split(' ')[1];
-            TextReader stdin = Console.In;
-            TextWriter stdout = Console.Out;
-            var output = new StringWriter();
-            try
-            {
-                Console.SetIn(new Typing(() => "GenioImport", () => "GenioShowXRecord", AlignmentHandle));
-                Console.SetOut(output);
-                timer.Start();
-                Assert.Equal(0, HostProgram.Program.Main(new[] { typeof(Gio).Assembly.Location }));
-            }
-            finally
-            {
-                timer.Dispose();
-                Console.SetIn(stdin);
-                Console.SetOut(stdout);
-            }
+            Assert.DoesNotContain("Command failed", session);
 
-            string session = output.ToString();
             Assert.Contains("GENIO export to " + exported + " finished.", session);
             Assert.Contains("TypedCode = 1, Value = 'SITE'", session);
             Assert.Contains("TypedCode = 1, Value = 'G001'", session);

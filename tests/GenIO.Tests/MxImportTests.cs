@@ -18,16 +18,13 @@ namespace GenIO.Tests
     public class MxImportTests
     {
         [Fact]
-        public void MxImportForm_ScansAModelFileAndBuildsTheSelectedElementsInTheDrawing()
+        public void MxImportCommand_ScansAModelFileAndBuildsTheSelectedElementsInTheDrawing()
         {
-            Assert.True(Gio.Initialize());
-            var reader = new MxReader();
-            object form = new MxImportForm(reader, new MxImport());
-            try
+            // The host program runs the command, which opens the form on its reader and builder.
+            string[] plugins = { typeof(Gio).Assembly.Location, typeof(MxImport).Assembly.Location };
+            CommandTests.RunSession(plugins, form =>
             {
-                Call(form, "Show");
-                DoEvents();
-
+                var reader = (MxReader)Get(form, "reader");
                 // What tsbOpen_Click does after its dialog, with breaklines chosen on the options tab.
                 Set(Get(form, "rbSurfacesFromBreaklines"), "Checked", true);
                 Gio.FileName = DataLibraryTests.DataFile("model.mx");
@@ -49,28 +46,23 @@ namespace GenIO.Tests
                 Call(form, "SelectElements", reader.Data[0], true, 3);
                 Assert.Equal(3, reader.NumberOfSelectedElements);
                 Call(form, "Read");
-                Call(form, "Close");
+            }, () => "MxImport");
 
-                // Only what this import added: everything after the objects of the drawing before it.
-                var drawing = Database.List().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).SkipWhile(l => !l.Contains("description=\"ROAD P1 1\"")).ToArray();
-                string Handle(string line) => line.Split(' ')[1];
-                bool Tagged(string line) => drawing.Where(l => l.StartsWith("DBDictionary ") && l.EndsWith(" owner=" + Handle(line)))
-                    .Any(d => drawing.Any(l => l.StartsWith("Xrecord ") && l.Contains("name=\"MXGENIO1\"") && l.EndsWith(" owner=" + Handle(d))));
+            // Only what this import added: everything after the objects of the drawing before it.
+            var drawing = Database.List().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).SkipWhile(l => !l.Contains("description=\"ROAD P1 1\"")).ToArray();
+            string Handle(string line) => line.Split(' ')[1];
+            bool Tagged(string line) => drawing.Where(l => l.StartsWith("DBDictionary ") && l.EndsWith(" owner=" + Handle(line)))
+                .Any(d => drawing.Any(l => l.StartsWith("Xrecord ") && l.Contains("name=\"MXGENIO1\"") && l.EndsWith(" owner=" + Handle(d))));
 
-                var points = drawing.Where(l => l.StartsWith("AeccPoint ")).ToArray();
-                Assert.Equal(2, points.Length);
-                Assert.Contains("xyz=(11,21,5.5) description=\"ROAD P1 2\"", points[1]);
-                // KERB, then the 5 edges of the 2 faces of GROUND as its breaklines.
-                var polylines = drawing.Where(l => l.StartsWith("Acad3DPolyline ")).ToArray();
-                Assert.Equal(new[] { 3, 2, 2, 2, 2, 2 }, polylines.Select(l => int.Parse(l.Split(new[] { "vertices=" }, StringSplitOptions.None)[1].Split(' ')[0])));
-                var surface = Assert.Single(drawing, l => l.StartsWith("AeccTinSurface "));
-                Assert.Contains("name=\"ROAD [GROUND]_0001\" vertices=4 triangles=2 entities=5", surface);
-                Assert.All(points.Concat(polylines).Append(surface), l => { Assert.Contains("layer=GENIO [ROAD] ", l); Assert.True(Tagged(l), l); });
-            }
-            finally
-            {
-                ((IDisposable)form).Dispose();
-            }
+            var points = drawing.Where(l => l.StartsWith("AeccPoint ")).ToArray();
+            Assert.Equal(2, points.Length);
+            Assert.Contains("xyz=(11,21,5.5) description=\"ROAD P1 2\"", points[1]);
+            // KERB, then the 5 edges of the 2 faces of GROUND as its breaklines.
+            var polylines = drawing.Where(l => l.StartsWith("Acad3DPolyline ")).ToArray();
+            Assert.Equal(new[] { 3, 2, 2, 2, 2, 2 }, polylines.Select(l => int.Parse(l.Split(new[] { "vertices=" }, StringSplitOptions.None)[1].Split(' ')[0])));
+            var surface = Assert.Single(drawing, l => l.StartsWith("AeccTinSurface "));
+            Assert.Contains("name=\"ROAD [GROUND]_0001\" vertices=4 triangles=2 entities=5", surface);
+            Assert.All(points.Concat(polylines).Append(surface), l => { Assert.Contains("layer=GENIO [ROAD] ", l); Assert.True(Tagged(l), l); });
         }
 
         [Fact]
