@@ -86,16 +86,10 @@ namespace GenIO.Tests
             {
                 if (form is GenioImportForm)
                 {
-                    // What tsbOpen_Click does after its dialog; then all of SITE is read.
-                    Set(Get(form, "rbSurfacesFromBreaklines"), "Checked", true);
-                    Gio.FileName = DataLibraryTests.DataFile("models.gen");
-                    var options = (ImportOptions)Call(form, "GetImportOptions");
-                    options.FileName = Gio.FileName;
-                    Set(form, "importOptions", options);
-                    options.Assign((GenioReader)Get(form, "reader"));
-                    Gio.OptionsImport = options;
-                    Call(form, "StartFileScan");
-                    Call(form, "SelectElements", ((GenioReader)Get(form, "reader")).Data[0], true, 3);
+                    // The file is scanned, then all of SITE is read.
+                    var reader = (GenioReader)Get(form, "reader");
+                    OpenAndScan(form, reader, DataLibraryTests.DataFile("models.gen"));
+                    Call(form, "SelectElements", reader.Data[0], true, 3);
                     Call(form, "Read");
                     // The export menu item: it queues its command, which runs when this one ends.
                     Commands.GenioExportMacro();

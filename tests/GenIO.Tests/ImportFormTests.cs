@@ -35,6 +35,22 @@ namespace GenIO.Tests
             Type.GetType("System.Windows.Forms.Application, System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089")
                 .GetMethod("DoEvents").Invoke(null, null);
 
+        /// <summary>
+        /// What an import form's tsbOpen_Click does after its dialog, with breaklines chosen on the
+        /// options tab: the options go to the reader, and the file is scanned.
+        /// </summary>
+        internal static void OpenAndScan(object form, object reader, string fileName)
+        {
+            Set(Get(form, "rbSurfacesFromBreaklines"), "Checked", true);
+            Gio.FileName = fileName;
+            var options = (ImportOptions)Call(form, "GetImportOptions");
+            options.FileName = Gio.FileName;
+            Set(form, "importOptions", options);
+            Call(options, "Assign", reader);
+            Gio.OptionsImport = options;
+            Call(form, "StartFileScan");
+        }
+
         /// <summary>The rows of a ListView, each as its sub-item texts joined by " | ".</summary>
         internal static string[] Rows(object form, string listView) =>
             ((IEnumerable)Get(Get(form, listView), "Items")).Cast<object>()
@@ -53,15 +69,7 @@ namespace GenIO.Tests
                 Call(form, "Show");
                 DoEvents();
 
-                // What tsbOpen_Click does after its dialog, with breaklines chosen on the options tab.
-                Set(Get(form, "rbSurfacesFromBreaklines"), "Checked", true);
-                Gio.FileName = DataLibraryTests.DataFile("models.gen");
-                var options = (ImportOptions)Call(form, "GetImportOptions");
-                options.FileName = Gio.FileName;
-                Set(form, "importOptions", options);
-                options.Assign(reader);
-                Gio.OptionsImport = options;
-                Call(form, "StartFileScan");
+                OpenAndScan(form, reader, DataLibraryTests.DataFile("models.gen"));
                 Assert.Equal(2, reader.Data.ModelCount);
                 Assert.Equal(new[] { "BAD | 0 | 1 | 0", "SITE | 7 | 0 | 0" }, Rows(form, "lvModels"));
                 Assert.Contains("77: " + Autodesk.CVE.Data.GenIO.Localizer.GetString("ErrElementHasInvalidOptions"), Rows(form, "lvEvents"));

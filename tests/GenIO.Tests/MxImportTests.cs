@@ -25,15 +25,7 @@ namespace GenIO.Tests
             CommandTests.RunSession(plugins, form =>
             {
                 var reader = (MxReader)Get(form, "reader");
-                // What tsbOpen_Click does after its dialog, with breaklines chosen on the options tab.
-                Set(Get(form, "rbSurfacesFromBreaklines"), "Checked", true);
-                Gio.FileName = DataLibraryTests.DataFile("model.mx");
-                var options = (ImportOptions)Call(form, "GetImportOptions");
-                options.FileName = Gio.FileName;
-                Set(form, "importOptions", options);
-                options.Assign(reader);
-                Gio.OptionsImport = options;
-                Call(form, "StartFileScan");
+                OpenAndScan(form, reader, DataLibraryTests.DataFile("model.mx"));
                 Assert.Equal(new[] { "BAD | 0 | 1 | 0", "ROAD | 3 | 0 | 1" }, Rows(form, "lvModels"));
                 Assert.Contains(Rows(form, "lvEvents"), e => e.EndsWith(": Not a number: x"));
 
