@@ -232,7 +232,7 @@ namespace Autodesk.Civil.GenIO
                 Gio.ActiveEditor.WriteMessage(element.Name + ": " + element.ErrorCondition + "\n");
             lblStatus.Text = string.Format(Localizer.GetString("MSGExportComplete"), written, container.SelectedElementsCount);
             Gio.ActiveEditor.WriteMessage(lblStatus.Text + "\n");
-            Gio.ActiveEditor.WriteMessage(Localizer.GetString("MSGExportTime") + "\n", timer.ElapsedTime.TotalMilliseconds);
+            Gio.ActiveEditor.WriteMessage(Localizer.GetString("MSGExportTime") + "\n", timer.ElapsedTime.Milliseconds);
             Gio.ActiveEditor.WriteMessage(Localizer.GetString("MSGGenioExportFinished") + "\n", fileName);
         }
     }

@@ -71,7 +71,7 @@ namespace Autodesk.Civil.GenIO
                     genio = Fail(element, element is ExportAlignment ? "ErrAlignmentInvalid" : "SUIFailedBuildException");
                 }
                 timer.Stop();
-                element.ExtractionTimeMs = (float)timer.ElapsedTime.TotalMilliseconds;
+                element.ExtractionTimeMs = (float)timer.ElapsedTime.Milliseconds;
                 if (genio == null) continue;
 
                 genio.OutputUpperCase = true;

@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 
 namespace Autodesk.Civil.GenIO
@@ -8,7 +7,8 @@ namespace Autodesk.Civil.GenIO
     {
         private readonly Stopwatch stopwatch = new();
 
-        public TimeSpan ElapsedTime => stopwatch.Elapsed;
+        /// <summary>The interval; callers divide its Milliseconds, the whole of it, to get seconds.</summary>
+        public Interval ElapsedTime => new Interval(stopwatch.ElapsedMilliseconds);
 
         public void Start()
         {
@@ -18,6 +18,16 @@ namespace Autodesk.Civil.GenIO
         public void Stop()
         {
             stopwatch.Stop();
+        }
+
+        public readonly struct Interval
+        {
+            public Interval(long milliseconds)
+            {
+                Milliseconds = milliseconds;
+            }
+
+            public long Milliseconds { get; }
         }
     }
 }
