@@ -6,8 +6,8 @@ namespace Autodesk.CVE.Data.GenIO
 {
     /// <summary>
     /// Base of the string elements whose records start with a point (X and Y, where the
-    /// terminator is checked, then Z) followed by fields of their own: it keeps the records and
-    /// reads them. A line string marks its discontinuities and builds as a line; a point string
+    /// terminator is checked, then its level) followed by fields of their own: it keeps the
+    /// records and reads them. A line string marks its discontinuities and builds as a line; a point string
     /// builds from a single record.
     /// </summary>
     public abstract class GenioRecordString<TRecord> : GenioElement where TRecord : struct
@@ -38,6 +38,12 @@ namespace Autodesk.CVE.Data.GenIO
 
         protected GenioRecordString() { }
         protected GenioRecordString(OptionString option) : base(option) { }
+
+        /// <summary>The level of a point: by default its Z field, which index then passes.</summary>
+        protected virtual double ReadLevel(string[] fields, ref int index)
+        {
+            return Conversion.GetGenioDouble(fields[index++].Trim());
+        }
 
         /// <summary>The point of a record.</summary>
         protected abstract Vec3D VectorOf(TRecord record);
@@ -72,7 +78,7 @@ namespace Autodesk.CVE.Data.GenIO
                 vector.X = Conversion.GetGenioDouble(fields[index++].Trim());
                 vector.Y = Conversion.GetGenioDouble(fields[index++].Trim());
                 if (Conversion.IsTerminator(vector, _terminator)) return true;
-                vector.Z = Conversion.GetGenioDouble(fields[index++].Trim());
+                vector.Z = ReadLevel(fields, ref index);
                 if (LocalStringOption.IsUsingOrigin)
                 {
                     vector.X += LocalStringOption.OriginX;
@@ -86,6 +92,15 @@ namespace Autodesk.CVE.Data.GenIO
         public override Vec3D GetCoordinate(int index)
         {
             return VectorOf(_records[index]);
+        }
+
+        /// <summary>
+        /// This returns the new count and not the index. The first record added returns 1.
+        /// </summary>
+        public int AddRecord(TRecord record)
+        {
+            _records.Add(record);
+            return _records.Count;
         }
 
         public override bool CanBuild(GenioBuildTarget target)
