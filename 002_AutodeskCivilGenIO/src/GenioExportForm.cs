@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.AECC.Interop.Land;
-using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Civil.GenIO
 {
@@ -113,12 +112,13 @@ namespace Autodesk.Civil.GenIO
             for (var i = 0; i < alignments.Count; i++)
             {
                 var alignment = alignments.Item(i);
-                var stored = GetStoredNames(alignment.Handle);
+                // The names the import or an earlier export stored on it.
+                var stored = GenioWriter.GetStoredNames(GenioWriter.GetObjectId(alignment.Handle));
                 AddNode(parent.Nodes, new ExportAlignment(alignment.Name, alignment.Handle, string.Empty, string.Empty)
                 {
                     Site = site,
-                    ModelName = stored[0],
-                    StringLabel = stored[1]
+                    ModelName = stored?[0] ?? string.Empty,
+                    StringLabel = stored?[1] ?? string.Empty
                 });
             }
         }
@@ -137,29 +137,6 @@ namespace Autodesk.Civil.GenIO
             var node = AddNode(owner.Nodes, new ExportNodeFlag(Localizer.GetString(key)));
             flagNodes.Add(node, setOption);
             return node;
-        }
-
-        /// <summary>
-        /// The model name and string label in the object's MXGENIO1 xrecord (as the import and the
-        /// writer store them), or empty strings when it has none.
-        /// </summary>
-        private static string[] GetStoredNames(string handle)
-        {
-            var database = HostApplicationServices.WorkingDatabase;
-            using (var tr = database.TransactionManager.StartTransaction())
-            {
-                try
-                {
-                    var id = database.GetObjectId(false, new Handle(Convert.ToInt64(handle, 16)), 0);
-                    var dictionary = (DBDictionary)tr.GetObject(tr.GetObject(id, OpenMode.ForRead).ExtensionDictionary, OpenMode.ForRead);
-                    var values = ((Xrecord)tr.GetObject(dictionary.GetAt("MXGENIO1"), OpenMode.ForRead)).Data.Cast<TypedValue>().ToArray();
-                    return new[] { (string)values[2].Value, (string)values[3].Value };
-                }
-                catch
-                {
-                    return new[] { string.Empty, string.Empty };
-                }
-            }
         }
 
         /// <summary>An alignment's stored names and station intervals are edited in the LabelEditor.</summary>

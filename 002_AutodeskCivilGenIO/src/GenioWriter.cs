@@ -97,12 +97,14 @@ namespace Autodesk.Civil.GenIO
                 writer.Write("FINISH\r\n");
             }
 
-            string date = DateTime.Now.ToString("d", CultureInfo.InvariantCulture);
+            // Tagged as GenioImport tags what it builds, with this file.
+            var tagger = new GenioImport();
+            var options = new ImportOptions { FileName = fileName };
             for (int i = 0; i < written.Count; i++)
             {
                 foreach (ObjectId id in written[i].Objects)
                 {
-                    WriteXrecord(id, date, fileName, written[i].Model.Name, written[i].Genio);
+                    tagger.AssignExtendedData(id, written[i].Model.Name, written[i].Genio.Name, written[i].Genio.ElementType, string.Empty, options);
                 }
                 written[i].Element.IsExported = true;
                 written[i].Element.ExportId = i + 1;
@@ -253,7 +255,7 @@ namespace Autodesk.Civil.GenIO
         }
 
         /// <summary>The model name and string label of the object's MXGENIO1 xrecord, or null without one.</summary>
-        private static string[] GetStoredNames(ObjectId id)
+        internal static string[] GetStoredNames(ObjectId id)
         {
             using (Transaction transaction = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
             {
@@ -268,27 +270,7 @@ namespace Autodesk.Civil.GenIO
             }
         }
 
-        /// <summary>GenioImport's layout: date, file, model name, string label, string type, subreference.</summary>
-        private static void WriteXrecord(ObjectId id, string date, string fileName, string modelName, GenioElement element)
-        {
-            using (Transaction transaction = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
-            {
-                DBObject dbObject = transaction.GetObject(id, OpenMode.ForWrite);
-                dbObject.CreateExtensionDictionary();
-                var dictionary = (DBDictionary)transaction.GetObject(dbObject.ExtensionDictionary, OpenMode.ForWrite);
-                var xrecord = new Xrecord
-                {
-                    Data = new ResultBuffer(new TypedValue((int)DxfCode.Text, date), new TypedValue((int)DxfCode.Text, fileName),
-                        new TypedValue((int)DxfCode.Text, modelName), new TypedValue((int)DxfCode.Text, element.Name),
-                        new TypedValue((int)DxfCode.Text, element.ElementType.ToString()), new TypedValue((int)DxfCode.Text, string.Empty))
-                };
-                dictionary.SetAt(XrecordKey, xrecord);
-                transaction.AddNewlyCreatedDBObject(xrecord, true);
-                transaction.Commit();
-            }
-        }
-
-        private static ObjectId GetObjectId(string handle)
+        internal static ObjectId GetObjectId(string handle)
         {
             return Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false, new Handle(Convert.ToInt64(handle, 16)), 0);
         }
