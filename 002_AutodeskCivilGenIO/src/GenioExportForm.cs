@@ -113,7 +113,7 @@ namespace Autodesk.Civil.GenIO
             {
                 var alignment = alignments.Item(i);
                 // The names the import or an earlier export stored on it.
-                var stored = GenioWriter.GetStoredNames(GenioWriter.GetObjectId(alignment.Handle));
+                var stored = GenioWriter.GetStoredNames(GenioImport.GetObjectId(alignment.Handle));
                 AddNode(parent.Nodes, new ExportAlignment(alignment.Name, alignment.Handle, string.Empty, string.Empty)
                 {
                     Site = site,

@@ -200,6 +200,13 @@ namespace Autodesk.Civil.GenIO
 
         #region NameOrCreateMethods
 
+        /// <summary>The object of a COM handle, a hexadecimal string.</summary>
+        internal static ObjectId GetObjectId(string handle)
+        {
+            return Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
+                new Handle(Convert.ToInt64(handle, 16)), 0);
+        }
+
         internal IAeccPointStyle GetPointStyleByName(string name)
         {
             for (var pointIndex = 0; pointIndex < Gio.AeccDoc.PointStyles.Count; pointIndex++)
@@ -1407,8 +1414,7 @@ namespace Autodesk.Civil.GenIO
             var polyline = Gio.AcadDoc.ModelSpace.Add3DPoly(points);
             polyline.Layer = layerName;
             polyline.Closed = closed;
-            var polyId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
-                new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
+            var polyId = GetObjectId(polyline.Handle);
             return polyId == ObjectId.Null || !options.AddXRecordData || AssignExtendedData(polyId, model, element, options);
         }
 
@@ -1462,8 +1468,7 @@ namespace Autodesk.Civil.GenIO
                     // from east.
                     text.Rotation = Math.PI / 2 -
                                     Conversion.GetGenioAngleInRadians(record.CircleBearing, element.AngleOption.AngleType);
-                    var textId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
-                        new Handle(Convert.ToInt64(text.Handle, 16)), 0);
+                    var textId = GetObjectId(text.Handle);
                     if (textId != ObjectId.Null)
                         if (options.AddXRecordData && !AssignExtendedData(textId, model, element, options))
                             return false;
@@ -1488,8 +1493,7 @@ namespace Autodesk.Civil.GenIO
                 var polyline =
                     Gio.AcadDoc.ModelSpace.Add3DPoly([pointA.X, pointA.Y, pointA.Z, pointB.X, pointB.Y, pointB.Z]);
                 polyline.Layer = layerName;
-                var edgeId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
-                    new Handle(Convert.ToInt64(polyline.Handle, 16)), 0);
+                var edgeId = GetObjectId(polyline.Handle);
                 if (options.AddXRecordData && !AssignExtendedData(edgeId, model, element, options, reference))
                     return ObjectId.Null;
                 return edgeId;

@@ -9,7 +9,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.CVE.Data.GenIO;
 using Ignytion.Math.Core;
-using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace Autodesk.Civil.GenIO
 {
@@ -120,7 +119,7 @@ namespace Autodesk.Civil.GenIO
         private static GenioElement ExtractAlignment(ExportAlignment export, List<ObjectId> objects, out string modelName)
         {
             var alignment = (IAeccAlignment)Gio.AcadDoc.HandleToObject(export.Handle);
-            objects.Add(GetObjectId(export.Handle));
+            objects.Add(GenioImport.GetObjectId(export.Handle));
             string label = GetNames(export.ModelName, export.StringLabel, objects[0], export.Name, "G", out modelName);
             AeccAlignmentEntities entities = alignment.Entities;
             if (entities.Count == 0) return Fail(export, "ErrNoAlignmentEntitiesFound");
@@ -197,7 +196,7 @@ namespace Autodesk.Civil.GenIO
         private static GenioElement ExtractSurface(ExportSurface export, List<ObjectId> objects, out string modelName)
         {
             var triangles = (double[])((IAeccTinSurface)Gio.AcadDoc.HandleToObject(export.Handle)).OutputTriangles;
-            objects.Add(GetObjectId(export.Handle));
+            objects.Add(GenioImport.GetObjectId(export.Handle));
             string label = GetNames(null, null, objects[0], export.Name, "", out modelName);
             var triangulation = new GenioTriangulation(new OptionTriangulation(string.Format(CultureInfo.InvariantCulture, "090,{0},TRIN,7709,{1},", label, triangles.Length / 9), 0, 0));
             for (int i = 0; i < triangles.Length; i += 3)
@@ -216,7 +215,7 @@ namespace Autodesk.Civil.GenIO
             if (points.Count == 0) return Fail(export, "SUIFailedBuildException");
             for (int i = 0; i < points.Count; i++)
             {
-                objects.Add(GetObjectId(points.Item(i).Handle));
+                objects.Add(GenioImport.GetObjectId(points.Item(i).Handle));
             }
             // GenioReader takes a 3D string for a point string only when its label starts with P.
             string label = GetNames(null, null, objects[0], export.Name, "P", out modelName);
@@ -268,11 +267,6 @@ namespace Autodesk.Civil.GenIO
                     .Cast<TypedValue>().Select(v => v.Value as string).ToArray();
                 return values.Length > 3 ? new[] { values[2], values[3] } : null;
             }
-        }
-
-        internal static ObjectId GetObjectId(string handle)
-        {
-            return Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false, new Handle(Convert.ToInt64(handle, 16)), 0);
         }
 
         /// <summary>The sample at the station, inserted in station order when there is none.</summary>

@@ -5,7 +5,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.GenIO;
 using Autodesk.CVE.Data.Mx;
 using Ignytion.Math.Core;
-using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace Autodesk.Civil.Mx
 {
@@ -79,7 +78,7 @@ namespace Autodesk.Civil.Mx
                 point.DescriptionFormat = options.FormatDescription;
                 if (pointStyle != null) point.Style = pointStyle;
                 if (labelStyle != null) point.LabelStyle = labelStyle;
-                if (options.AddXRecordDataToPoints && !AssignExtendedData(GetObjectId(point.Handle), model, element, options))
+                if (options.AddXRecordDataToPoints && !AssignExtendedData(GenioImport.GetObjectId(point.Handle), model, element, options))
                     return false;
             }
 
@@ -134,7 +133,7 @@ namespace Autodesk.Civil.Mx
                     return false;
             }
 
-            if (options.AddXRecordData && !AssignExtendedData(GetObjectId(surface.Handle), model, element, options))
+            if (options.AddXRecordData && !AssignExtendedData(GenioImport.GetObjectId(surface.Handle), model, element, options))
                 return false;
             // As in GenioImport, the rebuild comes last, after the breaklines or point file and the xrecord.
             surface.Rebuild();
@@ -150,7 +149,7 @@ namespace Autodesk.Civil.Mx
         {
             var polyline = Gio.AcadDoc.ModelSpace.Add3DPoly(coordinates);
             polyline.Layer = layerName;
-            var id = GetObjectId(polyline.Handle);
+            var id = GenioImport.GetObjectId(polyline.Handle);
             return !options.AddXRecordData || AssignExtendedData(id, model, element, options) ? id : ObjectId.Null;
         }
 
@@ -158,13 +157,6 @@ namespace Autodesk.Civil.Mx
         {
             return genioImport.AssignExtendedData(id, model.Name, element.Name, element.ElementType,
                 element.SubReference, options);
-        }
-
-        /// <summary>The object of a COM handle, a hexadecimal string.</summary>
-        private static ObjectId GetObjectId(string handle)
-        {
-            return Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
-                new Handle(Convert.ToInt64(handle, 16)), 0);
         }
     }
 }
