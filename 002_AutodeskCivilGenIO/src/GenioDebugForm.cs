@@ -1759,8 +1759,16 @@ namespace Autodesk.Civil.GenIO
             rtbOutput.Text = element.GetOutputChunk(true);
         }
 
-        private static void ShowExportModel()
+        private void ShowExportModel()
         {
+            // The model as the export writes it, with the elements that have been read.
+            StringBuilder chunk = new StringBuilder(GenioWriter.GetModelStatement(model));
+            for (int i = 0; i < model.ElementCount; i++)
+            {
+                if (model[i].IsValidRead)
+                    chunk.Append(model[i].GetOutputChunk(true));
+            }
+            rtbOutput.Text = chunk.Append(GenioWriter.EndOfModel).ToString();
         }
 
         #endregion

@@ -250,7 +250,7 @@ namespace Autodesk.Civil.GenIO
 			lvSortModels = new SimpleListViewSorter(lvModels, new Type[] { typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewIntegerSort) , typeof(SimpleListViewIntegerSort), typeof(SimpleListViewIntegerSort) });
 			// The element name, subreference and type sort as text. The contour level sorts as a
 			// float so that 10 comes after 9.
-			lvSortElements = new SimpleListViewSorter(lvElements, new Type[] { typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewFloatSort) });
+			lvSortElements = new SimpleListViewSorter(lvElements, new Type[] { typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewFloatSort), typeof(SimpleListViewTextCaseInsensitiveSort) });
 			// Option lists are filled before the saved settings are applied, so every combo box
 			// already has items to select.
 			InitializeOptions();

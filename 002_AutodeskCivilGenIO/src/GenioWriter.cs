@@ -31,6 +31,12 @@ namespace Autodesk.Civil.GenIO
         /// <summary>Stations closer than this are one.</summary>
         private const double Tolerance = 1e-6;
 
+        /// <summary>The statement that ends a model.</summary>
+        internal const string EndOfModel = "GEOF\r\n";
+
+        /// <summary>The statement that opens a model, before its first element.</summary>
+        internal static string GetModelStatement(GenioModel model) => "GENIO," + model.Name + "\r\n";
+
         public GenioWriter()
         {
         }
@@ -87,11 +93,11 @@ namespace Autodesk.Civil.GenIO
                     for (int i = 0; i < model.ElementCount; i++)
                     {
                         // The model's header goes out once, before its first element.
-                        if (!model.IsDeleteCreateWritten) writer.Write("GENIO," + model.Name + "\r\n");
+                        if (!model.IsDeleteCreateWritten) writer.Write(GetModelStatement(model));
                         model.IsDeleteCreateWritten = true;
                         model[i].Write(writer, true);
                     }
-                    writer.Write("GEOF\r\n");
+                    writer.Write(EndOfModel);
                 }
                 writer.Write("FINISH\r\n");
             }

@@ -10,8 +10,8 @@ using Xunit;
 namespace GenIO.Tests
 {
     /// <summary>
-    /// The plug-in's forms, driven through their own handlers on the host stand-in drawing. The test
-    /// project has no System.Windows.Forms reference, so the forms are reached by reflection.
+    /// The plug-in's forms, driven through their own handlers on the host stand-in drawing, reached by
+    /// reflection as their controls and handlers are private.
     /// </summary>
     [Collection("Drawing")]
     public class ImportFormTests
@@ -56,6 +56,14 @@ namespace GenIO.Tests
             ((IEnumerable)Get(Get(form, listView), "Items")).Cast<object>()
                 .Select(i => string.Join(" | ", ((IEnumerable)Get(i, "SubItems")).Cast<object>().Select(s => (string)Get(s, "Text")))).ToArray();
 
+        /// <summary>A click on the element list's Status column header sorts the list by its text.</summary>
+        internal static void SortElementsByStatus(object form)
+        {
+            Call(form, "lvElements_ColumnClick", Get(form, "lvElements"), new System.Windows.Forms.ColumnClickEventArgs(4));
+            var statuses = Rows(form, "lvElements").Select(r => r.Split('|').Last()).ToArray();
+            Assert.Equal(statuses.OrderBy(s => s, StringComparer.OrdinalIgnoreCase), statuses);
+        }
+
         [Fact]
         public void ImportForm_ScansReadsAndBuildsTheSelectedElementsInTheDrawing()
         {
@@ -79,6 +87,7 @@ namespace GenIO.Tests
                 Set(modelItems[1], "Selected", true);
                 DoEvents();
                 Assert.Equal(7, Rows(form, "lvElements").Length);
+                SortElementsByStatus(form);
                 Assert.Same(reader.Data[0], Get(form, "selectedModel"));
 
                 Call(form, "SelectElements", reader.Data[0], true, 3);
@@ -141,6 +150,9 @@ namespace GenIO.Tests
             }
             var element = Dump(new GenioDebugForm(site[4], reader.Data));
             var model = Dump(new GenioDebugForm(site, reader.Data));
+            var exportForm = new GenioDebugForm(site, reader.Data);
+            Call(exportForm, "tsmiShowModelExport_Click", exportForm, EventArgs.Empty);
+            var export = Dump(exportForm);
             Assert.Contains("Element Name : [M001] - (MasterString)", element);
             Assert.Contains("IsValidRead : True", element);
             Assert.Contains("Line Number : 28", element);
@@ -149,6 +161,11 @@ namespace GenIO.Tests
             Assert.Contains("Elements : 7", model);
             Assert.Contains("4: [M001]         28        829 True  True  True  True  MasterString", model);
             Assert.Contains("5: [G001]         40       1259 True  False True  False GeometryString", model);
+            // As GENIO export: the model statement, the one element read (M001), and GEOF.
+            Assert.StartsWith("GENIO,SITE", export);
+            Assert.Contains("080,m001,6,", export);
+            Assert.DoesNotContain("080,g001", export);
+            Assert.EndsWith("GEOF", export.TrimEnd());
         }
     }
 }

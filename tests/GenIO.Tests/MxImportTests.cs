@@ -34,6 +34,7 @@ namespace GenIO.Tests
                 DoEvents();
                 Assert.Same(reader.Data[0], Get(form, "selectedModel"));
                 Assert.Equal(4, Rows(form, "lvElements").Length);
+                SortElementsByStatus(form);
 
                 Call(form, "SelectElements", reader.Data[0], true, 3);
                 Assert.Equal(3, reader.NumberOfSelectedElements);

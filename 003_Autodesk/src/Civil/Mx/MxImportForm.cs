@@ -196,7 +196,8 @@ namespace Autodesk.Civil.Mx
             // sorts as a number rather than as text.
             this.lvSortElements = new SimpleListViewSorter(this.lvElements, new Type[] { 
                 typeof(SimpleListViewTextCaseInsensitiveSort),  typeof(SimpleListViewTextCaseInsensitiveSort), 
-                typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewFloatSort) });
+                typeof(SimpleListViewTextCaseInsensitiveSort), typeof(SimpleListViewFloatSort),
+                typeof(SimpleListViewTextCaseInsensitiveSort) });
 
             // Initialize selection options and defaults
             InitializeOptions();
