@@ -99,7 +99,8 @@ namespace Autodesk.CVE.Data.GenIO {
             }
             try {
                 //Same as GMS although in different order
-                string d = angle.ToString( CultureInfo.InvariantCulture );
+                // At least four digits before the point, so 530 reads as 0°05'30".
+                string d = angle.ToString( "0000.###############", CultureInfo.InvariantCulture );
                 int dpIndex = d.IndexOf( ".", StringComparison.OrdinalIgnoreCase );
                 double sec;
                 double min;

@@ -82,6 +82,14 @@ namespace GenIO.Tests
         }
 
         [Fact]
+        public void DmsAngle_WithFewerThanFourDigitsIsMinutesAndSeconds()
+        {
+            Assert.Equal((5 / 60.0 + 30 / 3600.0) * Math.PI / 180, Conversion.GetGenioAngleInRadians(530, OptionAngleType.Dms), 12);
+            Assert.Equal(5.5 / 3600 * Math.PI / 180, Conversion.GetGenioAngleInRadians(5.5, OptionAngleType.Dms), 12);
+            Assert.Equal(123.75 * Math.PI / 180, Conversion.GetGenioAngleInRadians(1234500, OptionAngleType.Dms), 12);
+        }
+
+        [Fact]
         public void BadFormatStatement_MakesTheElementInvalidAndItsReadAFormatError()
         {
             Assert.False(new OptionFormat("001FORMAT(3F12.3/3Q12.3)", 2, 0).IsValid);
