@@ -260,20 +260,22 @@ namespace Autodesk.CVE.Data.GenIO {
                     GenioTriangulationFace triFace;
 
                     //Just to be sure, Nothing is ever as simple as it seems.
+                    // Reversed to C, B, A, the edges AB, BC and CA become the read BC, AB and CA,
+                    // so their adjoining indices and references follow in that order.
                     if( ReverseFaceOrder( _points[points[0]], _points[points[1]], _points[points[2]] ) ) {
                         if( !skipPointRefs ) {
                             if( !skipAdjoining ) {
                                 triFace = new GenioTriangulationFace( label, points[2], points[1], points[0],
-                                                                      tempIndices[2], tempIndices[1], tempIndices[0],
-                                                                      refs[2], refs[1], refs[0] );
+                                                                      tempIndices[1], tempIndices[0], tempIndices[2],
+                                                                      refs[1], refs[0], refs[2] );
                             } else {
-                                triFace = new GenioTriangulationFace( label, points[2], points[1], points[0], refs[2],
-                                                                      refs[1], refs[0] );
+                                triFace = new GenioTriangulationFace( label, points[2], points[1], points[0], refs[1],
+                                                                      refs[0], refs[2] );
                             }
                         } else {
                             if( !skipAdjoining ) {
                                 triFace = new GenioTriangulationFace( label, points[2], points[1], points[0],
-                                                                      tempIndices[2], tempIndices[1], tempIndices[0] );
+                                                                      tempIndices[1], tempIndices[0], tempIndices[2] );
                             } else {
                                 triFace = new GenioTriangulationFace( label, points[2], points[1], points[0] );
                             }

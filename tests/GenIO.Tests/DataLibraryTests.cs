@@ -79,6 +79,17 @@ namespace GenIO.Tests
             Assert.Equal(4, triangulation.Points.Count);
             Assert.True(triangulation.GenerateSurfaceBreaklines((s, c, n) => { }));
             Assert.Equal(new[] { "A", "B" }, triangulation.BreaklineEdges.Select(e => e.Reference).OrderBy(r => r).ToArray());
+
+            // A clockwise first face is reversed; its edge references and neighbours follow their edges.
+            const string b = "0.11000000000000000D+030.20000000000000000D+030.60000000000000000D+01\n", c = "0.10000000000000000D+030.21000000000000000D+030.70000000000000000D+01\n";
+            var clockwise = Path.GetTempFileName();
+            File.WriteAllText(clockwise, File.ReadAllText(path).Replace("\r\n", "\n").Replace(b + c, c + b));
+            triangulation = ScanFirst<GenioTriangulation>(clockwise);
+            Assert.True(triangulation.ReadOptimized(clockwise, false, false, false, (s, n, t) => { }));
+            var face = triangulation.Faces[0];
+            Assert.Equal(new[] { new Vec3D(110, 200, 6), new Vec3D(100, 210, 7) }, new[] { triangulation.Points[face.IndexA], triangulation.Points[face.IndexB] });
+            Assert.Equal(new[] { "B", "A", "" }, new[] { face.ReferenceA, face.ReferenceB, face.ReferenceC }.Select(r => r.Trim()));
+            Assert.Equal(new[] { 2, 0, 0 }, new[] { face.AdjoiningA, face.AdjoiningB, face.AdjoiningC });
         }
 
         [Fact]
