@@ -172,151 +172,156 @@ namespace Autodesk.CVE.Data.GenIO {
 
             int[] tempIndices = new int[3];
 
-            for( int i = 0; i < numLoops; i++ ) {
-                //Read as much as possible for this face
-                if( skipAdjoining ) {
-                    // The line is still consumed when adjoining data is skipped so the reader
-                    // stays in step with the nine-line record.
-                    LocalElementReader.ReadLine();
-                } else {
-                    //Read the adjoining indices first
-                    string line = LocalElementReader.ReadLine();
-                    string[] otherFile = new string[3];
-                    // The adjoining indices sit in 8-character columns; a blank column becomes -1,
-                    // and a non-numeric column throws FormatException from int.Parse.
-                    otherFile[0] = line.Substring( 0, 8 ).Trim();
-                    otherFile[1] = line.Substring( 8, 8 ).Trim();
-                    otherFile[2] = line.Substring( 16, 8 ).Trim();
-                    for( int j = 0; j < 3; j++ ) {
-                        tempIndices[j] = -1;
-                        if( !string.IsNullOrEmpty( otherFile[j] ) ) {
-                            tempIndices[j] = int.Parse( otherFile[j],
-                                                        System.Globalization.CultureInfo.InvariantCulture );
-                        }
-                    }
-                }
-
-                string[] refs = new string[3];
-
-                string fileToken = LocalElementReader.ReadLine();
-                // The group code is in columns 12 to 15 and is read even when the point references
-                // are skipped.
-                string label = fileToken.Substring( 12, 4 );
-                if( !skipPointRefs ) {
-                    //Now read the Point references
-                    refs[0] = fileToken.Substring( 0, 4 );
-                    refs[1] = fileToken.Substring( 4, 4 );
-                    refs[2] = fileToken.Substring( 8, 4 );
-                }
-
-                //Read the Points but check if any are null
-                string[] pointsRead = new string[3];
-
-                for( int j = 0; j < 3; j++ ) {
-                    pointsRead[j] = LocalElementReader.ReadLine();
-                }
-                bool isNull = false;
-
-                double[] z = new double[3];
-
-                // A height of -999 or -999.9 marks a null point; one null vertex drops the whole
-                // face here, unlike Read, which drops a face only when all three are null.
-                if( skipNull ) {
-                    for( int j = 0; j < 3; j++ ) {
-                        // Z starts at column 46, after the two 23-character X and Y fields, and
-                        // runs to the end of the line.
-                        z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
-                        if( z[j] == -999 || z[j] == -999.9 ) {
-                            isNull = true;
-                            break;
-                        }
-                    }
-                } else {
-                    for( int j = 0; j < 3; j++ ) {
-                        z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
-                    }
-                }
-
-                // Points are added only for faces that are kept, so a null height never enters
-                // _points through a dropped face.
-                if( !isNull ) {
-                    //Read the Points and insert them into the array.
-                    int[] points = new int[3];
-
-                    for( int j = 0; j < 3; j++ ) {
-                        // A shared point keeps the index of its first appearance, so later faces
-                        // can point back to earlier points.
-                        if( hash.ContainsKey( pointsRead[j] ) ) {
-                            points[j] = (int)hash[pointsRead[j]];
-                        } else {
-                            _points.Add( new Vec3D( Conversion.GetGenioDouble( pointsRead[j].Substring( 0, 23 ) ),
-                                                    Conversion.GetGenioDouble( pointsRead[j].Substring( 23, 23 ) ),
-                                                    z[j] ) );
-                            points[j] = _points.Count - 1;
-                            hash.Add( pointsRead[j], points[j] );
-                        }
-                    }
-
-                    GenioTriangulationFace triFace;
-
-                    //Just to be sure, Nothing is ever as simple as it seems.
-                    // Reversed to C, B, A, the edges AB, BC and CA become the read BC, AB and CA,
-                    // so their adjoining indices and references follow in that order.
-                    if( ReverseFaceOrder( _points[points[0]], _points[points[1]], _points[points[2]] ) ) {
-                        if( !skipPointRefs ) {
-                            if( !skipAdjoining ) {
-                                triFace = new GenioTriangulationFace( label, points[2], points[1], points[0],
-                                                                      tempIndices[1], tempIndices[0], tempIndices[2],
-                                                                      refs[1], refs[0], refs[2] );
-                            } else {
-                                triFace = new GenioTriangulationFace( label, points[2], points[1], points[0], refs[1],
-                                                                      refs[0], refs[2] );
+            // The reader is closed in finally, so a malformed line that throws does not leave
+            // the file open.
+            try {
+                for( int i = 0; i < numLoops; i++ ) {
+                    //Read as much as possible for this face
+                    if( skipAdjoining ) {
+                        // The line is still consumed when adjoining data is skipped so the reader
+                        // stays in step with the nine-line record.
+                        LocalElementReader.ReadLine();
+                    } else {
+                        //Read the adjoining indices first
+                        string line = LocalElementReader.ReadLine();
+                        string[] otherFile = new string[3];
+                        // The adjoining indices sit in 8-character columns; a blank column becomes -1,
+                        // and a non-numeric column throws FormatException from int.Parse.
+                        otherFile[0] = line.Substring( 0, 8 ).Trim();
+                        otherFile[1] = line.Substring( 8, 8 ).Trim();
+                        otherFile[2] = line.Substring( 16, 8 ).Trim();
+                        for( int j = 0; j < 3; j++ ) {
+                            tempIndices[j] = -1;
+                            if( !string.IsNullOrEmpty( otherFile[j] ) ) {
+                                tempIndices[j] = int.Parse( otherFile[j],
+                                                            System.Globalization.CultureInfo.InvariantCulture );
                             }
-                        } else {
-                            if( !skipAdjoining ) {
-                                triFace = new GenioTriangulationFace( label, points[2], points[1], points[0],
-                                                                      tempIndices[1], tempIndices[0], tempIndices[2] );
-                            } else {
-                                triFace = new GenioTriangulationFace( label, points[2], points[1], points[0] );
+                        }
+                    }
+
+                    string[] refs = new string[3];
+
+                    string fileToken = LocalElementReader.ReadLine();
+                    // The group code is in columns 12 to 15 and is read even when the point references
+                    // are skipped.
+                    string label = fileToken.Substring( 12, 4 );
+                    if( !skipPointRefs ) {
+                        //Now read the Point references
+                        refs[0] = fileToken.Substring( 0, 4 );
+                        refs[1] = fileToken.Substring( 4, 4 );
+                        refs[2] = fileToken.Substring( 8, 4 );
+                    }
+
+                    //Read the Points but check if any are null
+                    string[] pointsRead = new string[3];
+
+                    for( int j = 0; j < 3; j++ ) {
+                        pointsRead[j] = LocalElementReader.ReadLine();
+                    }
+                    bool isNull = false;
+
+                    double[] z = new double[3];
+
+                    // A height of -999 or -999.9 marks a null point; one null vertex drops the whole
+                    // face here, unlike Read, which drops a face only when all three are null.
+                    if( skipNull ) {
+                        for( int j = 0; j < 3; j++ ) {
+                            // Z starts at column 46, after the two 23-character X and Y fields, and
+                            // runs to the end of the line.
+                            z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
+                            if( z[j] == -999 || z[j] == -999.9 ) {
+                                isNull = true;
+                                break;
                             }
                         }
                     } else {
-                        if( !skipPointRefs ) {
-                            if( !skipAdjoining ) {
-                                triFace = new GenioTriangulationFace( label, points[0], points[1], points[2],
-                                                                      tempIndices[0], tempIndices[1], tempIndices[2],
-                                                                      refs[0], refs[1], refs[2] );
-                            } else {
-                                triFace = new GenioTriangulationFace( label, points[0], points[1], points[2], refs[0],
-                                                                      refs[1], refs[2] );
-                            }
-                        } else {
-                            if( !skipAdjoining ) {
-                                triFace = new GenioTriangulationFace( label, points[0], points[1], points[2],
-                                                                      tempIndices[0], tempIndices[1], tempIndices[2] );
-                            } else {
-                                triFace = new GenioTriangulationFace( label, points[0], points[1], points[2] );
-                            }
+                        for( int j = 0; j < 3; j++ ) {
+                            z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
                         }
                     }
 
-                    _faces.Add( triFace );
-                }
+                    // Points are added only for faces that are kept, so a null height never enters
+                    // _points through a dropped face.
+                    if( !isNull ) {
+                        //Read the Points and insert them into the array.
+                        int[] points = new int[3];
 
-                //Read in the remaining NumRecords from the file
-                for( int j = 0; j < 3; j++ ) {
-                    LocalElementReader.ReadLine();
-                }
+                        for( int j = 0; j < 3; j++ ) {
+                            // A shared point keeps the index of its first appearance, so later faces
+                            // can point back to earlier points.
+                            if( hash.ContainsKey( pointsRead[j] ) ) {
+                                points[j] = (int)hash[pointsRead[j]];
+                            } else {
+                                _points.Add( new Vec3D( Conversion.GetGenioDouble( pointsRead[j].Substring( 0, 23 ) ),
+                                                        Conversion.GetGenioDouble( pointsRead[j].Substring( 23, 23 ) ),
+                                                        z[j] ) );
+                                points[j] = _points.Count - 1;
+                                hash.Add( pointsRead[j], points[j] );
+                            }
+                        }
 
-                // Progress is reported on the first triangle and every 25000th after it;
-                // progressEvent must not be null.
-                if( i % 25000 == 0 ) {
-                    progressEvent( statusLoopStatement, _points.Count, numLoops * 3 );
+                        GenioTriangulationFace triFace;
+
+                        //Just to be sure, Nothing is ever as simple as it seems.
+                        // Reversed to C, B, A, the edges AB, BC and CA become the read BC, AB and CA,
+                        // so their adjoining indices and references follow in that order.
+                        if( ReverseFaceOrder( _points[points[0]], _points[points[1]], _points[points[2]] ) ) {
+                            if( !skipPointRefs ) {
+                                if( !skipAdjoining ) {
+                                    triFace = new GenioTriangulationFace( label, points[2], points[1], points[0],
+                                                                          tempIndices[1], tempIndices[0], tempIndices[2],
+                                                                          refs[1], refs[0], refs[2] );
+                                } else {
+                                    triFace = new GenioTriangulationFace( label, points[2], points[1], points[0], refs[1],
+                                                                          refs[0], refs[2] );
+                                }
+                            } else {
+                                if( !skipAdjoining ) {
+                                    triFace = new GenioTriangulationFace( label, points[2], points[1], points[0],
+                                                                          tempIndices[1], tempIndices[0], tempIndices[2] );
+                                } else {
+                                    triFace = new GenioTriangulationFace( label, points[2], points[1], points[0] );
+                                }
+                            }
+                        } else {
+                            if( !skipPointRefs ) {
+                                if( !skipAdjoining ) {
+                                    triFace = new GenioTriangulationFace( label, points[0], points[1], points[2],
+                                                                          tempIndices[0], tempIndices[1], tempIndices[2],
+                                                                          refs[0], refs[1], refs[2] );
+                                } else {
+                                    triFace = new GenioTriangulationFace( label, points[0], points[1], points[2], refs[0],
+                                                                          refs[1], refs[2] );
+                                }
+                            } else {
+                                if( !skipAdjoining ) {
+                                    triFace = new GenioTriangulationFace( label, points[0], points[1], points[2],
+                                                                          tempIndices[0], tempIndices[1], tempIndices[2] );
+                                } else {
+                                    triFace = new GenioTriangulationFace( label, points[0], points[1], points[2] );
+                                }
+                            }
+                        }
+
+                        _faces.Add( triFace );
+                    }
+
+                    //Read in the remaining NumRecords from the file
+                    for( int j = 0; j < 3; j++ ) {
+                        LocalElementReader.ReadLine();
+                    }
+
+                    // Progress is reported on the first triangle and every 25000th after it;
+                    // progressEvent must not be null.
+                    if( i % 25000 == 0 ) {
+                        progressEvent( statusLoopStatement, _points.Count, numLoops * 3 );
+                    }
                 }
+            } finally {
+                CloseReader();
             }
 
             hash.Clear();
-            CloseReader();
             // A zero total tells the listener the read has finished.
             progressEvent( Name, 0, 0 );
 
@@ -343,114 +348,119 @@ namespace Autodesk.CVE.Data.GenIO {
 
             int[] tempIndices = new int[3];
 
-            for( int i = 0; i < numLoops; i++ ) {
-                //Read as much as possible for this face
-                if( skipAdjoining ) {
-                    LocalElementReader.ReadLine();
-                } else {
-                    //Read the adjoining indices first
-                    string line = LocalElementReader.ReadLine();
-                    string[] otherFile = new string[3];
-                    otherFile[0] = line.Substring( 0, 8 ).Trim();
-                    otherFile[1] = line.Substring( 8, 8 ).Trim();
-                    otherFile[2] = line.Substring( 16, 8 ).Trim();
-                    for( int j = 0; j < 3; j++ ) {
-                        tempIndices[j] = -1;
-                        if( !string.IsNullOrEmpty( otherFile[j] ) ) {
-                            tempIndices[j] = int.Parse( otherFile[j],
-                                                        System.Globalization.CultureInfo.InvariantCulture );
+            // The reader is closed in finally, so a malformed line that throws does not leave
+            // the file open.
+            try {
+                for( int i = 0; i < numLoops; i++ ) {
+                    //Read as much as possible for this face
+                    if( skipAdjoining ) {
+                        LocalElementReader.ReadLine();
+                    } else {
+                        //Read the adjoining indices first
+                        string line = LocalElementReader.ReadLine();
+                        string[] otherFile = new string[3];
+                        otherFile[0] = line.Substring( 0, 8 ).Trim();
+                        otherFile[1] = line.Substring( 8, 8 ).Trim();
+                        otherFile[2] = line.Substring( 16, 8 ).Trim();
+                        for( int j = 0; j < 3; j++ ) {
+                            tempIndices[j] = -1;
+                            if( !string.IsNullOrEmpty( otherFile[j] ) ) {
+                                tempIndices[j] = int.Parse( otherFile[j],
+                                                            System.Globalization.CultureInfo.InvariantCulture );
+                            }
                         }
                     }
-                }
 
-                string[] refs = new string[3];
-                string fileToken = LocalElementReader.ReadLine();
-                string label = fileToken.Substring( 12, 4 );
-                if( !skipPointRefs ) {
-                    //Now read the Point references
-                    refs[0] = fileToken.Substring( 0, 4 );
-                    refs[1] = fileToken.Substring( 4, 4 );
-                    refs[2] = fileToken.Substring( 8, 4 );
-                }
-
-                //Read the Points but check if any are null
-                string[] pointsRead = new string[3];
-
-                for( int j = 0; j < 3; j++ ) {
-                    pointsRead[j] = LocalElementReader.ReadLine();
-                }
-                // Null heights are counted rather than acted on at once; a face is dropped only
-                // when all three vertices are null.
-                int numNull = 0;
-
-                double[] z = new double[3];
-
-                if( skipNull ) {
-                    for( int j = 0; j < 3; j++ ) {
-                        z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
-                        if( z[j] == -999 || z[j] == -999.9 ) {
-                            numNull++;
-                        }
-                    }
-                } else {
-                    for( int j = 0; j < 3; j++ ) {
-                        z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
-                    }
-                }
-
-                // Points with a null height are still stored when other vertices of the face are
-                // valid; GetMinMaxBoundary skips them later.
-                if( numNull != 3 ) {
-                    //Read the Points and insert them into the array.
-                    for( int j = 0; j < 3; j++ ) {
-                        _points.Add( new Vec3D( Conversion.GetGenioDouble( pointsRead[j].Substring( 0, 23 ) ),
-                                                Conversion.GetGenioDouble( pointsRead[j].Substring( 23, 23 ) ), z[j] ) );
-                    }
-
-                    // Indices come from allPointsCounter, which grows by three per kept face, so
-                    // face n uses points 3n, 3n+1 and 3n+2.
-                    GenioTriangulationFace triFace;
-
-                    //Did it this way to avoid complications with indices with null points
+                    string[] refs = new string[3];
+                    string fileToken = LocalElementReader.ReadLine();
+                    string label = fileToken.Substring( 12, 4 );
                     if( !skipPointRefs ) {
-                        if( !skipAdjoining ) {
-                            triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
-                                                                  allPointsCounter + 2, tempIndices[0], tempIndices[1],
-                                                                  tempIndices[2], refs[0], refs[1], refs[2] );
-                        } else {
-                            triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
-                                                                  allPointsCounter + 2, refs[0], refs[1], refs[2] );
+                        //Now read the Point references
+                        refs[0] = fileToken.Substring( 0, 4 );
+                        refs[1] = fileToken.Substring( 4, 4 );
+                        refs[2] = fileToken.Substring( 8, 4 );
+                    }
+
+                    //Read the Points but check if any are null
+                    string[] pointsRead = new string[3];
+
+                    for( int j = 0; j < 3; j++ ) {
+                        pointsRead[j] = LocalElementReader.ReadLine();
+                    }
+                    // Null heights are counted rather than acted on at once; a face is dropped only
+                    // when all three vertices are null.
+                    int numNull = 0;
+
+                    double[] z = new double[3];
+
+                    if( skipNull ) {
+                        for( int j = 0; j < 3; j++ ) {
+                            z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
+                            if( z[j] == -999 || z[j] == -999.9 ) {
+                                numNull++;
+                            }
                         }
                     } else {
-                        if( !skipAdjoining ) {
-                            triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
-                                                                  allPointsCounter + 2, tempIndices[0], tempIndices[1],
-                                                                  tempIndices[2] );
-                        } else {
-                            triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
-                                                                  allPointsCounter + 2 );
+                        for( int j = 0; j < 3; j++ ) {
+                            z[j] = Conversion.GetGenioDouble( pointsRead[j].Substring( 46 ) );
                         }
                     }
 
+                    // Points with a null height are still stored when other vertices of the face are
+                    // valid; GetMinMaxBoundary skips them later.
+                    if( numNull != 3 ) {
+                        //Read the Points and insert them into the array.
+                        for( int j = 0; j < 3; j++ ) {
+                            _points.Add( new Vec3D( Conversion.GetGenioDouble( pointsRead[j].Substring( 0, 23 ) ),
+                                                    Conversion.GetGenioDouble( pointsRead[j].Substring( 23, 23 ) ), z[j] ) );
+                        }
 
-                    _faces.Add( triFace );
+                        // Indices come from allPointsCounter, which grows by three per kept face, so
+                        // face n uses points 3n, 3n+1 and 3n+2.
+                        GenioTriangulationFace triFace;
 
-                    // Advanced only for kept faces so the counter always equals _points.Count.
-                    allPointsCounter += 3;
+                        //Did it this way to avoid complications with indices with null points
+                        if( !skipPointRefs ) {
+                            if( !skipAdjoining ) {
+                                triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
+                                                                      allPointsCounter + 2, tempIndices[0], tempIndices[1],
+                                                                      tempIndices[2], refs[0], refs[1], refs[2] );
+                            } else {
+                                triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
+                                                                      allPointsCounter + 2, refs[0], refs[1], refs[2] );
+                            }
+                        } else {
+                            if( !skipAdjoining ) {
+                                triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
+                                                                      allPointsCounter + 2, tempIndices[0], tempIndices[1],
+                                                                      tempIndices[2] );
+                            } else {
+                                triFace = new GenioTriangulationFace( label, allPointsCounter, allPointsCounter + 1,
+                                                                      allPointsCounter + 2 );
+                            }
+                        }
+
+
+                        _faces.Add( triFace );
+
+                        // Advanced only for kept faces so the counter always equals _points.Count.
+                        allPointsCounter += 3;
+                    }
+
+                    //Read in the remaining NumRecords from the file
+                    for( int j = 0; j < 3; j++ ) {
+                        LocalElementReader.ReadLine();
+                    }
+
+
+                    if( i % 25000 == 0 ) {
+                        progressEvent( statusLoopStatement, _points.Count, numLoops * 3 );
+                    }
                 }
-
-                //Read in the remaining NumRecords from the file
-                for( int j = 0; j < 3; j++ ) {
-                    LocalElementReader.ReadLine();
-                }
-
-
-                if( i % 25000 == 0 ) {
-                    progressEvent( statusLoopStatement, _points.Count, numLoops * 3 );
-                }
+            } finally {
+                CloseReader();
             }
 
-            CloseReader();
             progressEvent( Name, 0, 0 );
             return LocalIsValidRead;
         }
@@ -538,14 +548,16 @@ namespace Autodesk.CVE.Data.GenIO {
             System.Text.StringBuilder sb = new System.Text.StringBuilder( edge.Reference );
             double lengthA = _points[edge.IndexA].GetLength();
             double lengthB = _points[edge.IndexB].GetLength();
-            // The two endpoints are ordered by their distance from the origin, so AB and BA give
-            // the same signature; endpoints at equal distance keep B first either way.
-            if( lengthB > lengthA ) {
-                sb.Append( _points[edge.IndexA].ToString() );
-                sb.Append( _points[edge.IndexB].ToString() );
+            string pointA = _points[edge.IndexA].ToString();
+            string pointB = _points[edge.IndexB].ToString();
+            // The two endpoints are ordered by their distance from the origin, then by their text
+            // at equal distance, so AB and BA give the same signature.
+            if( lengthB > lengthA || (lengthB == lengthA && string.CompareOrdinal( pointA, pointB ) < 0) ) {
+                sb.Append( pointA );
+                sb.Append( pointB );
             } else {
-                sb.Append( _points[edge.IndexB].ToString() );
-                sb.Append( _points[edge.IndexA].ToString() );
+                sb.Append( pointB );
+                sb.Append( pointA );
             }
             return sb.ToString();
         }
@@ -612,7 +624,7 @@ namespace Autodesk.CVE.Data.GenIO {
                     _breakLineEdges.Add( tempEdges[i] );
                 }
                 if( i % 25000 == 0 ) {
-                    progressEvent( statusLoopStatement, i, _breakLineEdges.Count );
+                    progressEvent( statusLoopStatement, i, tempEdges.Count );
                 }
             }
             _breakLineEdges.TrimExcess();
