@@ -381,11 +381,12 @@ public class GenioGeometryString : GenioElement
 
             // The origin is added after the terminator test. The terminator is therefore matched
             // against the raw file values, while stored coordinates are shifted by OriginX and
-            // OriginY. For example, a raw X of 120.5 with OriginX 1000 is stored as 1120.5.
+            // OriginY. For example, a raw X of 120.5 with OriginX 1000 is stored as 1120.5, and a
+            // negative -120.5 as -1120.5, keeping its sign.
             if (LocalStringOption.IsUsingOrigin)
             {
-                record.Vector.X += LocalStringOption.OriginX;
-                record.Vector.Y += LocalStringOption.OriginY;
+                record.Vector.X += record.Vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
+                record.Vector.Y += record.Vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
             }
 
             _records.Add(record);

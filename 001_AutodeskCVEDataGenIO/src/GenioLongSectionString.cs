@@ -88,12 +88,12 @@ namespace Autodesk.CVE.Data.GenIO
                 rec.Distance = Conversion.GetGenioDouble(fields[index++].Trim());
                 // The intersecting string is stored untrimmed, unlike the numeric fields.
                 rec.IntersectingString = fields[index++];
-                // The origin is added to the signed values, so a negative X or Y keeps its sign
+                // The origin is added to the size of X and Y, so a negative X or Y keeps its sign
                 // after the shift.
                 if (LocalStringOption.IsUsingOrigin)
                 {
-                    rec.Vector.X += LocalStringOption.OriginX;
-                    rec.Vector.Y += LocalStringOption.OriginY;
+                    rec.Vector.X += rec.Vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
+                    rec.Vector.Y += rec.Vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
                 }
                 _records.Add(rec);
             }

@@ -82,12 +82,12 @@ namespace Autodesk.CVE.Data.GenIO
                 rec.Volume2 = Conversion.GetGenioDouble(fields[index++].Trim());
                 rec.Volume3 = Conversion.GetGenioDouble(fields[index++].Trim());
                 rec.Volume4 = Conversion.GetGenioDouble(fields[index++].Trim());
-                // The origin shift applies to signed X and Y, keeping any sign that marks a
+                // The origin shift applies to the size of X and Y, keeping any sign that marks a
                 // discontinuity.
                 if (LocalStringOption.IsUsingOrigin)
                 {
-                    rec.Vector.X += LocalStringOption.OriginX;
-                    rec.Vector.Y += LocalStringOption.OriginY;
+                    rec.Vector.X += rec.Vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
+                    rec.Vector.Y += rec.Vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
                 }
                 _records.Add(rec);
             }

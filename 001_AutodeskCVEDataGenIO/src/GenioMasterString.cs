@@ -81,11 +81,11 @@ namespace Autodesk.CVE.Data.GenIO
                 rec.Chainage = Conversion.GetGenioDouble(fields[index++].Trim());
                 rec.Bearing = Conversion.GetGenioDouble(fields[index++].Trim());
                 rec.HorizontalRadius = Conversion.GetGenioDouble(fields[index++].Trim());
-                // The origin is added to signed X and Y, so discontinuity signs survive the shift.
+                // The origin is added to the size of X and Y, so discontinuity signs survive the shift.
                 if (LocalStringOption.IsUsingOrigin)
                 {
-                    rec.Vector.X += LocalStringOption.OriginX;
-                    rec.Vector.Y += LocalStringOption.OriginY;
+                    rec.Vector.X += rec.Vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
+                    rec.Vector.Y += rec.Vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
                 }
                 _records.Add(rec);
             }

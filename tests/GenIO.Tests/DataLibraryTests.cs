@@ -47,6 +47,14 @@ namespace GenIO.Tests
             Assert.Equal(new[] { 2, 3 }, segments[1]);
             Assert.Equal(new Vec3D(1010, 2000, 50.5), master.GetAbsCoordinate(1));
             Assert.True(master.CanBuild(GenioBuildTarget.Any));
+
+            // With an origin, the shifted coordinates keep the signs that mark discontinuities.
+            var shiftedPath = Path.GetTempFileName();
+            File.WriteAllText(shiftedPath, File.ReadAllText(path).Replace("080,MC00,6,", "080,MC00,6,,,,,5000,5000,"));
+            var shifted = ScanFirst<GenioMasterString>(shiftedPath);
+            Assert.True(shifted.Read(shiftedPath));
+            Assert.Equal(master.Discontinuities, shifted.Discontinuities);
+            Assert.Equal(new Vec3D(6010, 7000, 50.5), shifted.GetAbsCoordinate(1));
         }
 
         [Fact]
