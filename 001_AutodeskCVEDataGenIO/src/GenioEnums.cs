@@ -219,6 +219,7 @@ namespace Autodesk.CVE.Data.GenIO
         CurveSpiralGroup,
         CurveSpiralSpiralGroup,
         SpiralCurveGroup,
+        SpiralCurveSpiralCurveSpiralGroup,
         SpiralCurveSpiralGroup,
         SpiralCurveSpiralSpiralCurveSpiralGroup,
         SpiralSpiralGroup,

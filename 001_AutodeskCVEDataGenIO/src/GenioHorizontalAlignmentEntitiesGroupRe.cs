@@ -42,7 +42,7 @@ namespace Autodesk.CVE.Data.GenIO
 		}
 		public override GenioHorizontalAlignmentEntityType EntityType
 		{
-			get { return GenioHorizontalAlignmentEntityType.SpiralCurveSpiralSpiralCurveSpiralGroup; }
+			get { return GenioHorizontalAlignmentEntityType.SpiralCurveSpiralCurveSpiralGroup; }
 		}
 		/// <summary>
 		/// Writes this group as two 301 records and one 305 record, all numbered with the same
