@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -66,10 +67,10 @@ namespace Autodesk.CVE.Data.GenIO
 				arc2Radius = 999999.9;
 			}
 			// first curve + first spiral
-			sb.AppendFormat("301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n", index, this.GetHandChar(this.Arc1IsClockwise), this.Arc1EndEasting, this.Arc1EndNorthing, arc1Radius);
-			sb.AppendFormat("305,L{0}={1}\r\n", this.GetSpiralTypeChar(this.Spiral1Type), this.Spiral1Length);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n", index, this.GetHandChar(this.Arc1IsClockwise), this.Arc1EndEasting, this.Arc1EndNorthing, arc1Radius);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "305,L{0}={1}\r\n", this.GetSpiralTypeChar(this.Spiral1Type), this.Spiral1Length);
 			//second spiral + second curve + third spiral
-			sb.AppendFormat("301,{0},{1}E,RA={2},L{3}={4},T{5}={6}\r\n", index, this.GetHandChar(this.Arc2IsClockwise), arc2Radius, this.GetSpiralTypeChar(this._spiral2Type), this.Spiral2Length, this.GetSpiralTypeChar(this._spiral3Type), this.Spiral3Length);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}E,RA={2},L{3}={4},T{5}={6}\r\n", index, this.GetHandChar(this.Arc2IsClockwise), arc2Radius, this.GetSpiralTypeChar(this._spiral2Type), this.Spiral2Length, this.GetSpiralTypeChar(this._spiral3Type), this.Spiral3Length);
 			// The previous entity's addition goes before the next entity's addition. Both follow
 			// this group's records, so swapping these two blocks changes the record order in the
 			// file.
@@ -161,13 +162,13 @@ namespace Autodesk.CVE.Data.GenIO
 			}
 
 			// first curve + first spiral
-			sb.AppendFormat("301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n", index, this.GetHandChar(this.Arc1IsClockwise), this.Arc1EndEasting, this.Arc1EndNorthing, arc1Radius);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n", index, this.GetHandChar(this.Arc1IsClockwise), this.Arc1EndEasting, this.Arc1EndNorthing, arc1Radius);
 			// Spirals 1 and 2 share this single 305 record. Spirals 3 and 4 go on the following
 			// 301 record, so each spiral length appears exactly once.
-			sb.AppendFormat("305,L{0}={1},T{2}={3}\r\n", this.GetSpiralTypeChar(_spiral1Type), Spiral1Length, this.GetSpiralTypeChar(_spiral2Type), Spiral2Length);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "305,L{0}={1},T{2}={3}\r\n", this.GetSpiralTypeChar(_spiral1Type), Spiral1Length, this.GetSpiralTypeChar(_spiral2Type), Spiral2Length);
 			
 			//second spiral + second curve + third spiral
-			sb.AppendFormat("301,{0},{1}E,RA={2},L{3}={4},T{5}={6}\r\n", index, this.GetHandChar(this.Arc2IsClockwise), arc2Radius, this.GetSpiralTypeChar(this._spiral3Type), this.Spiral3Length, this.GetSpiralTypeChar(this._spiral4Type), this.Spiral4Length);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}E,RA={2},L{3}={4},T{5}={6}\r\n", index, this.GetHandChar(this.Arc2IsClockwise), arc2Radius, this.GetSpiralTypeChar(this._spiral3Type), this.Spiral3Length, this.GetSpiralTypeChar(this._spiral4Type), this.Spiral4Length);
 			if (previousEntity != null)
 			{
 				sb.Append(previousEntity.GetOutputChunkAdditionAsFromPrevious(outputUpperCase));
@@ -225,7 +226,7 @@ namespace Autodesk.CVE.Data.GenIO
 			// the common radius.
 			if (double.IsInfinity(this.Spiral1RadiusOut))
 			{
-				sb.AppendFormat("305,T{0}={1}\r\n", this.GetSpiralTypeChar(_spiral1Type), this.Spiral1Length);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "305,T{0}={1}\r\n", this.GetSpiralTypeChar(_spiral1Type), this.Spiral1Length);
 			}
 			else
 			{
@@ -243,7 +244,7 @@ namespace Autodesk.CVE.Data.GenIO
 				}
 				// Both spiral lengths and the radius where they meet go on one record, and the
 				// index keeps it in sequence.
-				sb.AppendFormat("301,{0},{1}E,L{2}={3},T{4}={5},RA={6}\r\n", index, spiral1SpiralDirection, this.GetSpiralTypeChar(_spiral1Type), this.Spiral1Length, this.GetSpiralTypeChar(_spiral2Type), this.Spiral2Length, spiral1RadiusOut);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}E,L{2}={3},T{4}={5},RA={6}\r\n", index, spiral1SpiralDirection, this.GetSpiralTypeChar(_spiral1Type), this.Spiral1Length, this.GetSpiralTypeChar(_spiral2Type), this.Spiral2Length, spiral1RadiusOut);
 			}
 			if (previousEntity != null)
 			{
@@ -272,7 +273,7 @@ namespace Autodesk.CVE.Data.GenIO
 			// returned and the second spiral is not written twice.
 			if (double.IsInfinity(this.Spiral1RadiusOut))
 			{
-				sb.AppendFormat("305,L{0}={1}\r\n", this.GetSpiralTypeChar(_spiral2Type), this.Spiral2Length);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "305,L{0}={1}\r\n", this.GetSpiralTypeChar(_spiral2Type), this.Spiral2Length);
 			}
 
 			if (!outputUpperCase)
@@ -327,8 +328,8 @@ namespace Autodesk.CVE.Data.GenIO
 				radius = 999999.9;
 			}
 
-			sb.AppendFormat("301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n", index, this.GetHandChar(this.ArcIsClockwise), this.ArcEndEasting, this.ArcEndNorthing, radius);
-			sb.AppendFormat("305,L{0}={1}\r\n", this.GetSpiralTypeChar(_spiral2Type), this.Spiral2Length);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n", index, this.GetHandChar(this.ArcIsClockwise), this.ArcEndEasting, this.ArcEndNorthing, radius);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "305,L{0}={1}\r\n", this.GetSpiralTypeChar(_spiral2Type), this.Spiral2Length);
 			if (previousEntity != null)
 			{
 				sb.Append(previousEntity.GetOutputChunkAdditionAsFromPrevious(outputUpperCase));
@@ -351,7 +352,7 @@ namespace Autodesk.CVE.Data.GenIO
 		public override string GetOutputChunkAdditionAsFromNext(bool outputUpperCase)
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.AppendFormat("305,T{0}={1}\r\n", this.GetSpiralTypeChar(_spiral1Type), this.Spiral1Length);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "305,T{0}={1}\r\n", this.GetSpiralTypeChar(_spiral1Type), this.Spiral1Length);
 
 			if (!outputUpperCase)
 			{
@@ -388,7 +389,7 @@ namespace Autodesk.CVE.Data.GenIO
 		public override string GetOutputChunk(int index, GenioHorizontalAlignmentEntity previousEntity, GenioHorizontalAlignmentEntity nextEntity, bool outputUpperCase)
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.AppendFormat("301,{0},SL,X2={1},Y2={2},L{3}={4}\r\n", index, TangentOutEndEasting, TangentOutEndNorthing, this.GetSpiralTypeChar(_spiralInType), this.SpiralInLength);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X2={1},Y2={2},L{3}={4}\r\n", index, TangentOutEndEasting, TangentOutEndNorthing, this.GetSpiralTypeChar(_spiralInType), this.SpiralInLength);
 			if (previousEntity != null)
 			{
 				sb.Append(previousEntity.GetOutputChunkAdditionAsFromPrevious(outputUpperCase));
@@ -438,7 +439,7 @@ namespace Autodesk.CVE.Data.GenIO
 		public override string GetOutputChunk(int index, GenioHorizontalAlignmentEntity previousEntity, GenioHorizontalAlignmentEntity nextEntity, bool outputUpperCase)
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.AppendFormat("301,{0},SE,L{1}={2},T{3}={4}\r\n", index, this.GetSpiralTypeChar(_spiralInType), this.SpiralInLength, this.GetSpiralTypeChar(_spiralOutType), this.SpiralOutLength);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SE,L{1}={2},T{3}={4}\r\n", index, this.GetSpiralTypeChar(_spiralInType), this.SpiralInLength, this.GetSpiralTypeChar(_spiralOutType), this.SpiralOutLength);
 			if (previousEntity != null)
 			{
 				sb.Append(previousEntity.GetOutputChunkAdditionAsFromPrevious(outputUpperCase));
@@ -482,7 +483,7 @@ namespace Autodesk.CVE.Data.GenIO
 		public override string GetOutputChunk(int index, GenioHorizontalAlignmentEntity previousEntity, GenioHorizontalAlignmentEntity nextEntity, bool outputUpperCase)
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.AppendFormat("301,{0},SL,X1={1},Y1={2},T{3}={4}\r\n", index, TangentInStartEasting, TangentInStartNorthing, this.GetSpiralTypeChar(_spiralOutType), this.SpiralOutLength);
+			sb.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},T{3}={4}\r\n", index, TangentInStartEasting, TangentInStartNorthing, this.GetSpiralTypeChar(_spiralOutType), this.SpiralOutLength);
 
 			if (previousEntity != null)
 			{

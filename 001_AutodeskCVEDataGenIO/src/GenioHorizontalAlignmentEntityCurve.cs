@@ -1,5 +1,6 @@
 using Ignytion.Math.Core;
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace Autodesk.CVE.Data.GenIO
@@ -126,7 +127,7 @@ namespace Autodesk.CVE.Data.GenIO
                 // Easting and Northing).
                 if (previousEntity == null)
                 {
-                    horizontalAlignmentGeometry.AppendFormat("301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
+                    horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
                         index,
                         GetHandChar(this.IsClockwise),
                         this.Easting[0],
@@ -140,7 +141,7 @@ namespace Autodesk.CVE.Data.GenIO
                 // records.
                 if (nextEntity == null && !wereToandFromOrientationsOutput)
                 {
-                    horizontalAlignmentGeometry.AppendFormat("301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
+                    horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
                         index,
                         GetHandChar(this.IsClockwise),
                         this.Easting[1],
@@ -157,7 +158,7 @@ namespace Autodesk.CVE.Data.GenIO
                     // previous element wins over a fixed next one.
                     if (previousEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                     {
-                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
+                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
                             index,
                             GetHandChar(this.IsClockwise),
                             this.Easting[1],
@@ -168,7 +169,7 @@ namespace Autodesk.CVE.Data.GenIO
                     }
                     else if (nextEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                     {
-                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
+                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
                             index,
                             GetHandChar(this.IsClockwise),
                             this.Easting[0],
@@ -179,7 +180,7 @@ namespace Autodesk.CVE.Data.GenIO
                     }
                     else if( previousEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Floating )
                     {
-                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
+                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
                             index,
                             GetHandChar(this.IsClockwise),
                             this.Easting[1],
@@ -190,7 +191,7 @@ namespace Autodesk.CVE.Data.GenIO
                     }
                     else if( nextEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Floating )
                     {
-                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
+                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
                             index,
                             GetHandChar(this.IsClockwise),
                             this.Easting[0],
@@ -201,7 +202,7 @@ namespace Autodesk.CVE.Data.GenIO
                     }
                     else
                     {
-                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
+                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4}\r\n",
                         index,
                         GetHandChar(this.IsClockwise),
                         this.Easting[1],
@@ -225,14 +226,14 @@ namespace Autodesk.CVE.Data.GenIO
                         {
                             if (this.LocalConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                             {
-                                horizontalAlignmentGeometry.AppendFormat("301,{0},{1}X,X1={2},Y1={3},X2={4}\r\n",
+                                horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}X,X1={2},Y1={3},X2={4}\r\n",
                                     index,
                                     GetHandChar(this.IsClockwise),
                                     this.PassThroughPoint1.X,
                                     this.PassThroughPoint1.Y,
                                     this.PassThroughPoint2.X);
 
-                                horizontalAlignmentGeometry.AppendFormat("305,Y2={0},X3={1},Y3={2}\r\n",
+                                horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "305,Y2={0},X3={1},Y3={2}\r\n",
                                     this.PassThroughPoint2.Y,
                                     this.PassThroughPoint3.X,
                                     this.PassThroughPoint3.Y);
@@ -244,7 +245,7 @@ namespace Autodesk.CVE.Data.GenIO
                         {
                             if (this.LocalConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                             {
-                                horizontalAlignmentGeometry.AppendFormat("301,{0},{1}X,XC={2},YC={3},RA={4}\r\n",
+                                horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}X,XC={2},YC={3},RA={4}\r\n",
                                     index,
                                     GetHandChar(this.IsClockwise),
                                     this.Center[0],
@@ -259,13 +260,13 @@ namespace Autodesk.CVE.Data.GenIO
                         {
                             if (this.LocalConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                             {
-                                horizontalAlignmentGeometry.AppendFormat("301,{0},{1}X,XC={2},YC={3}\r\n",
+                                horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}X,XC={2},YC={3}\r\n",
                                     index,
                                     GetHandChar(this.IsClockwise),
                                     this.Center[0],
                                     this.Center[1]);
 
-                                horizontalAlignmentGeometry.AppendFormat("305,X1={0},Y1={1}\r\n",
+                                horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "305,X1={0},Y1={1}\r\n",
                                     this.PassThroughPoint1.X,
                                     this.PassThroughPoint1.Y);
                             }
@@ -280,21 +281,21 @@ namespace Autodesk.CVE.Data.GenIO
                             {
                                 case GenioHorizontalAlignmentEntityConstraintType.Fixed:
                                     {
-                                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}X,X1={2},Y1={3},RA={4}\r\n",
+                                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}X,X1={2},Y1={3},RA={4}\r\n",
                                             index,
                                             GetHandChar(this.IsClockwise),
                                             this.PassThroughPoint1.X,
                                             this.PassThroughPoint1.Y,
                                             _radius);
 
-                                        horizontalAlignmentGeometry.AppendFormat("305,X3={0},Y3={1}\r\n",
+                                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "305,X3={0},Y3={1}\r\n",
                                             this.PassThroughPoint3.X,
                                             this.PassThroughPoint3.Y);
                                         break;
                                     }
                                 case GenioHorizontalAlignmentEntityConstraintType.Free:
                                     {
-                                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}E,RA={2}\r\n",
+                                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}E,RA={2}\r\n",
                                             index,
                                             GetHandChar(IsClockwise),
                                             _radius);
@@ -309,7 +310,7 @@ namespace Autodesk.CVE.Data.GenIO
                         {
                             if (this.LocalConstraintType == GenioHorizontalAlignmentEntityConstraintType.Free)
                             {
-                                horizontalAlignmentGeometry.AppendFormat("301,{0},{1}E,RA={2}\r\n",
+                                horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}E,RA={2}\r\n",
                                     index,
                                     GetHandChar(this.IsClockwise),
                                     _radius);
@@ -323,21 +324,21 @@ namespace Autodesk.CVE.Data.GenIO
                             {
                                 case GenioHorizontalAlignmentEntityConstraintType.Fixed:
                                     {
-                                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}X,X1={2},Y1={3},RA={4}\r\n",
+                                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}X,X1={2},Y1={3},RA={4}\r\n",
                                             index,
                                             GetHandChar(this.IsClockwise),
                                             this.PassThroughPoint1.X,
                                             this.PassThroughPoint1.Y,
                                             _radius);
 
-                                        horizontalAlignmentGeometry.AppendFormat("305,X3={0},Y3={1}\r\n",
+                                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "305,X3={0},Y3={1}\r\n",
                                             this.PassThroughPoint3.X,
                                             this.PassThroughPoint3.Y);
                                         break;
                                     }
                                 case GenioHorizontalAlignmentEntityConstraintType.Free:
                                     {
-                                        horizontalAlignmentGeometry.AppendFormat("301,{0},{1}E,RA={2}\r\n",
+                                        horizontalAlignmentGeometry.AppendFormat(CultureInfo.InvariantCulture, "301,{0},{1}E,RA={2}\r\n",
                                             index,
                                             GetHandChar(this.IsClockwise),
                                             _radius);

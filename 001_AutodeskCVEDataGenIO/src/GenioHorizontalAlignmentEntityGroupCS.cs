@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace Autodesk.CVE.Data.GenIO
@@ -89,7 +90,7 @@ namespace Autodesk.CVE.Data.GenIO
 
             // The trailing comma after RA is part of the record and is followed by continuation
             // record 305.
-            horizontalAlignmentGeometry.AppendFormat( "301,{0},{1}L,X1={2},Y1={3},RA={4},\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4},\r\n",
                 index,
                 GetHandChar(this.ArcInIsClockwise),
                 this.ArcInStartEasting,
@@ -98,7 +99,7 @@ namespace Autodesk.CVE.Data.GenIO
 
             // The T key carries the outgoing spiral's type character and length. SpiralOutA is not
             // written.
-            horizontalAlignmentGeometry.AppendFormat( "305,T{0}={1}\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "305,T{0}={1}\r\n",
                 GetSpiralTypeChar(this._spiralOutType),
                 this.SpiralOutLength );
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace Autodesk.CVE.Data.GenIO
@@ -108,7 +109,7 @@ namespace Autodesk.CVE.Data.GenIO
                 _arcRadius = 999999.9;
             }
 
-            horizontalAlignmentGeometry.AppendFormat( "301,{0},{1}L,X1={2},Y1={3},RA={4},\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "301,{0},{1}L,X1={2},Y1={3},RA={4},\r\n",
                 index,
                 GetHandChar(this.ArcIsClockwise),
                 this.ArcStartEasting,
@@ -117,7 +118,7 @@ namespace Autodesk.CVE.Data.GenIO
 
             // Spiral 1 is written with the T key, like the outgoing spiral in GroupCS. Spiral1A
             // and Spiral2A are not written.
-            horizontalAlignmentGeometry.AppendFormat( "305,T{0}={1}\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "305,T{0}={1}\r\n",
                 GetSpiralTypeChar(this._spiral1Type),
                 this.Spiral1Length );
 
@@ -148,7 +149,7 @@ namespace Autodesk.CVE.Data.GenIO
         {
             StringBuilder horizontalAlignmentGeometry = new StringBuilder();
 
-            horizontalAlignmentGeometry.AppendFormat( "305,L{0}={1}\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "305,L{0}={1}\r\n",
                 GetSpiralTypeChar(this._spiral2Type),
                 this.Spiral2Length );
 

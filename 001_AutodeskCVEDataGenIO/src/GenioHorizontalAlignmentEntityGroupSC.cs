@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace Autodesk.CVE.Data.GenIO
@@ -86,7 +87,7 @@ namespace Autodesk.CVE.Data.GenIO
             }
            
             // Uses X2/Y2 because the only point given is the end of the arc.
-            horizontalAlignmentGeometry.AppendFormat( "301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "301,{0},{1}L,X2={2},Y2={3},RA={4},\r\n",
                 index, 
                 GetHandChar(this.ArcOutIsClockwise),
                 this.ArcOutEndEasting,
@@ -95,7 +96,7 @@ namespace Autodesk.CVE.Data.GenIO
 
             // The L key carries the incoming spiral's type character and length. SpiralInA is not
             // written.
-            horizontalAlignmentGeometry.AppendFormat( "305,L{0}={1}\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "305,L{0}={1}\r\n",
                 GetSpiralTypeChar(this._spiralInType),
                 this.SpiralInLength );
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace Autodesk.CVE.Data.GenIO
@@ -100,7 +101,7 @@ namespace Autodesk.CVE.Data.GenIO
 
             // Field order is fixed: radius, then the incoming spiral (L), then the outgoing spiral
             // (T). The A constants are not written.
-            horizontalAlignmentGeometry.AppendFormat( "301,{0},{1}E,RA={2},L{3}={4},T{5}={6}\r\n",
+            horizontalAlignmentGeometry.AppendFormat( CultureInfo.InvariantCulture, "301,{0},{1}E,RA={2},L{3}={4},T{5}={6}\r\n",
                 index,
                 GetHandChar(this.ArcIsClockwise),
                 _arcRadius,

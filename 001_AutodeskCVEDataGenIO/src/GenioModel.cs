@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -36,39 +37,39 @@ namespace Autodesk.CVE.Data.GenIO
             {
                 if (previousEntity == null)
                 {
-                    builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
                     flag = true;
                 }
                 if (nextEntity == null && !flag)
                 {
-                    builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[2], Northing[2]);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[2], Northing[2]);
                     flag = true;
                 }
                 if (!flag)
                 {
                     if (previousEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                     {
-                        builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
                         flag = true;
                     }
                     else if (nextEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                     {
-                        builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
                         flag = true;
                     }
                     else if (previousEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Floating)
                     {
-                        builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
                         flag = true;
                     }
                     else if (nextEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Floating)
                     {
-                        builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
                         flag = true;
                     }
                     else
                     {
-                        builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
                         flag = true;
                     }
                 }
@@ -83,8 +84,8 @@ namespace Autodesk.CVE.Data.GenIO
                         {
                             break;
                         }
-                        builder.AppendFormat("301,{0},SX,X1={1},Y1={2},\r\n", index, PassThroughPoint1.X, PassThroughPoint1.Y);
-                        builder.AppendFormat("305,X2={0},Y2={1}\r\n", PassThroughPoint2.X, PassThroughPoint2.Y);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SX,X1={1},Y1={2},\r\n", index, PassThroughPoint1.X, PassThroughPoint1.Y);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "305,X2={0},Y2={1}\r\n", PassThroughPoint2.X, PassThroughPoint2.Y);
                         break;
 
                     case GenioHorizontalAlignmentEntityTangentConstraintType.Invalid:
@@ -92,8 +93,8 @@ namespace Autodesk.CVE.Data.GenIO
                         {
                             break;
                         }
-                        builder.AppendFormat("301,{0},SX,X1={1},Y1={2},\r\n", index, PassThroughPoint1.X, PassThroughPoint1.Y);
-                        builder.AppendFormat("305,X2={0},Y2={1}\r\n", PassThroughPoint2.X, PassThroughPoint2.Y);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SX,X1={1},Y1={2},\r\n", index, PassThroughPoint1.X, PassThroughPoint1.Y);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "305,X2={0},Y2={1}\r\n", PassThroughPoint2.X, PassThroughPoint2.Y);
                         break;
 
                     case GenioHorizontalAlignmentEntityTangentConstraintType.ThroughPoint:
@@ -101,13 +102,13 @@ namespace Autodesk.CVE.Data.GenIO
                         {
                             break;
                         }
-                        builder.AppendFormat("301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
                         break;
 
                     case GenioHorizontalAlignmentEntityTangentConstraintType.None:
                         if (LocalConstraintType == GenioHorizontalAlignmentEntityConstraintType.Free)
                         {
-                            builder.AppendFormat("301,{0},SE\r\n", index);
+                            builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SE\r\n", index);
                         }
                         break;
                 }
@@ -180,13 +181,13 @@ namespace Autodesk.CVE.Data.GenIO
             var builder = new System.Text.StringBuilder();
             if (previousEntity == null)
             {
-                builder.AppendFormat("{0},{1},{2},,,{3},{4},0.000\r\n", indentSpace, Station[0], Elevation[0], HighLowPointStation, HighLowPointElevation);
-                builder.AppendFormat("{0},,,,,{1},{2},{3}\r\n", indentSpace, Station[1], Elevation[1], Grade[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0},{1},{2},,,{3},{4},0.000\r\n", indentSpace, Station[0], Elevation[0], HighLowPointStation, HighLowPointElevation);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0},,,,,{1},{2},{3}\r\n", indentSpace, Station[1], Elevation[1], Grade[1]);
             }
             else
             {
-                builder.AppendFormat("{0},,,,,{1},{2},0.000\r\n", indentSpace, HighLowPointStation, HighLowPointElevation);
-                builder.AppendFormat("{0},,,,,{1},{2},{3}\r\n", indentSpace, Station[1], Elevation[1], Grade[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0},,,,,{1},{2},0.000\r\n", indentSpace, HighLowPointStation, HighLowPointElevation);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0},,,,,{1},{2},{3}\r\n", indentSpace, Station[1], Elevation[1], Grade[1]);
             }
 
             return builder.ToString();
@@ -226,11 +227,11 @@ namespace Autodesk.CVE.Data.GenIO
 
             if (previousEntity == null)
             {
-                builder.AppendFormat("{0}{1},{2},{3},,,{4},{5}\r\n", indentSpace, radiusValue, Station[0], Elevation[0], Station[1], Elevation[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1},{2},{3},,,{4},{5}\r\n", indentSpace, radiusValue, Station[0], Elevation[0], Station[1], Elevation[1]);
             }
             else
             {
-                builder.AppendFormat("{0}{1},,,,,{2},{3}\r\n", indentSpace, radiusValue, Station[1], Elevation[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1},,,,,{2},{3}\r\n", indentSpace, radiusValue, Station[1], Elevation[1]);
             }
 
             return builder.ToString();
@@ -271,11 +272,11 @@ namespace Autodesk.CVE.Data.GenIO
 
             if (previousEntity == null || (_constraintType == GenioVerticalAlignmentEntityConstraintType.Fixed && previousEntity._constraintType == GenioVerticalAlignmentEntityConstraintType.Fixed))
             {
-                builder.AppendFormat("{0}{1},{2},{3},,,{4},{5}\r\n", indentSpace, radiusValue, Station[0], Elevation[0], Station[1], Elevation[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1},{2},{3},,,{4},{5}\r\n", indentSpace, radiusValue, Station[0], Elevation[0], Station[1], Elevation[1]);
             }
             else
             {
-                builder.AppendFormat("{0}{1},,,,,{2},{3}\r\n", indentSpace, radiusValue, Station[1], Elevation[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1},,,,,{2},{3}\r\n", indentSpace, radiusValue, Station[1], Elevation[1]);
             }
 
             return builder.ToString();
@@ -301,11 +302,11 @@ namespace Autodesk.CVE.Data.GenIO
             var builder = new System.Text.StringBuilder();
             if (previousEntity == null || (_constraintType == GenioVerticalAlignmentEntityConstraintType.Fixed && previousEntity._constraintType == GenioVerticalAlignmentEntityConstraintType.Fixed))
             {
-                builder.AppendFormat("{0}0,{1},{2},,,{3},{4}\r\n", indentSpace, Station[0], Elevation[0], Station[1], Elevation[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0}0,{1},{2},,,{3},{4}\r\n", indentSpace, Station[0], Elevation[0], Station[1], Elevation[1]);
             }
             else
             {
-                builder.AppendFormat("{0}0,,,,,{1},{2}\r\n", indentSpace, Station[1], Elevation[1]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0}0,,,,,{1},{2}\r\n", indentSpace, Station[1], Elevation[1]);
             }
 
             return builder.ToString();
@@ -392,8 +393,8 @@ namespace Autodesk.CVE.Data.GenIO
                 startChainageValue = Math.Round(StartChainage, 7);
             }
 
-            builder.AppendFormat("300,LB={0},SC={1},CF={2},\r\n", Label, startChainageValue, startChainageValue);
-            builder.AppendFormat("305,CE={0},CT={1},", StationInterval, StationIntervalSpirals);
+            builder.AppendFormat(CultureInfo.InvariantCulture, "300,LB={0},SC={1},CF={2},\r\n", Label, startChainageValue, startChainageValue);
+            builder.AppendFormat(CultureInfo.InvariantCulture, "305,CE={0},CT={1},", StationInterval, StationIntervalSpirals);
             if (IsMetric)
             {
                 builder.Append("ME\r\n");
@@ -516,7 +517,7 @@ namespace Autodesk.CVE.Data.GenIO
             }
 
             builder.AppendFormat("{0}VALGN,{1},{2}\r\n", space, ModelName.Trim(), ModelName.Trim());
-            builder.AppendFormat("{0}{1},{2},{3},,,,{4},2\r\n", space, Label, chainageStart, chainageEnd, numberOfRecords);
+            builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1},{2},{3},,,,{4},2\r\n", space, Label, chainageStart, chainageEnd, numberOfRecords);
 
             // Records
             for (int i = 0; i < _records.Count; i++)

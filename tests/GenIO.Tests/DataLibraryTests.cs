@@ -109,6 +109,36 @@ namespace GenIO.Tests
         }
 
         [Fact]
+        public void HorizontalAlignmentChunk_IsWrittenWithDecimalPointsUnderAnyCulture()
+        {
+            var alignment = new GenioHorizontalAlignment { Label = "HA01", StartChainage = 0.5, StationInterval = 12.5, StationIntervalSpirals = 2.5, IsMetric = true };
+            alignment.AddRecord(new GenioHorizontalAlignmentEntityCurve { ConstraintType = GenioHorizontalAlignmentEntityConstraintType.Floating, Easting = new Vec2D(100.5, 120.5), Northing = new Vec2D(200.5, 220.5), Radius = 150.5 });
+            alignment.AddRecord(new GenioHorizontalAlignmentEntityGroupCS { ArcInStartEasting = 1.5, ArcInStartNorthing = 2.5, ArcInRadius = 3.5, SpiralOutLength = 4.5 });
+            alignment.AddRecord(new GenioHorizontalAlignmentEntityGroupSC { ArcOutEndEasting = 5.5, ArcOutEndNorthing = 6.5, ArcOutRadius = 7.5, SpiralInLength = 8.5 });
+            alignment.AddRecord(new GenioHorizontalAlignmentEntityGroupCSS { ArcStartEasting = 9.5, ArcStartNorthing = 10.5, ArcRadius = 11.5, Spiral1Length = 12.25, Spiral2Length = 13.5 });
+            alignment.AddRecord(new GenioHorizontalAlignmentEntityGroupSCS { ArcRadius = 14.5, SpiralInLength = 15.5, SpiralOutLength = 16.5 });
+            var group = new GenioHorizontalAlignmentEntityGroupSCSCS { Arc1EndEasting = 17.5, Arc1EndNorthing = 18.5, Arc1Radius = 19.5, Spiral1Length = 20.5 };
+            alignment.AddRecord(group);
+            Assert.Equal(GenioHorizontalAlignmentEntityType.SpiralCurveSpiralCurveSpiralGroup, group.EntityType);
+
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+                var invariant = alignment.GetOutputChunk(false);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.Equal(invariant, alignment.GetOutputChunk(false));
+                Assert.Contains("300,lb=ha01,sc=0.5,cf=0.5,\r\n305,ce=12.5,ct=2.5,me\r\n", invariant);
+                Assert.Contains("x1=100.5,y1=200.5,ra=150.5", invariant);
+                Assert.Contains("305,l=13.5", invariant);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void BadFormatStatement_MakesTheElementInvalidAndItsReadAFormatError()
         {
             Assert.False(new OptionFormat("001FORMAT(3F12.3/3Q12.3)", 2, 0).IsValid);
