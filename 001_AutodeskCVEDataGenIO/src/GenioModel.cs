@@ -832,6 +832,13 @@ namespace Autodesk.CVE.Data.GenIO
             {
                 _status = GenioModelStatus.Mixed;
             }
+            else if (_isValid)
+            {
+                // Invalid and unsupported elements together leave no element to import.
+                _errorCondition = Localizer.GetString("ErrModelHasNoValidElements");
+                _status = GenioModelStatus.Mixed;
+                _isValid = false;
+            }
 
             return _isValid;
         }
