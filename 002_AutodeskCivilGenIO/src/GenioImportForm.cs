@@ -1377,9 +1377,9 @@ namespace Autodesk.Civil.GenIO
             EnableSelectionControls(true);
 
             // Selecting the first model raises lvModels_SelectedIndexChanged, which fills the
-            // element list. If bad models are hidden, the list may be empty and index 0 would
-            // throw.
-            if (reader.Data.ModelCount != 0)
+            // element list. If bad models are hidden, the list may be empty, and then nothing is
+            // selected.
+            if (lvModels.Items.Count != 0)
             {
                 lvModels.Items[0].Selected = true;
             }

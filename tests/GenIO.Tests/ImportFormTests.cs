@@ -37,10 +37,11 @@ namespace GenIO.Tests
 
         /// <summary>
         /// What an import form's tsbOpen_Click does after its dialog, with breaklines chosen on the
-        /// options tab: the options go to the reader, and the file is scanned.
+        /// options tab: the old data is cleared, the options go to the reader, and the file is scanned.
         /// </summary>
         internal static void OpenAndScan(object form, object reader, string fileName)
         {
+            Call(Get(reader, "Data"), "Clear");
             Set(Get(form, "rbSurfacesFromBreaklines"), "Checked", true);
             Gio.FileName = fileName;
             var options = (ImportOptions)Call(form, "GetImportOptions");
@@ -76,6 +77,15 @@ namespace GenIO.Tests
             {
                 Call(form, "Show");
                 DoEvents();
+
+                // With bad models hidden, a file whose only model is invalid scans to an empty model list.
+                string badOnly = System.IO.Path.GetTempFileName();
+                System.IO.File.WriteAllLines(badOnly, System.IO.File.ReadAllLines(DataLibraryTests.DataFile("models.gen")).SkipWhile(l => l != "GENIO,BAD"));
+                Call(form, "tsbHideBadModels_Click", form, EventArgs.Empty);
+                OpenAndScan(form, reader, badOnly);
+                Assert.Equal(1, reader.Data.ModelCount);
+                Assert.Empty(Rows(form, "lvModels"));
+                Call(form, "tsbHideBadModels_Click", form, EventArgs.Empty);
 
                 OpenAndScan(form, reader, DataLibraryTests.DataFile("models.gen"));
                 Assert.Equal(2, reader.Data.ModelCount);
