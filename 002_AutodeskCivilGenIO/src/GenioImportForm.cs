@@ -1343,9 +1343,8 @@ namespace Autodesk.Civil.GenIO
 
             progressBar.Value = 0;
 
-            // Only the Milliseconds component of the elapsed time is used. Divided by 1000 this
-            // gives seconds below one second, and 0 when the component is 0, which makes the rate
-            // below infinite or NaN before the cast to long.
+            // The whole elapsed time, to a fraction of a millisecond, divided by 1000 gives
+            // seconds, so even a scan shorter than a millisecond gives a finite rate below.
             var elapsedTime = highTimer.ElapsedTime.Milliseconds / 1000.0f;
             // The rate is characters per second despite its name. For example, 50,000 characters
             // in 0.25 s gives 200,000.
@@ -1427,8 +1426,7 @@ namespace Autodesk.Civil.GenIO
                 highTimer.Stop();
                 progressBar.Value = 0;
 
-                // Only the Milliseconds component is used, as in Scan. When it is 0,
-                // elementsPerSecs becomes a meaningless cast of infinity.
+                // The whole elapsed time in seconds, as in Scan.
                 var elapsedTime = highTimer.ElapsedTime.Milliseconds / 1000.0f;
                 var elementsPerSecs = (int)(importedElements / elapsedTime);
 

@@ -7,8 +7,11 @@ namespace Autodesk.Civil.GenIO
     {
         private readonly Stopwatch stopwatch = new();
 
-        /// <summary>The interval; callers divide its Milliseconds, the whole of it, to get seconds.</summary>
-        public Interval ElapsedTime => new Interval(stopwatch.ElapsedMilliseconds);
+        /// <summary>
+        /// The interval; callers divide its Milliseconds, the whole of it to a fraction of a
+        /// millisecond, to get seconds.
+        /// </summary>
+        public Interval ElapsedTime => new Interval(stopwatch.Elapsed.TotalMilliseconds);
 
         public void Start()
         {
@@ -22,12 +25,12 @@ namespace Autodesk.Civil.GenIO
 
         public readonly struct Interval
         {
-            public Interval(long milliseconds)
+            public Interval(double milliseconds)
             {
                 Milliseconds = milliseconds;
             }
 
-            public long Milliseconds { get; }
+            public double Milliseconds { get; }
         }
     }
 }

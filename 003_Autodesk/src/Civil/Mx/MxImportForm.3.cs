@@ -93,7 +93,7 @@ public partial class MxImportForm : Form
         }
 
         progressBar.Value = 0;
-        float seconds = highTimer.ElapsedTime.Milliseconds / 1000f;
+        double seconds = highTimer.ElapsedTime.Milliseconds / 1000f;
         long lCharactersPerSecond = (long)(dataLengthRead / seconds);
         statusLabel.Text = string.Format(Localizer.GetString("SUIScanComplete"), seconds, lCharactersPerSecond);
 
@@ -155,7 +155,7 @@ public partial class MxImportForm : Form
             highTimer.Stop();
 
             progressBar.Value = 0;
-            float seconds = highTimer.ElapsedTime.Milliseconds / 1000f;
+            double seconds = highTimer.ElapsedTime.Milliseconds / 1000f;
             int elementsPerSecond = (int)(numberElementsRead / seconds);
             statusLabel.Text = string.Format(CultureInfo.InvariantCulture, Localizer.GetString("SUIReadComplete"), seconds, elementsPerSecond);
             importBuilder.RepositionProfileViews();
