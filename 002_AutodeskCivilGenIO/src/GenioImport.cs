@@ -548,14 +548,13 @@ namespace Autodesk.Civil.GenIO
                 var pLab = GetPointLabelStyleByName(options.PointLabelStyle);
                 for (var pointIndexAssign = pointFromIdx; pointIndexAssign < pointEndIdx; pointIndexAssign++)
                 {
-                    // Find takes a 1-based point number while Item takes a 0-based index, hence
-                    // the +1; this assumes the point numbers run in step with the collection
-                    // order.
-                    db.Points.Find(pointIndexAssign + 1).Layer = layerBaseName;
+                    // Item takes the 0-based collection index of the new point, whatever its
+                    // point number.
+                    db.Points.Item(pointIndexAssign).Layer = layerBaseName;
                     // Descriptions read as model name with spaces as underscores, then the element
                     // name, then a 1-based counter, for example "Road_A MS01 3".
-                    db.Points.Find(pointIndexAssign + 1).Description = descriptionStart + " " + (pointAsTextCounter + 1);
-                    db.Points.Find(pointIndexAssign + 1).DescriptionFormat = options.FormatDescription;
+                    db.Points.Item(pointIndexAssign).Description = descriptionStart + " " + (pointAsTextCounter + 1);
+                    db.Points.Item(pointIndexAssign).DescriptionFormat = options.FormatDescription;
                     // A style or label style that is not found stays null and leaves the point's
                     // own style in place.
                     if (pSty != null)
@@ -571,7 +570,7 @@ namespace Autodesk.Civil.GenIO
                         // COM objects give a hexadecimal handle string; it is parsed to a Handle
                         // to get an ObjectId for the Xrecord.
                         var pIdy = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
-                            new Handle(Convert.ToInt64(db.Points.Find(i + 1).Handle, 16)), 0);
+                            new Handle(Convert.ToInt64(db.Points.Item(i).Handle, 16)), 0);
                         if (pIdy != ObjectId.Null)
                             if (!AssignExtendedData(pIdy, model, element, options))
                                 return false;
