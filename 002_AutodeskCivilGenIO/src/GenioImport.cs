@@ -845,7 +845,7 @@ namespace Autodesk.Civil.GenIO
             var pointOneOnDirectionAxis1 = new double[2];
             pointOneOnDirectionAxis1[0] = Math.Sin(startBearing);
             pointOneOnDirectionAxis1[1] = Math.Cos(startBearing);
-            // searchLength only sets a second point on each tangent to derive its slope, so the
+            // searchLength only sets a second point on each tangent to derive its direction, so the
             // intersection found is not limited to lie between the start and end points.
             var endPointTangent1 = new[]
             {
@@ -860,16 +860,16 @@ namespace Autodesk.Civil.GenIO
                 pointOneOnDirectionAxis2[0] * searchLength + endPoint[0],
                 pointOneOnDirectionAxis2[1] * searchLength + endPoint[1]
             };
-            // Both tangents are treated as lines y = a·x + n. A bearing of exactly 0 or 180
-            // degrees gives a zero x difference and an infinite slope, and parallel tangents give
-            // a zero slope difference; both make the result non-finite.
-            var slopeLineA = (endPointTangent1[1] - startPoint[1]) / (endPointTangent1[0] - startPoint[0]);
-            var slopeLineB = (endPointTangent2[1] - endPoint[1]) / (endPointTangent2[0] - endPoint[0]);
-            var constantN = startPoint[1] - slopeLineA * startPoint[0];
-            var constantM = endPoint[1] - slopeLineB * endPoint[0];
-            // The lines cross where a·x + n = b·x + m, which gives x = -(n - m) / (a - b).
-            var pointIx = -((constantN - constantM) / (slopeLineA - slopeLineB));
-            var pointIy = constantN + slopeLineA * pointIx;
+            // Both tangents are taken as lines along their directions d1 and d2, so a bearing of
+            // 0 or 180 degrees works as any other. They cross at startPoint + t·d1, with t from the
+            // cross products of w = endPoint - startPoint and d1 with d2; parallel tangents have
+            // no crossing and still give a non-finite result.
+            var d1 = new[] { endPointTangent1[0] - startPoint[0], endPointTangent1[1] - startPoint[1] };
+            var d2 = new[] { endPointTangent2[0] - endPoint[0], endPointTangent2[1] - endPoint[1] };
+            var w = new[] { endPoint[0] - startPoint[0], endPoint[1] - startPoint[1] };
+            var t = (w[0] * d2[1] - w[1] * d2[0]) / (d1[0] * d2[1] - d1[1] * d2[0]);
+            var pointIx = startPoint[0] + t * d1[0];
+            var pointIy = startPoint[1] + t * d1[1];
             return [pointIx, pointIy, 0];
         }
 

@@ -78,6 +78,17 @@ namespace GenIO.Tests
             Assert.Equal(new object[] { path, "ROAD", "G001" }, Tag(alignment.Handle).Skip(1).Take(3));
             Assert.Equal(new object[] { path, "ROAD", "TR01" }, Tag(surface.Handle).Skip(1).Take(3));
             Assert.Equal(path, Tag(Gio.AeccDb.Points.Item(0).Handle)[1]);
+
+            // A spiral leaving a due-north tangent for bearing 0.1 is built turning right, toward the east.
+            string north = Path.GetTempFileName();
+            File.WriteAllLines(north, new[] { "GENIO,NORTH", "001FORMAT(3F12.3/3F12.3/2F12.3,4A4)", "080,S001,12,",
+                "    1000.000    1000.000      10.000", "       0.000       0.000  999999.900", "       0.000       0.000TS00",
+                "    1003.333    1099.967      10.000", "     100.000       0.100     500.000", "       0.000       0.000PAT ",
+                "       0.000       0.000       0.000", "", "", "GEOF", "FINISH" });
+            Read(north, new GenioImport());
+            var spiral = (IAeccAlignmentSpiral)Enumerable.Range(0, Gio.AeccDoc.Sites.Count).Select(i => Gio.AeccDoc.Sites.Item(i))
+                .Single(s => s.Name == "GENIO [NORTH]").Alignments.Item(0).Entities.Item(0);
+            Assert.InRange(spiral.EndEasting, 1003, 1004);
         }
     }
 }
