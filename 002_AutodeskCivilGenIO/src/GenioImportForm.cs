@@ -728,6 +728,7 @@ namespace Autodesk.Civil.GenIO
             if (!allowFormClosing)
             {
                 e.Cancel = true;    // Prevent form from closing after pushing cancel button while in middle of operation
+                return;
             }
             else
             {
@@ -743,8 +744,7 @@ namespace Autodesk.Civil.GenIO
                 reader.OnTriangleOptimization -= TriangleOptimizationEventHandler;
             }
 
-            // This runs on every closing attempt, including one cancelled above, so options are
-            // saved and the zoom is done even while the form stays open.
+            // This runs only when the form really closes, not on a closing attempt cancelled above.
             ImportOptionsToRegistry();
             LogEvent(Localizer.GetString("SUIRegenerating"), 4);
             // Pumps pending messages so the list view repaints with the regenerating entry before
