@@ -479,6 +479,7 @@ namespace Autodesk.Civil.GenIO
             if (key != null)
             {
                 tablePath = (string)key.GetValue("LayerLabelMaskFile");
+                key.Close();
             }
             // When no path is stored, Default.tbl in the folder of this assembly is used.
             if (string.IsNullOrEmpty(tablePath))
