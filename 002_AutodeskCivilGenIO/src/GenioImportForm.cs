@@ -2337,9 +2337,11 @@ namespace Autodesk.Civil.GenIO
         {
             if (selectedModel != null)
             {
-                // Unlike the model menu versions, this does not call UpdateModelSelectionStatus,
-                // so the model's IsSelected flag and image can lag behind.
+                // As in the model menu versions, UpdateModelSelectionStatus keeps the model's
+                // IsSelected flag and image in step.
                 SelectElements(selectedModel, true, 3);
+
+                UpdateModelSelectionStatus(selectedModel);
 
                 StatusModelDetails(selectedModel);
             }
@@ -2359,6 +2361,8 @@ namespace Autodesk.Civil.GenIO
             if (selectedModel != null)
             {
                 SelectElements(selectedModel, false, 2);
+
+                UpdateModelSelectionStatus(selectedModel);
 
                 StatusModelDetails(selectedModel);
             }
