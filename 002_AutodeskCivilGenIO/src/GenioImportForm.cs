@@ -2936,14 +2936,16 @@ namespace Autodesk.Civil.GenIO
     private void btnLayersEdit_Click(object sender, EventArgs e) {
       try {
         // The configuration file opens in its associated program, and this waits for that program
-        // to close. The UI is blocked until then, and the layer list is reloaded afterwards.
-        var exeFile = new Process() { StartInfo = { FileName = importOptions.LayerMatcher.ConfigurationFile, UseShellExecute = true } };
-        exeFile.Start();
-        exeFile.WaitForExit();
+        // to close, unless an open one was reused and no process started. The UI is blocked until
+        // then, and the layer list is reloaded afterwards. A failure is shown.
+        using var exeFile = new Process() { StartInfo = { FileName = importOptions.LayerMatcher.ConfigurationFile, UseShellExecute = true } };
+        if (exeFile.Start())
+          exeFile.WaitForExit();
         importOptions = GetImportOptions();
         importOptions.LayerMatcher.FillListView(this.lvLayerMasks);
         Gio.OptionsImport = importOptions;
-      } catch {
+      } catch (Exception ex) {
+        new GenioExceptionForm(ex).ShowDialog();
       }
     }
 
