@@ -673,6 +673,10 @@ namespace Autodesk.Civil.GenIO
                 trans.Abort();
                 return false;
             }
+            finally
+            {
+                trans.Dispose();
+            }
 
             return true;
         }
