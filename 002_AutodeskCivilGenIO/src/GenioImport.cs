@@ -804,12 +804,14 @@ namespace Autodesk.Civil.GenIO
                 var dirPerpTangNorSubDirPointBNor = new[]
                     { -dirToCenterNormalized[0] + dirToPointBNormalized[0], -dirToCenterNormalized[1] + dirToPointBNormalized[1] };
                 // When the two unit vectors are equal their difference has zero length and
-                // normalizing would divide by zero, so swapped components are used instead.
+                // normalizing would divide by zero. The end point then lies opposite the start
+                // across the centre, so the start direction, perpendicular to the one to the
+                // centre, is used as in the U-bend case above.
                 if (Math.Sqrt(dirPerpTangNorSubDirPointBNor[0] * dirPerpTangNorSubDirPointBNor[0] +
                               dirPerpTangNorSubDirPointBNor[1] * dirPerpTangNorSubDirPointBNor[1]) == 0)
                 {
-                    dirPerpTangNorSubDirPointBNor[0] = dirToCenterNormalized[1];
-                    dirPerpTangNorSubDirPointBNor[1] = dirToCenterNormalized[0];
+                    dirPerpTangNorSubDirPointBNor[0] = Math.Sin(startBearing);
+                    dirPerpTangNorSubDirPointBNor[1] = Math.Cos(startBearing);
                 }
 
                 pointOnCenterNormalized =
