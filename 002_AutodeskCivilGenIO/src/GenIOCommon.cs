@@ -194,9 +194,8 @@ namespace Autodesk.Civil.GenIO
             var lhsInteger = int.Parse(lhs, System.Globalization.CultureInfo.InvariantCulture);
             var rhsInteger = int.Parse(rhs, System.Globalization.CultureInfo.InvariantCulture);
 
-            // Subtraction gives the sign directly, e.g. 3 - 7 = -4 puts 3 first; inputs far apart
-            // such as int.MinValue and 1 wrap around and return the wrong sign.
-            return lhsInteger - rhsInteger;
+            // CompareTo gives the sign without overflow, even for int.MinValue and 1.
+            return lhsInteger.CompareTo(rhsInteger);
         }
     }
 
