@@ -2036,7 +2036,7 @@ namespace Autodesk.Civil.GenIO
                         for (int el = 0; el < model.ElementCount; el++)
                         {
                             GenioElement elm = model[el];
-                            if (elm.ElementType == GenioElementType.Triangle || elm.IsValidRead)
+                            if (elm.ElementType == GenioElementType.Triangle && elm.IsValidRead)
                             {
                                 GenioTriangulation tri = elm as GenioTriangulation;
                                 if (tri != null)
