@@ -1172,8 +1172,8 @@ namespace Autodesk.Civil.GenIO
             // Faces removed by optimisation. Example: 500 before and 450 after give 50 removed.
             int numRemoved2 = numRemoved - elm.Faces.Count;
             // Percentage of points kept, truncated toward zero by the cast. Example: 1500 points
-            // before and 420 after give (100 / 1500) * 420 = 28.
-            int pointsLeft2 = (int)((100f / numOriginalPoints) * elm.Points.Count);
+            // before and 420 after give (100 / 1500) * 420 = 28. Zero triangles give 0.
+            int pointsLeft2 = numOriginalPoints == 0 ? 0 : (int)((100f / numOriginalPoints) * elm.Points.Count);
 
             records.Append("\nTriangle Optimization Statistic:\n\n");
             records.AppendFormat("               Number of points before : {0,10}\n", numOriginalPoints);
