@@ -53,7 +53,7 @@ namespace Autodesk.Civil.GenIO
                         return;
 
                     // An entity with no extension dictionary, or one without an "MXGENIO1" entry,
-                    // throws here, and the catch below hides it, so the command prints nothing.
+                    // throws here, and the catch below prints the error on the command line.
                     ObjectId dataID = tr.GetObject(id, OpenMode.ForRead).ExtensionDictionary;
                     DBDictionary dict = (DBDictionary)tr.GetObject(dataID, OpenMode.ForRead);
                     // Only the entry under this key is listed; the key has to match the one the
@@ -67,9 +67,9 @@ namespace Autodesk.Civil.GenIO
                     foreach (TypedValue value in secondXr.Data)
                         editor.WriteMessage($"TypedCode = {value.TypeCode}, Value = '{value.Value}'\n");
                 }
-                catch
+                catch (System.Exception ex)
                 {
-                    // ignored
+                    editor.WriteMessage(ex.Message + "\n");
                 }
             }
         }
