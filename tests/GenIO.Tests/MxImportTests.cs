@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.GenIO;
@@ -59,20 +60,29 @@ namespace GenIO.Tests
         }
 
         [Fact]
-        public void MxImportForm_LogsAFileThatIsNotAModelFile()
+        public void MxImportForm_LogsAFileThatIsNotAModelFileAndListsNoHiddenBadModel()
         {
             Assert.True(Gio.Initialize());
             var reader = new MxReader();
             object form = new MxImportForm(reader, new MxImport());
+            string badModels = Path.GetTempFileName();
             try
             {
                 Set(form, "importOptions", new ImportOptions { FileName = DataLibraryTests.DataFile("models.gen") });
                 Call(form, "StartFileScan");
                 Assert.Equal(new[] { Localizer.GetString("ErrFileNotMX") }, Rows(form, "lvEvents"));
                 Assert.Equal(0, reader.Data.ModelCount);
+
+                // With bad models hidden, a file of one bad model scans to an empty model list.
+                File.WriteAllText(badModels, "MXMODEL 1\nMODEL BAD\nELEMENT AsciiPointWithoutCodes B1\n1 x\n");
+                Call(form, "tsbHideBadModels_Click", form, EventArgs.Empty);
+                OpenAndScan(form, reader, badModels);
+                Assert.Equal(1, reader.Data.ModelCount);
+                Assert.Empty(Rows(form, "lvModels"));
             }
             finally
             {
+                File.Delete(badModels);
                 ((IDisposable)form).Dispose();
             }
         }

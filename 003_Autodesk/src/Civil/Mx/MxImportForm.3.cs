@@ -118,8 +118,8 @@ public partial class MxImportForm : Form
         EnableSelectionControls(true);
 
         // Set first model in list as selected and fill its corresponding
-        // elements. 
-        if (reader.Data.ModelCount != 0)
+        // elements; the list is empty when bad models are hidden and no model is valid.
+        if (lvModels.Items.Count != 0)
         {
             lvModels.Items[0].Selected = true;
         }
