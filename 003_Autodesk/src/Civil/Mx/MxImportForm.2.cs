@@ -119,8 +119,8 @@ namespace Autodesk.Civil.Mx
         }
 
         /// <summary>
-        /// Runs on every closing attempt. When closing is not allowed the close is cancelled, but
-        /// the options are still saved and the view still zoomed below.
+        /// Runs on every closing attempt. When closing is not allowed the close is cancelled and
+        /// nothing else is done; only a real close saves the options and zooms the view below.
         /// </summary>
         private void MxImportForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -129,6 +129,7 @@ namespace Autodesk.Civil.Mx
             if (!allowFormClosing)
             {
                 e.Cancel = true;
+                return;
             }
             else
             {
