@@ -422,9 +422,9 @@ namespace Autodesk.Civil.Mx
             var labelFile = String.Empty;
             // The subkey may not exist before the first save, so a null key and an empty value
             // both fall back to the Default.tbl next to the add-in assembly.
-            var regKey = Registry.LocalMachine.OpenSubKey(AppRegistryPath);
-            if (regKey != null)
-                labelFile = (string)regKey.GetValue("LayerLabelMaskFile");
+            using (var regKey = Registry.LocalMachine.OpenSubKey(AppRegistryPath))
+                if (regKey != null)
+                    labelFile = (string)regKey.GetValue("LayerLabelMaskFile");
             if (string.IsNullOrEmpty(labelFile))
                 labelFile = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "Default.tbl");
 
