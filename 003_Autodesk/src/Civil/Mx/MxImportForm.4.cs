@@ -236,17 +236,20 @@ namespace Autodesk.Civil.Mx {
 
 		private void btnLayersEdit_Click(object sender, EventArgs e) {
 			try {
-				var processMaskEdit = new Process {
+				using var processMaskEdit = new Process {
 					StartInfo = { FileName = importOptions.LayerMatcher.ConfigurationFile, UseShellExecute = true }
 				};
-				processMaskEdit.Start();
-				// Blocks until the editor closes, so the reload below sees the saved edits.
-				processMaskEdit.WaitForExit();
+				// Blocks until a newly started editor closes, so the reload below sees the saved
+				// edits; an editor instance that takes the file over starts no process to wait for.
+				if (processMaskEdit.Start()) {
+					processMaskEdit.WaitForExit();
+				}
 
 				importOptions = GetImportOptions();
 				importOptions.LayerMatcher.FillListView(lvLayerMasks);
 				Gio.OptionsImport = importOptions;
-			} catch {
+			} catch (Exception ex) {
+				new MxExceptionForm(ex).ShowDialog();
 			}
 		}
 
