@@ -747,6 +747,7 @@ public partial class MxImportForm : Form
             return;
 
         SelectElements(selectedModel, true, 3);
+        UpdateModelSelectionStatus(selectedModel);
         StatusModelDetails(selectedModel);
     }
 
@@ -756,6 +757,7 @@ public partial class MxImportForm : Form
             return;
 
         SelectElements(selectedModel, false, 2);
+        UpdateModelSelectionStatus(selectedModel);
         StatusModelDetails(selectedModel);
     }
 
@@ -1072,7 +1074,10 @@ public partial class MxImportForm : Form
         if (tscbSelection.SelectedIndex == 0)
         {
             if (selectedModel != null)
+            {
                 SelectElements(selectedModel, (MxElementType)tscbElementType.SelectedItem, true, 3);
+                UpdateModelSelectionStatus(selectedModel);
+            }
         }
         else
         {
