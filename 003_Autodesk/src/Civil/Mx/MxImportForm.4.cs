@@ -18,6 +18,7 @@ namespace Autodesk.Civil.Mx {
 			if (tscbSelection.SelectedIndex == 0) {
 				if (selectedModel != null) {
 					SelectElements(selectedModel, (MxElementType)tscbElementType.SelectedItem, false, 2);
+					UpdateModelSelectionStatus(selectedModel);
 				}
 			} else {
 				SelectElements((MxElementType)tscbElementType.SelectedItem, false, 2);
@@ -30,6 +31,7 @@ namespace Autodesk.Civil.Mx {
 				if (tscbSelection.SelectedIndex == 0) {
 					if (selectedModel != null) {
 						SelectElements(selectedModel, tstbElementMask.Text, true, 3);
+						UpdateModelSelectionStatus(selectedModel);
 					}
 				} else {
 					SelectElements(tstbElementMask.Text, true, 3);
@@ -43,6 +45,7 @@ namespace Autodesk.Civil.Mx {
 				if (tscbSelection.SelectedIndex == 0) {
 					if (selectedModel != null) {
 						SelectElements(selectedModel, tstbElementMask.Text, false, 2);
+						UpdateModelSelectionStatus(selectedModel);
 					}
 				} else {
 					SelectElements(tstbElementMask.Text, false, 2);
