@@ -2742,6 +2742,7 @@ namespace Autodesk.Civil.GenIO
       if (0 == this.tscbSelection.SelectedIndex) {
         if (selectedModel is not null) {
           SelectElements(selectedModel, (GenioElementType)(this.tscbElementType.SelectedItem!), true, 3);
+          UpdateModelSelectionStatus(selectedModel);
         }
       } else {
         SelectElements((GenioElementType)(this.tscbElementType.SelectedItem!), true, 3);
@@ -2752,6 +2753,7 @@ namespace Autodesk.Civil.GenIO
       if (0 == this.tscbSelection.SelectedIndex) {
         if (selectedModel is not null) {
           SelectElements(selectedModel, (GenioElementType)(this.tscbElementType.SelectedItem!), false, 2);
+          UpdateModelSelectionStatus(selectedModel);
         }
       } else {
         SelectElements((GenioElementType)(this.tscbElementType.SelectedItem!), false, 2);
@@ -2764,6 +2766,7 @@ namespace Autodesk.Civil.GenIO
         if (0 == this.tscbSelection.SelectedIndex) {
           if (selectedModel is not null) {
             SelectElements(selectedModel, this.tstbElementMask.Text, true, 3);
+            UpdateModelSelectionStatus(selectedModel);
           }
         } else {
           SelectElements(this.tstbElementMask.Text, true, 3);
@@ -2776,6 +2779,7 @@ namespace Autodesk.Civil.GenIO
         if (0 == this.tscbSelection.SelectedIndex) {
           if (selectedModel is not null) {
             SelectElements(selectedModel, this.tstbElementMask.Text, false, 2);
+            UpdateModelSelectionStatus(selectedModel);
           }
         } else {
           SelectElements(this.tstbElementMask.Text, false, 2);
