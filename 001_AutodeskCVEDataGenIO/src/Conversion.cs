@@ -167,6 +167,14 @@ namespace Autodesk.CVE.Data.GenIO {
         }
 
         /// <summary>
+        /// Shifts a coordinate by its origin, adding to its size so that a negative value, which
+        /// marks a discontinuity, keeps its sign: -120.5 with origin 1000 gives -1120.5.
+        /// </summary>
+        public static double AddOrigin( double value, double origin ) {
+            return value < 0 ? value - origin : value + origin;
+        }
+
+        /// <summary>
         /// Gets the <see cref="GenioDiscontinuity" />s of the <paramref name="v" /> <see cref="Vec2D" />
         /// </summary>
         /// <param name="v"><see cref="Vec2D" /> to get <see cref="GenioDiscontinuity" /> </param>

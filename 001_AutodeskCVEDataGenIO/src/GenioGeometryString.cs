@@ -385,8 +385,8 @@ public class GenioGeometryString : GenioElement
             // negative -120.5 as -1120.5, keeping its sign.
             if (LocalStringOption.IsUsingOrigin)
             {
-                record.Vector.X += record.Vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
-                record.Vector.Y += record.Vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
+                record.Vector.X = Conversion.AddOrigin(record.Vector.X, LocalStringOption.OriginX);
+                record.Vector.Y = Conversion.AddOrigin(record.Vector.Y, LocalStringOption.OriginY);
             }
 
             _records.Add(record);

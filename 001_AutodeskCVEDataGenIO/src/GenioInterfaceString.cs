@@ -236,8 +236,8 @@ public class GenioInterfaceString : GenioElement
             // against raw file coordinates.
             if (LocalStringOption.IsUsingOrigin)
             {
-                record.Vector.X += record.Vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
-                record.Vector.Y += record.Vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
+                record.Vector.X = Conversion.AddOrigin(record.Vector.X, LocalStringOption.OriginX);
+                record.Vector.Y = Conversion.AddOrigin(record.Vector.Y, LocalStringOption.OriginY);
             }
 
             _records.Add(record);

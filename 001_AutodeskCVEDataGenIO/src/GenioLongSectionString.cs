@@ -92,8 +92,8 @@ namespace Autodesk.CVE.Data.GenIO
                 // after the shift.
                 if (LocalStringOption.IsUsingOrigin)
                 {
-                    rec.Vector.X += rec.Vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
-                    rec.Vector.Y += rec.Vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
+                    rec.Vector.X = Conversion.AddOrigin(rec.Vector.X, LocalStringOption.OriginX);
+                    rec.Vector.Y = Conversion.AddOrigin(rec.Vector.Y, LocalStringOption.OriginY);
                 }
                 _records.Add(rec);
             }

@@ -81,8 +81,8 @@ namespace Autodesk.CVE.Data.GenIO
                 vector.Z = ReadLevel(fields, ref index);
                 if (LocalStringOption.IsUsingOrigin)
                 {
-                    vector.X += vector.X < 0 ? -LocalStringOption.OriginX : LocalStringOption.OriginX;
-                    vector.Y += vector.Y < 0 ? -LocalStringOption.OriginY : LocalStringOption.OriginY;
+                    vector.X = Conversion.AddOrigin(vector.X, LocalStringOption.OriginX);
+                    vector.Y = Conversion.AddOrigin(vector.Y, LocalStringOption.OriginY);
                 }
                 _records.Add(ConvertRecord(vector, fields, ref index));
             }
