@@ -12,7 +12,7 @@ if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
-for project in stubs/HostProgram/HostProgram.csproj 003_Autodesk/Autodesk.Civil.Mx.csproj tests/GenIO.Tests/GenIO.Tests.csproj; do
+for project in stubs/HostProgram/HostProgram.csproj Autodesk.Civil.Mx/Autodesk.Civil.Mx.csproj tests/GenIO.Tests/GenIO.Tests.csproj; do
     dotnet build "$project" -c Release -nologo -v q
 done
 runner=$(find "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net48*' | head -1)
