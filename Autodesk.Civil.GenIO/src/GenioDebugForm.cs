@@ -1167,26 +1167,26 @@ namespace Autodesk.Civil.GenIO
             }
 
             // calculate some stats.
-            int numRemoved = elm.TriangulationOption.NumTriangles;
+            int numOriginalFaces = elm.TriangulationOption.NumTriangles;
             int numOriginalPoints = elm.TriangulationOption.NumTriangles * 3;
             // Faces removed by optimisation. Example: 500 before and 450 after give 50 removed.
-            int numRemoved2 = numRemoved - elm.Faces.Count;
+            int numRemoved = numOriginalFaces - elm.Faces.Count;
             // Percentage of points kept, truncated toward zero by the cast. Example: 1500 points
             // before and 420 after give (100 / 1500) * 420 = 28. Zero triangles give 0.
-            int pointsLeft2 = numOriginalPoints == 0 ? 0 : (int)((100f / numOriginalPoints) * elm.Points.Count);
+            int percentPoints = numOriginalPoints == 0 ? 0 : (int)((100f / numOriginalPoints) * elm.Points.Count);
 
             records.Append("\nTriangle Optimization Statistic:\n\n");
             records.AppendFormat("               Number of points before : {0,10}\n", numOriginalPoints);
             records.AppendFormat("                Number of points after : {0,10}\n", elm.Points.Count);
-            records.AppendFormat("                      Points remaining : {0,9}%\n\n", pointsLeft2);
+            records.AppendFormat("                      Points remaining : {0,9}%\n\n", percentPoints);
             if (elm.Faces.Count != 0)
             {
                 // Example: 500 faces before and 450 after give (100 / 500) * 450 = 90 percent.
                 // This only runs when faces remain, so a zero face count never reaches this line.
-                int percentFaces = (int)((100f / numRemoved) * elm.Faces.Count);
-                records.AppendFormat("   Number of faces before optimization : {0,10}\n", numRemoved);
+                int percentFaces = (int)((100f / numOriginalFaces) * elm.Faces.Count);
+                records.AppendFormat("   Number of faces before optimization : {0,10}\n", numOriginalFaces);
                 records.AppendFormat("    Number of faces after optimization : {0,10}\n", elm.Faces.Count);
-                records.AppendFormat("               Number of faces removed : {0,10}\n", numRemoved2);
+                records.AppendFormat("               Number of faces removed : {0,10}\n", numRemoved);
                 records.AppendFormat("                       Faces remaining : {0,9}%\n\n", percentFaces);
             }
 
@@ -1463,7 +1463,7 @@ namespace Autodesk.Civil.GenIO
         private void GetReportSceneBoundary()
         {
             // We'll track how many coordinates we've checked
-            long numCheckedElements = 0;
+            long numCheckedCoordinates = 0;
             
             // work out the size of the scene
             int numElements = 0;
@@ -1521,7 +1521,7 @@ namespace Autodesk.Civil.GenIO
 
                             // Counts coordinates, one per record. The report doubles this figure
                             // because only X and Y are checked.
-                            numCheckedElements++;
+                            numCheckedCoordinates++;
                         }
                     }
                 }
@@ -1536,7 +1536,7 @@ namespace Autodesk.Civil.GenIO
             records.Append("       ------------------ ------------------\n");
             records.AppendFormat(" Min : {0,18} {1,18}\n", min.X, min.Y);
             records.AppendFormat(" Max : {0,18} {1,18}\n", max.X, max.Y);
-            records.AppendFormat("\n Total Coordinates Checked : {0} ({1} doubles)\n", numCheckedElements, numCheckedElements*2);
+            records.AppendFormat("\n Total Coordinates Checked : {0} ({1} doubles)\n", numCheckedCoordinates, numCheckedCoordinates*2);
             rtbOutput.Text = records.ToString();
         }
         /// <summary>
