@@ -31,8 +31,8 @@ namespace Autodesk.Civil.GenIO
                     return;
                 }
                 // A click only toggles when it lands on the state image. A state image other than
-                // 0 unchecks, so a partly checked node becomes unchecked.
-                this.ToggleNode(n, (n.StateImageIndex != 0));
+                // Checked checks, so a partly checked node becomes checked.
+                this.ToggleNode(n, (n.StateImageIndex != (int)ProspectorNodeState.Checked));
             }
             base.OnMouseDown(e);
         }
@@ -47,7 +47,7 @@ namespace Autodesk.Civil.GenIO
                     // without a Tag.
                     return;
                 }
-                this.ToggleNode(n, (n.StateImageIndex != 0));
+                this.ToggleNode(n, (n.StateImageIndex != (int)ProspectorNodeState.Checked));
             }
             base.OnKeyDown(e);
         }
