@@ -209,11 +209,11 @@ namespace Autodesk.Civil.GenIO
 
         internal IAeccPointStyle GetPointStyleByName(string name)
         {
-            for (var pointIndex = 0; pointIndex < Gio.AeccDoc.PointStyles.Count; pointIndex++)
-                if (string.Compare(name, Gio.AeccDoc.PointStyles[pointIndex].Name, true,
+            for (var styleIndex = 0; styleIndex < Gio.AeccDoc.PointStyles.Count; styleIndex++)
+                if (string.Compare(name, Gio.AeccDoc.PointStyles[styleIndex].Name, true,
                         CultureInfo.InvariantCulture) ==
                     0)
-                    return Gio.AeccDoc.PointStyles[pointIndex];
+                    return Gio.AeccDoc.PointStyles[styleIndex];
             // Returns null when no name matches; callers then leave the point style unchanged.
             return null;
         }
@@ -544,8 +544,8 @@ namespace Autodesk.Civil.GenIO
                 var pointEndIdx = db.Points.Count;
                 var descriptionStart = model.Name.Replace(' ', '_') + " " + elementName;
                 var layerBaseName = GetOrCreateLayer(model, element, options);
-                var pSty = GetPointStyleByName(options.PointStyle);
-                var pLab = GetPointLabelStyleByName(options.PointLabelStyle);
+                var pointStyle = GetPointStyleByName(options.PointStyle);
+                var labelStyle = GetPointLabelStyleByName(options.PointLabelStyle);
                 for (var pointIndexAssign = pointFromIdx; pointIndexAssign < pointEndIdx; pointIndexAssign++)
                 {
                     // Item takes the 0-based collection index of the new point, whatever its
@@ -557,10 +557,10 @@ namespace Autodesk.Civil.GenIO
                     db.Points.Item(pointIndexAssign).DescriptionFormat = options.FormatDescription;
                     // A style or label style that is not found stays null and leaves the point's
                     // own style in place.
-                    if (pSty != null)
-                        db.Points.Item(pointIndexAssign).Style = pSty;
-                    if (pLab != null)
-                        db.Points.Item(pointIndexAssign).LabelStyle = pLab;
+                    if (pointStyle != null)
+                        db.Points.Item(pointIndexAssign).Style = pointStyle;
+                    if (labelStyle != null)
+                        db.Points.Item(pointIndexAssign).LabelStyle = labelStyle;
                     pointAsTextCounter++;
                 }
 
@@ -569,10 +569,10 @@ namespace Autodesk.Civil.GenIO
                     {
                         // COM objects give a hexadecimal handle string; it is parsed to a Handle
                         // to get an ObjectId for the Xrecord.
-                        var pIdy = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
+                        var pointId = Application.DocumentManager.MdiActiveDocument.Database.GetObjectId(false,
                             new Handle(Convert.ToInt64(db.Points.Item(i).Handle, 16)), 0);
-                        if (pIdy != ObjectId.Null)
-                            if (!AssignExtendedData(pIdy, model, element, options))
+                        if (pointId != ObjectId.Null)
+                            if (!AssignExtendedData(pointId, model, element, options))
                                 return false;
                     }
             }
@@ -594,7 +594,7 @@ namespace Autodesk.Civil.GenIO
             var surfaceName = GetSurfaceName(model.Name, elementName, options.SurfaceNaming);
 
             var layerName = GetOrCreateLayer(model, element, options);
-            var surface = new AeccTinCreationData
+            var creationData = new AeccTinCreationData
             {
                 Name = surfaceName,
                 Description = model.Name,
@@ -602,7 +602,7 @@ namespace Autodesk.Civil.GenIO
                 Layer = layerName,
                 BaseLayer = layerName
             };
-            var tinSurface = Gio.AeccDb.Surfaces.AddTinSurface(surface);
+            var tinSurface = Gio.AeccDb.Surfaces.AddTinSurface(creationData);
 
             switch (options.SurfaceCreation)
             {
@@ -915,7 +915,7 @@ namespace Autodesk.Civil.GenIO
             if (string.IsNullOrEmpty(element.Name))
                 elementName = "noname";
             var layerName = GetOrCreateLayer(model, element, options);
-            var recordsCount = element.GetAllRecords();
+            var records = element.GetAllRecords();
             var entityTypes = element.GetAlignmentEntityTypesList();
             var siteName = string.Empty;
             switch (options.SiteAssignment)
@@ -975,17 +975,17 @@ namespace Autodesk.Civil.GenIO
                         Gio.AeccDoc.AlignmentLabelStyleSets[
                             GetAlignmentLabelStyleIndex(options.AlignmentLabelStyleName)]);
 
-                // recordsCount[0] must exist; an empty geometry string throws here and the catch
+                // records[0] must exist; an empty geometry string throws here and the catch
                 // reports the alignment error.
-                alignmentNew.ReferencePointStation = recordsCount[0].Chainage;
+                alignmentNew.ReferencePointStation = records[0].Chainage;
 
                 //create all entities
-                var inxt = 0;
+                var nextIndex = 0;
                 IAeccAlignmentEntity alignEntityNew = null;
                 var currentEntityId = 0;
                 var startPoint = new double[3];
                 startPoint[2] = Gio.OptionsImport.DefaultZ;
-                for (var i = 0; i < recordsCount.Length; i++)
+                for (var i = 0; i < records.Length; i++)
                 {
                     double[] startPtTest;
                     double[] endPtTest;
@@ -997,9 +997,9 @@ namespace Autodesk.Civil.GenIO
                     {
                         case GenioAlignmentEntityType.FixedLine:
 
-                            inxt = GetNextAlignmentRecord(i, entityTypes);
+                            nextIndex = GetNextAlignmentRecord(i, entityTypes);
                             startPtTest = element.GetAbsCoordinateAsArray(i, Gio.OptionsImport.DefaultZ);
-                            endPtTest = element.GetAbsCoordinateAsArray(inxt, Gio.OptionsImport.DefaultZ);
+                            endPtTest = element.GetAbsCoordinateAsArray(nextIndex, Gio.OptionsImport.DefaultZ);
                             // After the first entity, each start is snapped to the end of the
                             // previous entity so the entities join and the Id chain holds; only X
                             // and Y are copied.
@@ -1019,9 +1019,9 @@ namespace Autodesk.Civil.GenIO
                             startPoint[1] = tanEntity.EndNorthing;
                             break;
                         case GenioAlignmentEntityType.FixedCurve:
-                            inxt = GetNextAlignmentRecord(i, entityTypes);
+                            nextIndex = GetNextAlignmentRecord(i, entityTypes);
                             startPtTest = element.GetAbsCoordinateAsArray(i, Gio.OptionsImport.DefaultZ);
-                            endPtTest = element.GetAbsCoordinateAsArray(inxt, Gio.OptionsImport.DefaultZ);
+                            endPtTest = element.GetAbsCoordinateAsArray(nextIndex, Gio.OptionsImport.DefaultZ);
                             if (alignEntityNew != null)
                             {
                                 //update start point to retrieved start point by using related property of theg alignment line entity before add curve
@@ -1029,13 +1029,13 @@ namespace Autodesk.Civil.GenIO
                                 startPtTest[1] = startPoint[1];
                             }
 
-                            radA = Conversion.GetGenioAngleInRadians(recordsCount[i].TangentalBearing,
+                            radA = Conversion.GetGenioAngleInRadians(records[i].TangentalBearing,
                                 element.AngleOption.AngleType);
-                            radB = Conversion.GetGenioAngleInRadians(recordsCount[inxt].TangentalBearing,
+                            radB = Conversion.GetGenioAngleInRadians(records[nextIndex].TangentalBearing,
                                 element.AngleOption.AngleType);
                             var pointC1 = CalculateMidPoint(startPtTest, endPtTest, radA, radB,
-                                recordsCount[i].Chainage, recordsCount[inxt].Chainage,
-                                recordsCount[i].Radius);
+                                records[i].Chainage, records[nextIndex].Chainage,
+                                records[i].Radius);
                             // The curve is attached after currentEntityId. For the first entity
                             // that id is 0.
                             alignEntityNew = alignmentNew.Entities.AddFixedCurve1(currentEntityId, startPtTest,
@@ -1053,9 +1053,9 @@ namespace Autodesk.Civil.GenIO
                         case GenioAlignmentEntityType.FixedBlossSpiral:
                         case GenioAlignmentEntityType.FixedCubicParabolaSpiral:
                         case GenioAlignmentEntityType.FixedSineHalfWaveSpiral:
-                            inxt = GetNextAlignmentRecord(i, entityTypes);
+                            nextIndex = GetNextAlignmentRecord(i, entityTypes);
                             startPtTest = element.GetAbsCoordinateAsArray(i, Gio.OptionsImport.DefaultZ);
-                            endPtTest = element.GetAbsCoordinateAsArray(inxt, Gio.OptionsImport.DefaultZ);
+                            endPtTest = element.GetAbsCoordinateAsArray(nextIndex, Gio.OptionsImport.DefaultZ);
                             if (alignEntityNew != null)
                             {
                                 //update start point to retrieved start point by using related property of the alignment line entity before add curve
@@ -1063,9 +1063,9 @@ namespace Autodesk.Civil.GenIO
                                 startPtTest[1] = startPoint[1];
                             }
 
-                            radA = Conversion.GetGenioAngleInRadians(recordsCount[i].TangentalBearing,
+                            radA = Conversion.GetGenioAngleInRadians(records[i].TangentalBearing,
                                 element.AngleOption.AngleType);
-                            radB = Conversion.GetGenioAngleInRadians(recordsCount[inxt].TangentalBearing,
+                            radB = Conversion.GetGenioAngleInRadians(records[nextIndex].TangentalBearing,
                                 element.AngleOption.AngleType);
                             // The 100000.0 search length reaches well past normal tangent spans,
                             // so it only fixes the tangent direction.
@@ -1091,8 +1091,8 @@ namespace Autodesk.Civil.GenIO
                                     break;
                             }
 
-                            var radiusStart = recordsCount[i].Radius;
-                            var radiusEnd = recordsCount[inxt].Radius;
+                            var radiusStart = records[i].Radius;
+                            var radiusEnd = records[nextIndex].Radius;
                             //Genio may hold this reversed, so look wether radius is a value and other not, 
                             //so also they may be negative one is left bend, other right bend
                             const double negligibleRadius = 999999.9; // 1/999999.9 = 1,00001E-06 < 1/1000000
@@ -1130,7 +1130,7 @@ namespace Autodesk.Civil.GenIO
                             // The spiral length comes from the chainage difference, not from the
                             // distance between the points, so curved length is kept.
                             var sectionLength =
-                                Math.Abs(recordsCount[inxt].Chainage - recordsCount[i].Chainage);
+                                Math.Abs(records[nextIndex].Chainage - records[i].Chainage);
                             // Radii are passed as magnitudes; the turn side comes from
                             // inDirection.
                             alignEntityNew = alignmentNew.Entities.AddFixedSpiral2(currentEntityId, startPtTest,
@@ -1292,7 +1292,7 @@ namespace Autodesk.Civil.GenIO
             IAeccAlignment alignment, string layerName, string elementName)
         {
             var iRecordGeometry = 0;
-            var recordsCount = element.GetAllRecords();
+            var records = element.GetAllRecords();
             var entityTypes = element.GetProfileEntityTypesList();
 
             try
@@ -1312,8 +1312,8 @@ namespace Autodesk.Civil.GenIO
                 // lay them out.
                 profileViews.Add(profView);
 
-                var idxtNext = 0;
-                for (var i = 0; i < recordsCount.Length; i++)
+                var nextIndex = 0;
+                for (var i = 0; i < records.Length; i++)
                 {
                     iRecordGeometry = i;
                     AeccProfileVerticalCurveType verCurveType;
@@ -1324,12 +1324,12 @@ namespace Autodesk.Civil.GenIO
                     {
                         case GenioProfileEntityType.FixedLine:
                         case GenioProfileEntityType.FreeLine:
-                            idxtNext = GetNextProfileRecord(i, entityTypes);
+                            nextIndex = GetNextProfileRecord(i, entityTypes);
                             // -1 means no later drawable record, so the last segment has nothing
                             // to end on and is skipped.
-                            if (idxtNext == -1) continue;
-                            startPt = [recordsCount[i].Chainage, recordsCount[i].Vector.Z];
-                            endPt = [recordsCount[idxtNext].Chainage, recordsCount[idxtNext].Vector.Z];
+                            if (nextIndex == -1) continue;
+                            startPt = [records[i].Chainage, records[i].Vector.Z];
+                            endPt = [records[nextIndex].Chainage, records[nextIndex].Vector.Z];
                             // Two records at one station, such as a level change at a single
                             // chainage, give a zero-length tangent, so they are skipped.
                             if (Math.Round(startPt[0], 6) == Math.Round(endPt[0], 6)) continue; //same station, one over depth, no line possible 
@@ -1341,10 +1341,10 @@ namespace Autodesk.Civil.GenIO
                         case GenioProfileEntityType.FixedParabola:
                         case GenioProfileEntityType.FreeParabola:
                             //retrieve points like with line but add K-Value
-                            idxtNext = GetNextProfileRecord(i, entityTypes);
-                            if (idxtNext == -1) continue;
-                            startPt = [recordsCount[i].Chainage, recordsCount[i].Vector.Z];
-                            endPt = [recordsCount[idxtNext].Chainage, recordsCount[idxtNext].Vector.Z];
+                            nextIndex = GetNextProfileRecord(i, entityTypes);
+                            if (nextIndex == -1) continue;
+                            startPt = [records[i].Chainage, records[i].Vector.Z];
+                            endPt = [records[nextIndex].Chainage, records[nextIndex].Vector.Z];
                             if (Math.Round(startPt[0], 6) == Math.Round(endPt[0], 6)) continue; //same station, one over depth, no line possible 
                             if (startPt[0] < alignment.StartingStation) startPt[0] = alignment.StartingStation;
                             if (endPt[0] > alignment.EndingStation) endPt[0] = alignment.EndingStation;
@@ -1352,7 +1352,7 @@ namespace Autodesk.Civil.GenIO
                             // K is taken as 10000 / Mvalue, and a negative Mvalue gives a crest.
                             // Example: Mvalue = 500 gives K = 20 as a sag, and -500 gives a crest
                             // with K = 20. A zero Mvalue leaves K at 0.
-                            if (recordsCount[i].Mvalue != 0.0) kValue = 10000.0 / recordsCount[i].Mvalue;
+                            if (records[i].Mvalue != 0.0) kValue = 10000.0 / records[i].Mvalue;
                             verCurveType = AeccProfileVerticalCurveType.aeccSag;
                             if (kValue < 0) verCurveType = AeccProfileVerticalCurveType.aeccCrest;
                             profile.Entities.AddFixedSymmetricParabolaByTwoPointsAndRadius(startPt, endPt,
