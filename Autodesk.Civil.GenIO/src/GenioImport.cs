@@ -753,8 +753,7 @@ namespace Autodesk.Civil.GenIO
             // 180-degree U-bend test below can work in whole degrees.
             double bearingStartDegree = 180.0 / Math.PI * startBearing;
             double bearingEndDegree = 180.0 / Math.PI * endBearing;
-            var r = radius; //work with radii as absolute
-            r = Math.Abs(radius);
+            var r = Math.Abs(radius); //work with radii as absolute
             double bearingPerpTangent;
             // Positive radius puts the centre 90 degrees clockwise of the start bearing, negative
             // puts it 90 degrees anticlockwise; bearings are measured from north, so sin gives the
@@ -828,13 +827,12 @@ namespace Autodesk.Civil.GenIO
             }
 
             // Z is always 0; AddFixedCurve1 uses this only as a plan position.
-            var pointCenter = new[]
+            return new[]
             {
                 pointI[0] + r * pointOnCenterNormalized[0],
                 pointI[1] + r * pointOnCenterNormalized[1],
                 0
             };
-            return pointCenter;
         }
 
         /// <param name="startBearing">in radians.</param>
@@ -1319,8 +1317,7 @@ namespace Autodesk.Civil.GenIO
                     AeccProfileVerticalCurveType verCurveType;
                     double[] startPt;
                     double[] endPt;
-                    var eType = entityTypes[i];
-                    switch (eType)
+                    switch (entityTypes[i])
                     {
                         case GenioProfileEntityType.FixedLine:
                         case GenioProfileEntityType.FreeLine:
