@@ -373,7 +373,7 @@ namespace Autodesk.Civil.GenIO
                         options.LayerToAssign);
                     // -999999 means the matcher gave no colour, so the layer is created without
                     // one.
-                    if (options.LayerMatcher.CurrentLayerColor != -999999)
+                    if (options.LayerMatcher.CurrentLayerColor != LayerMatcher.NoColor)
                         return GetOrCreateLayer(layerName, options.LayerMatcher.CurrentLayerColor);
                     break;
             }

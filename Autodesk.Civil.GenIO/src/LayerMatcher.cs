@@ -16,7 +16,7 @@ namespace Autodesk.Civil.GenIO
     public class LayerMatcher
     {
         /// <summary>CurrentLayerColor when the matched rule gives no colour, or no rule matched.</summary>
-        private const int NoColor = -999999;
+        internal const int NoColor = -999999;
 
         private readonly List<Rule> rules = new();
 
