@@ -58,13 +58,13 @@ namespace Autodesk.Civil.GenIO
                     DBDictionary dict = (DBDictionary)tr.GetObject(dataID, OpenMode.ForRead);
                     // Only the entry under this key is listed; the key has to match the one the
                     // writer stores.
-                    Xrecord secondXr = (Xrecord)tr.GetObject(dict.GetAt("MXGENIO1"), OpenMode.ForRead);
+                    Xrecord xrecord = (Xrecord)tr.GetObject(dict.GetAt("MXGENIO1"), OpenMode.ForRead);
 
                     // Now list out the items in the structure:
                     editor.WriteMessage("XRecord items:\n");
                     // Each TypedValue is printed with its DXF type code so the stored layout can
                     // be checked.
-                    foreach (TypedValue value in secondXr.Data)
+                    foreach (TypedValue value in xrecord.Data)
                         editor.WriteMessage($"TypedCode = {value.TypeCode}, Value = '{value.Value}'\n");
                 }
                 catch (System.Exception ex)
