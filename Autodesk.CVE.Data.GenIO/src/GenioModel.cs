@@ -32,50 +32,50 @@ namespace Autodesk.CVE.Data.GenIO
             bool outputUpperCase)
         {
             var builder = new System.Text.StringBuilder();
-            bool flag = false;
+            bool written = false;
             if (LocalConstraintType == GenioHorizontalAlignmentEntityConstraintType.Floating)
             {
                 if (previousEntity == null)
                 {
                     builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
-                    flag = true;
+                    written = true;
                 }
-                if (nextEntity == null && !flag)
+                if (nextEntity == null && !written)
                 {
                     builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[2], Northing[2]);
-                    flag = true;
+                    written = true;
                 }
-                if (!flag)
+                if (!written)
                 {
                     if (previousEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                     {
                         builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
-                        flag = true;
+                        written = true;
                     }
                     else if (nextEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Fixed)
                     {
                         builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
-                        flag = true;
+                        written = true;
                     }
                     else if (previousEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Floating)
                     {
                         builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
-                        flag = true;
+                        written = true;
                     }
                     else if (nextEntity.ConstraintType == GenioHorizontalAlignmentEntityConstraintType.Floating)
                     {
                         builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[0], Northing[0]);
-                        flag = true;
+                        written = true;
                     }
                     else
                     {
                         builder.AppendFormat(CultureInfo.InvariantCulture, "301,{0},SL,X1={1},Y1={2},\r\n", index, Easting[1], Northing[1]);
-                        flag = true;
+                        written = true;
                     }
                 }
             }
 
-            if (!flag)
+            if (!written)
             {
                 switch (_tangentConstraintType)
                 {
