@@ -571,15 +571,15 @@ namespace Autodesk.CVE.Data.GenIO
         {
             get
             {
-                int num = 0;
+                int count = 0;
                 for (int i = 0; i < _elements.Count; i++)
                 {
                     if (_elements[i].IsSelected)
                     {
-                        num++;
+                        count++;
                     }
                 }
-                return num;
+                return count;
             }
         }
 
