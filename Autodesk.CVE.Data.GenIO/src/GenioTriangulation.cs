@@ -184,16 +184,16 @@ namespace Autodesk.CVE.Data.GenIO {
                     } else {
                         //Read the adjoining indices first
                         string line = LocalElementReader.ReadLine();
-                        string[] otherFile = new string[3];
+                        string[] adjoiningFields = new string[3];
                         // The adjoining indices sit in 8-character columns; a blank column becomes -1,
                         // and a non-numeric column throws FormatException from int.Parse.
-                        otherFile[0] = line.Substring( 0, 8 ).Trim();
-                        otherFile[1] = line.Substring( 8, 8 ).Trim();
-                        otherFile[2] = line.Substring( 16, 8 ).Trim();
+                        adjoiningFields[0] = line.Substring( 0, 8 ).Trim();
+                        adjoiningFields[1] = line.Substring( 8, 8 ).Trim();
+                        adjoiningFields[2] = line.Substring( 16, 8 ).Trim();
                         for( int j = 0; j < 3; j++ ) {
                             tempIndices[j] = -1;
-                            if( !string.IsNullOrEmpty( otherFile[j] ) ) {
-                                tempIndices[j] = int.Parse( otherFile[j],
+                            if( !string.IsNullOrEmpty( adjoiningFields[j] ) ) {
+                                tempIndices[j] = int.Parse( adjoiningFields[j],
                                                             System.Globalization.CultureInfo.InvariantCulture );
                             }
                         }
@@ -358,14 +358,14 @@ namespace Autodesk.CVE.Data.GenIO {
                     } else {
                         //Read the adjoining indices first
                         string line = LocalElementReader.ReadLine();
-                        string[] otherFile = new string[3];
-                        otherFile[0] = line.Substring( 0, 8 ).Trim();
-                        otherFile[1] = line.Substring( 8, 8 ).Trim();
-                        otherFile[2] = line.Substring( 16, 8 ).Trim();
+                        string[] adjoiningFields = new string[3];
+                        adjoiningFields[0] = line.Substring( 0, 8 ).Trim();
+                        adjoiningFields[1] = line.Substring( 8, 8 ).Trim();
+                        adjoiningFields[2] = line.Substring( 16, 8 ).Trim();
                         for( int j = 0; j < 3; j++ ) {
                             tempIndices[j] = -1;
-                            if( !string.IsNullOrEmpty( otherFile[j] ) ) {
-                                tempIndices[j] = int.Parse( otherFile[j],
+                            if( !string.IsNullOrEmpty( adjoiningFields[j] ) ) {
+                                tempIndices[j] = int.Parse( adjoiningFields[j],
                                                             System.Globalization.CultureInfo.InvariantCulture );
                             }
                         }
