@@ -201,15 +201,15 @@ namespace Autodesk.CVE.Data.GenIO {
 
                     string[] refs = new string[3];
 
-                    string fileToken = LocalElementReader.ReadLine();
+                    string referenceLine = LocalElementReader.ReadLine();
                     // The group code is in columns 12 to 15 and is read even when the point references
                     // are skipped.
-                    string label = fileToken.Substring( 12, 4 );
+                    string label = referenceLine.Substring( 12, 4 );
                     if( !skipPointRefs ) {
                         //Now read the Point references
-                        refs[0] = fileToken.Substring( 0, 4 );
-                        refs[1] = fileToken.Substring( 4, 4 );
-                        refs[2] = fileToken.Substring( 8, 4 );
+                        refs[0] = referenceLine.Substring( 0, 4 );
+                        refs[1] = referenceLine.Substring( 4, 4 );
+                        refs[2] = referenceLine.Substring( 8, 4 );
                     }
 
                     //Read the Points but check if any are null
@@ -372,13 +372,13 @@ namespace Autodesk.CVE.Data.GenIO {
                     }
 
                     string[] refs = new string[3];
-                    string fileToken = LocalElementReader.ReadLine();
-                    string label = fileToken.Substring( 12, 4 );
+                    string referenceLine = LocalElementReader.ReadLine();
+                    string label = referenceLine.Substring( 12, 4 );
                     if( !skipPointRefs ) {
                         //Now read the Point references
-                        refs[0] = fileToken.Substring( 0, 4 );
-                        refs[1] = fileToken.Substring( 4, 4 );
-                        refs[2] = fileToken.Substring( 8, 4 );
+                        refs[0] = referenceLine.Substring( 0, 4 );
+                        refs[1] = referenceLine.Substring( 4, 4 );
+                        refs[2] = referenceLine.Substring( 8, 4 );
                     }
 
                     //Read the Points but check if any are null
