@@ -158,7 +158,7 @@ namespace Autodesk.CVE.Data.GenIO {
             Clear( false );
             CreateElementReader( fileName );
 
-            // Each triangle takes nine lines: one adjoining line, one label line, three point
+            // Each triangle takes eight lines: one adjoining line, one label line, three point
             // lines and three trailing lines.
             int numLoops = _triangulationOption.NumTriangles;
 
@@ -179,7 +179,7 @@ namespace Autodesk.CVE.Data.GenIO {
                     //Read as much as possible for this face
                     if( skipAdjoining ) {
                         // The line is still consumed when adjoining data is skipped so the reader
-                        // stays in step with the nine-line record.
+                        // stays in step with the eight-line record.
                         LocalElementReader.ReadLine();
                     } else {
                         //Read the adjoining indices first
@@ -699,7 +699,7 @@ namespace Autodesk.CVE.Data.GenIO {
                 if( string.IsNullOrEmpty( group ) ) {
                     group = "    ";
                 }
-                // Each face takes nine lines, matching what Read expects: adjoining indices padded
+                // Each face takes eight lines, matching what Read expects: adjoining indices padded
                 // to 8 plus six zero fields, the group code at column 12, three point lines built
                 // from 23-character D fields, and three zero lines. References are not written, so
                 // breaklines do not survive a round trip.
