@@ -607,20 +607,20 @@ namespace Autodesk.Civil.GenIO
 		/// </summary>
 		private void AddDebugFeatures()
 		{
-			System.Windows.Forms.ToolStripMenuItem menuItem = new ToolStripMenuItem();
-			menuItem.Image = Properties.Resources.Debug_Info;
-			menuItem.Name = "miDebugDumpElement";
-			menuItem.Size = new System.Drawing.Size(174, 22);
-			menuItem.Text = "Dump Debug Information";
-			menuItem.Click += new System.EventHandler(miDebugDumpElement_Click);
-			this.ctmElements.Items.Add(menuItem);
-			System.Windows.Forms.ToolStripMenuItem menuItem2 = new ToolStripMenuItem();
-			menuItem2.Image = Properties.Resources.Debug_Info;
-			menuItem2.Name = "miDebugDumpModel";
-			menuItem2.Size = new System.Drawing.Size(174, 22);
-			menuItem2.Text = "Dump Debug Information";
-			menuItem2.Click += new System.EventHandler(miDebugDumpModel_Click);
-			this.ctmModels.Items.Add(menuItem2);
+			System.Windows.Forms.ToolStripMenuItem elementMenuItem = new ToolStripMenuItem();
+			elementMenuItem.Image = Properties.Resources.Debug_Info;
+			elementMenuItem.Name = "miDebugDumpElement";
+			elementMenuItem.Size = new System.Drawing.Size(174, 22);
+			elementMenuItem.Text = "Dump Debug Information";
+			elementMenuItem.Click += new System.EventHandler(miDebugDumpElement_Click);
+			this.ctmElements.Items.Add(elementMenuItem);
+			System.Windows.Forms.ToolStripMenuItem modelMenuItem = new ToolStripMenuItem();
+			modelMenuItem.Image = Properties.Resources.Debug_Info;
+			modelMenuItem.Name = "miDebugDumpModel";
+			modelMenuItem.Size = new System.Drawing.Size(174, 22);
+			modelMenuItem.Text = "Dump Debug Information";
+			modelMenuItem.Click += new System.EventHandler(miDebugDumpModel_Click);
+			this.ctmModels.Items.Add(modelMenuItem);
 
 		}
 		#endregion Helpers
@@ -1257,10 +1257,10 @@ namespace Autodesk.Civil.GenIO
                 // is used, with byte-order-mark detection enabled.
                 var fileStream = new FileStream(importOptions.FileName, FileMode.Open, FileAccess.Read);
                 var streamReader = new StreamReader(fileStream, Encoding.ASCII, true, 128);
-                string str;
-                while ((str = streamReader.ReadLine()) != null)
+                string line;
+                while ((line = streamReader.ReadLine()) != null)
                 {
-                    if (str.ToLowerInvariant().StartsWith("geni"))
+                    if (line.ToLowerInvariant().StartsWith("geni"))
                     {
                         streamReader.Close();
                         fileStream.Close();
@@ -1347,12 +1347,12 @@ namespace Autodesk.Civil.GenIO
             // The whole elapsed time, to a fraction of a millisecond, divided by 1000 gives
             // seconds, so even a scan shorter than a millisecond gives a finite rate below.
             var elapsedTime = highTimer.ElapsedTime.Milliseconds / 1000.0f;
-            // The rate is characters per second despite its name. For example, 50,000 characters
+            // The rate is characters per second. For example, 50,000 characters
             // in 0.25 s gives 200,000.
-            var kiloCharsPerSec = (long)(charactersRead / elapsedTime);
+            var charactersPerSecond = (long)(charactersRead / elapsedTime);
 
             var fileInfo = new StringBuilder();
-            fileInfo.AppendFormat(Localizer.GetString("SUIScanComplete"), elapsedTime, kiloCharsPerSec);
+            fileInfo.AppendFormat(Localizer.GetString("SUIScanComplete"), elapsedTime, charactersPerSecond);
 
             if (errorsEncountered)
             {
@@ -1412,9 +1412,9 @@ namespace Autodesk.Civil.GenIO
 
             LogEvent("Importing selected geometry. Please wait...", 4);
 
-            // warnCount holds the number of elements selected for import, not a warning count. It
-            // is compared with importedElements to decide whether everything was built.
-            var warnCount = reader.NumberOfSelectedElements;
+            // totalSelectedElements holds the number of elements selected for import. It is
+            // compared with importedElements to decide whether everything was built.
+            var totalSelectedElements = reader.NumberOfSelectedElements;
             var importedElements = 0;
             // ReadEventHandler counts skipped elements into this field during ReadData.
             warningElements = 0;
@@ -1458,17 +1458,17 @@ namespace Autodesk.Civil.GenIO
             if (errorsEncountered)
             {
                 LogEvent(string.Format(CultureInfo.InvariantCulture,
-                    Localizer.GetString("SUIErrorsDuringRead"), importedElements, warnCount));
+                    Localizer.GetString("SUIErrorsDuringRead"), importedElements, totalSelectedElements));
             }
 
             if (warningElements != 0)
             {
                 LogEvent(string.Format(CultureInfo.InvariantCulture, Localizer.GetString("SUINotAllElementsImported"),
-                    importedElements - warningElements, warnCount), 5);
+                    importedElements - warningElements, totalSelectedElements), 5);
             }
 
             // we are done.
-            if (warnCount == importedElements && !errorsEncountered && warningElements == 0)
+            if (totalSelectedElements == importedElements && !errorsEncountered && warningElements == 0)
             {
                 LogEvent(Localizer.GetString("SUIImportComplete"), 4);
             }
@@ -2942,9 +2942,9 @@ namespace Autodesk.Civil.GenIO
         // The configuration file opens in its associated program, and this waits for that program
         // to close, unless an open one was reused and no process started. The UI is blocked until
         // then, and the layer list is reloaded afterwards. A failure is shown.
-        using var exeFile = new Process() { StartInfo = { FileName = importOptions.LayerMatcher.ConfigurationFile, UseShellExecute = true } };
-        if (exeFile.Start())
-          exeFile.WaitForExit();
+        using var processMaskEdit = new Process() { StartInfo = { FileName = importOptions.LayerMatcher.ConfigurationFile, UseShellExecute = true } };
+        if (processMaskEdit.Start())
+          processMaskEdit.WaitForExit();
         importOptions = GetImportOptions();
         importOptions.LayerMatcher.FillListView(this.lvLayerMasks);
         Gio.OptionsImport = importOptions;
