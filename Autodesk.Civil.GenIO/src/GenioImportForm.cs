@@ -296,7 +296,7 @@ namespace Autodesk.Civil.GenIO
 
 			// Only 80% of the label width is allowed for the path, leaving a margin. For example,
 			// a 200 px label gives a 160 px limit. A height of 0 lets the height follow the text.
-			TextRenderer.MeasureText(pathSubString, font, new Size((int)((double)width * 0.80), 0), formatFlags | TextFormatFlags.ModifyString);
+			TextRenderer.MeasureText(pathSubString, font, new Size((int)(width * 0.80), 0), formatFlags | TextFormatFlags.ModifyString);
 
 			// The copy now holds the ellipsis form, for example with middle folders replaced by
 			// "...", so it can be shown in a narrow label.
@@ -2795,8 +2795,7 @@ namespace Autodesk.Civil.GenIO
         Filter = Localizer.GetString("OFDFilter"),
         FilterIndex = 0
       };
-      var dialogResult = ofd.ShowDialog();
-      if (dialogResult == DialogResult.OK)  {
+      if (ofd.ShowDialog() == DialogResult.OK)  {
         var options = GetImportOptions();
         options.FileName = ofd.FileName;
         // The file name and folder are stored even when no rescan follows, so the next open dialog
@@ -2912,8 +2911,7 @@ namespace Autodesk.Civil.GenIO
         FilterIndex = 0,
         InitialDirectory = Path.GetDirectoryName(lblLayerLabelMaskFile.Tag!.ToString())
       };
-      var dialogResult = ofd.ShowDialog();
-      if (dialogResult == DialogResult.OK) {
+      if (ofd.ShowDialog() == DialogResult.OK) {
         lblLayerLabelMaskFile.Tag = ofd.FileName;
         lblLayerLabelMaskFile.Text = PathShortener(ofd.FileName, lblLayerLabelMaskFile.Width, lblLayerLabelMaskFile.Font, TextFormatFlags.PathEllipsis);
       }
@@ -2928,8 +2926,7 @@ namespace Autodesk.Civil.GenIO
         ShowNewFolderButton = true,
         Description = Localizer.GetString("FBTitleDefaultPointFileFolder")
       };
-      var dialogResult = fbd.ShowDialog();
-      if (dialogResult == DialogResult.OK) {
+      if (fbd.ShowDialog() == DialogResult.OK) {
         lblPointFilesFolder.Tag = fbd.SelectedPath;
         lblPointFilesFolder.Text = PathShortener(fbd.SelectedPath, lblPointFilesFolder.Width, lblPointFilesFolder.Font, TextFormatFlags.PathEllipsis);
       }
