@@ -747,7 +747,7 @@ namespace Autodesk.Civil.GenIO
 
             // This runs only when the form really closes, not on a closing attempt cancelled above.
             ImportOptionsToRegistry();
-            LogEvent(Localizer.GetString("SUIRegenerating"), 4);
+            LogEvent(Localizer.GetString("SUIRegenerating"), ImageIndexEventOk);
             // Pumps pending messages so the list view repaints with the regenerating entry before
             // ZoomExtents holds the UI thread.
             System.Windows.Forms.Application.DoEvents();
@@ -760,7 +760,7 @@ namespace Autodesk.Civil.GenIO
         private void LogEvent(string eventText)
         {
             // Defaults to image index 0.
-            LogEvent(eventText, 0);
+            LogEvent(eventText, ImageIndexEventError);
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace Autodesk.Civil.GenIO
             if(isNew)
             {
                 System.Windows.Forms.ListViewItem lvItem = new System.Windows.Forms.ListViewItem(name);
-                lvItem.ImageIndex = 1;
+                lvItem.ImageIndex = ImageIndexEventFound;
                 // Three empty sub-items pad the row to the event list's four columns: event,
                 // model, element and type.
                 lvItem.SubItems.Add("");
@@ -801,7 +801,7 @@ namespace Autodesk.Civil.GenIO
             System.Windows.Forms.ListViewItem lvItem = new System.Windows.Forms.ListViewItem(details);
             // Image index 0 marks a problem entry and also gets a pink background. The plain
             // LogEvent overload uses index 0 without the colour.
-            if (imageIndex == 0)
+            if (imageIndex == ImageIndexEventError)
                 lvItem.BackColor = System.Drawing.Color.Pink;
             lvItem.ImageIndex = imageIndex;
             
@@ -1410,7 +1410,7 @@ namespace Autodesk.Civil.GenIO
             // import proces.
             tcMain.TabPages.Remove(tpOptions);
 
-            LogEvent("Importing selected geometry. Please wait...", 4);
+            LogEvent("Importing selected geometry. Please wait...", ImageIndexEventOk);
 
             // totalSelectedElements holds the number of elements selected for import. It is
             // compared with importedElements to decide whether everything was built.
@@ -1464,13 +1464,13 @@ namespace Autodesk.Civil.GenIO
             if (warningElements != 0)
             {
                 LogEvent(string.Format(CultureInfo.InvariantCulture, Localizer.GetString("SUINotAllElementsImported"),
-                    importedElements - warningElements, totalSelectedElements), 5);
+                    importedElements - warningElements, totalSelectedElements), ImageIndexEventWarning);
             }
 
             // we are done.
             if (totalSelectedElements == importedElements && !errorsEncountered && warningElements == 0)
             {
-                LogEvent(Localizer.GetString("SUIImportComplete"), 4);
+                LogEvent(Localizer.GetString("SUIImportComplete"), ImageIndexEventOk);
             }
 
             //mark unavailable elements
@@ -1492,13 +1492,13 @@ namespace Autodesk.Civil.GenIO
 
                         if (genioElement.IsValidRead && string.IsNullOrEmpty(genioElement.CannotBuildReason))
                         {
-                            genioElement.ListItem.ImageIndex = 4;
+                            genioElement.ListItem.ImageIndex = ImageIndexElementOkImported;
                             genioElement.ListItem.SubItems[4].Text =
                                 Localizer.GetString("SUISuccessfulImport");
                         }
                         else
                         {
-                            genioElement.ListItem.ImageIndex = 5;
+                            genioElement.ListItem.ImageIndex = ImageIndexElementNotOkImported;
                             genioElement.ListItem.SubItems[4].Text = Localizer.GetString("SUISkipBuild") +
                                                                      genioElement.CannotBuildReason;
                         }
@@ -1576,7 +1576,7 @@ namespace Autodesk.Civil.GenIO
         private void DuplicateElementFoundEventHandler(object sender, GenioScanItemEventArgs e)
         {
             LogEvent(string.Format(CultureInfo.InvariantCulture,
-                Localizer.GetString("SUIDuplicateFoundAt"), e.Name, e.LineNumber), 3);
+                Localizer.GetString("SUIDuplicateFoundAt"), e.Name, e.LineNumber), ImageIndexEventDupe);
             Application.DoEvents();
         }
 
@@ -1675,7 +1675,7 @@ namespace Autodesk.Civil.GenIO
                 {
                     errorsEncountered = true;
                     LogReaderEvent(e.Model.Name, genioElement.Name, genioElement.ElementType,
-                        Localizer.GetString("SUIFailedBuildException"), 0);
+                        Localizer.GetString("SUIFailedBuildException"), ImageIndexEventError);
                     Application.DoEvents();
                 }
             }
@@ -1683,7 +1683,7 @@ namespace Autodesk.Civil.GenIO
             {
                 warningElements++;
                 LogReaderEvent(e.Model.Name, genioElement.Name, genioElement.ElementType,
-                    Localizer.GetString("SUISkipBuild") + genioElement.CannotBuildReason, 5);
+                    Localizer.GetString("SUISkipBuild") + genioElement.CannotBuildReason, ImageIndexEventWarning);
                 Application.DoEvents();
             }
         }
@@ -1912,11 +1912,11 @@ namespace Autodesk.Civil.GenIO
                 {
                     // Image 2 is the plain element image and 3 the selected one, matching the flag
                     // passed.
-                    SelectElements(selectedModel, false, 2);
+                    SelectElements(selectedModel, false, ImageIndexElementOk);
                 }
                 else
                 {
-                    SelectElements(selectedModel, true, 3);
+                    SelectElements(selectedModel, true, ImageIndexElementOkSelected);
                 }
 
                 UpdateModelSelectionStatus(selectedModel);
@@ -1936,7 +1936,7 @@ namespace Autodesk.Civil.GenIO
         /// </param>
         private void miSelectAllModels_Click(object sender, EventArgs e)
         {
-            SelectElements(true, 3);
+            SelectElements(true, ImageIndexElementOkSelected);
         }
 
         /// <summary>
@@ -1953,7 +1953,7 @@ namespace Autodesk.Civil.GenIO
         /// </param>
         private void miDeselectAllModels_Click(object sender, EventArgs e)
         {
-            SelectElements(false, 2);
+            SelectElements(false, ImageIndexElementOk);
         }
 
         /// <summary>
@@ -1969,7 +1969,7 @@ namespace Autodesk.Civil.GenIO
         {
             if (selectedModel != null)
             {
-                SelectElements(selectedModel, true, 3);
+                SelectElements(selectedModel, true, ImageIndexElementOkSelected);
 
                 UpdateModelSelectionStatus(selectedModel);
 
@@ -1990,7 +1990,7 @@ namespace Autodesk.Civil.GenIO
         {
             if (selectedModel != null)
             {
-                SelectElements(selectedModel, false, 2);
+                SelectElements(selectedModel, false, ImageIndexElementOk);
 
                 UpdateModelSelectionStatus(selectedModel);
 
@@ -2111,24 +2111,24 @@ namespace Autodesk.Civil.GenIO
 
             // Image precedence: invalid (0) overrides unsupported (1), which overrides plain (2);
             // selected (3) is applied last and overrides all three.
-            li.ImageIndex = 2;
+            li.ImageIndex = ImageIndexElementOk;
 
             if (!elm.IsSupported)
             {
                 li.ForeColor = SystemColors.GrayText;
-                li.ImageIndex = 1;
+                li.ImageIndex = ImageIndexElementUnsupported;
             }
 
             if (!elm.IsValid)
             {
                 li.ForeColor = SystemColors.GrayText;
-                li.ImageIndex = 0;
+                li.ImageIndex = ImageIndexElementInvalid;
             }
 
             if (elm.IsSelected)
             {
                 li.Checked = true;
-                li.ImageIndex = 3;
+                li.ImageIndex = ImageIndexElementOkSelected;
             }
             else
             {
@@ -2339,7 +2339,7 @@ namespace Autodesk.Civil.GenIO
             {
                 // As in the model menu versions, UpdateModelSelectionStatus keeps the model's
                 // IsSelected flag and image in step.
-                SelectElements(selectedModel, true, 3);
+                SelectElements(selectedModel, true, ImageIndexElementOkSelected);
 
                 UpdateModelSelectionStatus(selectedModel);
 
@@ -2360,7 +2360,7 @@ namespace Autodesk.Civil.GenIO
         {
             if (selectedModel != null)
             {
-                SelectElements(selectedModel, false, 2);
+                SelectElements(selectedModel, false, ImageIndexElementOk);
 
                 UpdateModelSelectionStatus(selectedModel);
 
@@ -2741,22 +2741,22 @@ namespace Autodesk.Civil.GenIO
       // elements across all models.
       if (0 == this.tscbSelection.SelectedIndex) {
         if (selectedModel is not null) {
-          SelectElements(selectedModel, (GenioElementType)(this.tscbElementType.SelectedItem!), true, 3);
+          SelectElements(selectedModel, (GenioElementType)(this.tscbElementType.SelectedItem!), true, ImageIndexElementOkSelected);
           UpdateModelSelectionStatus(selectedModel);
         }
       } else {
-        SelectElements((GenioElementType)(this.tscbElementType.SelectedItem!), true, 3);
+        SelectElements((GenioElementType)(this.tscbElementType.SelectedItem!), true, ImageIndexElementOkSelected);
       }
     }
 
     private void tsbDeselectElementsByType_Click(object sender, EventArgs e) {
       if (0 == this.tscbSelection.SelectedIndex) {
         if (selectedModel is not null) {
-          SelectElements(selectedModel, (GenioElementType)(this.tscbElementType.SelectedItem!), false, 2);
+          SelectElements(selectedModel, (GenioElementType)(this.tscbElementType.SelectedItem!), false, ImageIndexElementOk);
           UpdateModelSelectionStatus(selectedModel);
         }
       } else {
-        SelectElements((GenioElementType)(this.tscbElementType.SelectedItem!), false, 2);
+        SelectElements((GenioElementType)(this.tscbElementType.SelectedItem!), false, ImageIndexElementOk);
       }
     }
 
@@ -2765,11 +2765,11 @@ namespace Autodesk.Civil.GenIO
       if (!String.IsNullOrEmpty(this.tstbElementMask.Text)) {
         if (0 == this.tscbSelection.SelectedIndex) {
           if (selectedModel is not null) {
-            SelectElements(selectedModel, this.tstbElementMask.Text, true, 3);
+            SelectElements(selectedModel, this.tstbElementMask.Text, true, ImageIndexElementOkSelected);
             UpdateModelSelectionStatus(selectedModel);
           }
         } else {
-          SelectElements(this.tstbElementMask.Text, true, 3);
+          SelectElements(this.tstbElementMask.Text, true, ImageIndexElementOkSelected);
         }
       }
     }
@@ -2778,11 +2778,11 @@ namespace Autodesk.Civil.GenIO
       if (!String.IsNullOrEmpty(this.tstbElementMask.Text)) {
         if (0 == this.tscbSelection.SelectedIndex) {
           if (selectedModel is not null) {
-            SelectElements(selectedModel, this.tstbElementMask.Text, false, 2);
+            SelectElements(selectedModel, this.tstbElementMask.Text, false, ImageIndexElementOk);
             UpdateModelSelectionStatus(selectedModel);
           }
         } else {
-          SelectElements(this.tstbElementMask.Text, false, 2);
+          SelectElements(this.tstbElementMask.Text, false, ImageIndexElementOk);
         }
       }
     }
@@ -2815,7 +2815,7 @@ namespace Autodesk.Civil.GenIO
           importOptions = options;
           importOptions.Assign(reader);
           Gio.OptionsImport = importOptions;
-          this.tcMain.SelectedIndex = 0;
+          this.tcMain.SelectedIndex = TabSelection;
           StartFileScan();
         }
       }
@@ -2955,7 +2955,7 @@ namespace Autodesk.Civil.GenIO
       // index again does not raise this event again.
       if (allowFormClosing) {
         // Returning to the first tab rescans the opened file if options changed on another tab.
-        if (this.tcMain.SelectedIndex == 0) {
+        if (this.tcMain.SelectedIndex == TabSelection) {
           var fileName = importOptions.FileName;
           if (!string.IsNullOrEmpty(fileName)) {
             var options = GetImportOptions();
@@ -2969,7 +2969,7 @@ namespace Autodesk.Civil.GenIO
           }
         }
       } else {
-        this.tcMain.SelectedIndex = 0;
+        this.tcMain.SelectedIndex = TabSelection;
       }
     }
 
