@@ -195,12 +195,12 @@ public partial class MxImportForm : Form
         // Not allow checking for elements that failed to read or be imported
         updatingElements = true;
 
-        for (int mdl = 0; mdl < reader.Data.ModelCount; mdl++)
+        for (int modelIndex = 0; modelIndex < reader.Data.ModelCount; modelIndex++)
         {
-            var model = reader.Data[mdl];
-            for (int elm = 0; elm < model.ElementCount; elm++)
+            var model = reader.Data[modelIndex];
+            for (int elementIndex = 0; elementIndex < model.ElementCount; elementIndex++)
             {
-                var element = model[elm];
+                var element = model[elementIndex];
                 // Elements handled by this import are grayed out and unchecked. Icon 4 marks a
                 // successful build, and icon 5 marks a skip or a failure together with its reason.
                 if (element.IsUnavailable)
@@ -1016,15 +1016,15 @@ public partial class MxImportForm : Form
                 {
                     lvElements.BeginUpdate();
 
-                    for (int elm = 0; elm < selectedModel.ElementCount; elm++)
+                    for (int i = 0; i < selectedModel.ElementCount; i++)
                     {
-                        var mdl = selectedModel[elm];
+                        var element = selectedModel[i];
                         // Elements that are both valid and supported are always listed, so only
                         // the others are added or removed.
-                        if (mdl.IsValid && mdl.IsSupported)
+                        if (element.IsValid && element.IsSupported)
                             continue;
 
-                        lvElements.Items.Add(GetElementListItem(mdl));
+                        lvElements.Items.Add(GetElementListItem(element));
                     }
 
                     lvElements.EndUpdate();
@@ -1041,13 +1041,13 @@ public partial class MxImportForm : Form
                 {
                     lvElements.BeginUpdate();
 
-                    for (int elm = 0; elm < selectedModel.ElementCount; elm++)
+                    for (int i = 0; i < selectedModel.ElementCount; i++)
                     {
-                        var mdl = selectedModel[elm];
-                        if (mdl.IsValid && mdl.IsSupported)
+                        var element = selectedModel[i];
+                        if (element.IsValid && element.IsSupported)
                             continue;
 
-                        lvElements.Items.Remove(GetElementListItem(mdl));
+                        lvElements.Items.Remove(GetElementListItem(element));
                     }
 
                     lvElements.EndUpdate();
