@@ -109,8 +109,7 @@ public partial class MxImportForm : Form
 
             for (int ofs = 0; ofs < mdl.ElementCount; ofs++)
             {
-                var elm = mdl[ofs];
-                GetElementListItem(elm);
+                GetElementListItem(mdl[ofs]);
             }
         }
 
@@ -527,8 +526,7 @@ public partial class MxImportForm : Form
         if (pattern.IndexOf('#') == -1 && pattern.IndexOf('*') == -1 && pattern.IndexOf('?') == -1)
             return new Regex(@"\b" + pattern + @"\b");
 
-        string regexPattern = pattern.Replace("#", @"\d").Replace("?", ".").Replace("*", ".*");
-        return new Regex(regexPattern);
+        return new Regex(pattern.Replace("#", @"\d").Replace("?", ".").Replace("*", ".*"));
     }
 
     /// <summary>
