@@ -17,11 +17,11 @@ namespace Autodesk.Civil.Mx {
 			// models.
 			if (tscbSelection.SelectedIndex == 0) {
 				if (selectedModel != null) {
-					SelectElements(selectedModel, (MxElementType)tscbElementType.SelectedItem, false, 2);
+					SelectElements(selectedModel, (MxElementType)tscbElementType.SelectedItem, false, ImageIndexElementOk);
 					UpdateModelSelectionStatus(selectedModel);
 				}
 			} else {
-				SelectElements((MxElementType)tscbElementType.SelectedItem, false, 2);
+				SelectElements((MxElementType)tscbElementType.SelectedItem, false, ImageIndexElementOk);
 			}
 		}
 
@@ -30,11 +30,11 @@ namespace Autodesk.Civil.Mx {
 			if (!string.IsNullOrEmpty(tstbElementMask.Text)) {
 				if (tscbSelection.SelectedIndex == 0) {
 					if (selectedModel != null) {
-						SelectElements(selectedModel, tstbElementMask.Text, true, 3);
+						SelectElements(selectedModel, tstbElementMask.Text, true, ImageIndexElementOkSelected);
 						UpdateModelSelectionStatus(selectedModel);
 					}
 				} else {
-					SelectElements(tstbElementMask.Text, true, 3);
+					SelectElements(tstbElementMask.Text, true, ImageIndexElementOkSelected);
 				}
 			}
 		}
@@ -44,11 +44,11 @@ namespace Autodesk.Civil.Mx {
 			if (!string.IsNullOrEmpty(tstbElementMask.Text)) {
 				if (tscbSelection.SelectedIndex == 0) {
 					if (selectedModel != null) {
-						SelectElements(selectedModel, tstbElementMask.Text, false, 2);
+						SelectElements(selectedModel, tstbElementMask.Text, false, ImageIndexElementOk);
 						UpdateModelSelectionStatus(selectedModel);
 					}
 				} else {
-					SelectElements(tstbElementMask.Text, false, 2);
+					SelectElements(tstbElementMask.Text, false, ImageIndexElementOk);
 				}
 			}
 		}
@@ -87,7 +87,7 @@ namespace Autodesk.Civil.Mx {
 					importOptions.Assign(reader);
 					Gio.OptionsImport = importOptions;
 
-					tcMain.SelectedIndex = 0;
+					tcMain.SelectedIndex = TabSelection;
 					StartFileScan();
 				}
 			}
@@ -261,13 +261,13 @@ namespace Autodesk.Civil.Mx {
 		private void tcMain_SelectedIndexChanged(object sender, EventArgs e) {
 			// While allowFormClosing is false the first tab cannot be left.
 			if (!allowFormClosing) {
-				tcMain.SelectedIndex = 0;
+				tcMain.SelectedIndex = TabSelection;
 				return;
 			}
 
 			// Options edited on other tabs may call for a rescan, so it is checked on return to
 			// the first tab. Nothing happens if no file has been opened.
-			if (tcMain.SelectedIndex == 0) {
+			if (tcMain.SelectedIndex == TabSelection) {
 				string fileName = importOptions.FileName;
 
 				if (!string.IsNullOrEmpty(fileName)) {

@@ -149,7 +149,7 @@ namespace Autodesk.Civil.Mx
 
             // Image 4 marks the regenerate message. DoEvents lets the list paint it before
             // ZoomExtents holds the UI thread.
-            LogEvent(Localizer.GetString("SUIRegenerating"), 4);
+            LogEvent(Localizer.GetString("SUIRegenerating"), ImageIndexEventOk);
             Application.DoEvents();
 
             Gio.AppAcad.ZoomExtents();
@@ -162,7 +162,7 @@ namespace Autodesk.Civil.Mx
 
         private void LogEvent(string eventText)
         {
-            LogEvent(eventText, 0);
+            LogEvent(eventText, ImageIndexEventError);
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Autodesk.Civil.Mx
             ListViewItem item;
 
             item = new ListViewItem(name + " (" + timeStampString + ")");
-            item.ImageIndex = 1;
+            item.ImageIndex = ImageIndexEventFound;
             item.SubItems.Add("");
             item.SubItems.Add("");
             item.SubItems.Add("");
@@ -210,7 +210,7 @@ namespace Autodesk.Civil.Mx
 
             // Image index 0 is also the default used by LogEvent(string). Only reader events with
             // that index are shaded pink.
-            if (imageIndex == 0)
+            if (imageIndex == ImageIndexEventError)
             {
                 item.BackColor = Color.Pink;
             } // if

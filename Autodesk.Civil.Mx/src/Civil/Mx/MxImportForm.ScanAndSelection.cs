@@ -138,7 +138,7 @@ public partial class MxImportForm : Form
         // Remove Options tab (and store it, to re-add at this function 
         // end - MXCAD-919)
         tcMain.TabPages.Remove(tpOptions);
-        LogEvent($"Importing selected geometry. Please wait...", 4);
+        LogEvent($"Importing selected geometry. Please wait...", ImageIndexEventOk);
 
         // The count is taken before reading, so it can be compared with the number of elements
         // actually read.
@@ -184,12 +184,12 @@ public partial class MxImportForm : Form
         // Skipped elements count as read, so they are subtracted. For example, 10 read with 3
         // skipped reports 7 imported out of the selected total.
         if (warningElements != 0)
-            LogEvent(string.Format(CultureInfo.InvariantCulture, Localizer.GetString("SUINotAllElementsImported"), numberElementsRead - warningElements, totalSelectedElements), 5);
+            LogEvent(string.Format(CultureInfo.InvariantCulture, Localizer.GetString("SUINotAllElementsImported"), numberElementsRead - warningElements, totalSelectedElements), ImageIndexEventWarning);
 
         // Completion is reported only when every selected element was read, with no errors and no
         // skips.
         if ((totalSelectedElements == numberElementsRead) && !errorsEncountered && warningElements == 0)
-            LogEvent(Localizer.GetString("SUIImportComplete"), 4);
+            LogEvent(Localizer.GetString("SUIImportComplete"), ImageIndexEventOk);
 
         // Not allow checking for elements that failed to read or be imported
         updatingElements = true;
@@ -208,12 +208,12 @@ public partial class MxImportForm : Form
                     element.ListItem.Checked = false;
                     if (element.IsValidRead && string.IsNullOrEmpty(element.CannotBuildReason))
                     {
-                        element.ListItem.ImageIndex = 4;
+                        element.ListItem.ImageIndex = ImageIndexElementOkImported;
                         element.ListItem.SubItems[4].Text = Localizer.GetString("SUISuccessfulImport");
                     }
                     else
                     {
-                        element.ListItem.ImageIndex = 5;
+                        element.ListItem.ImageIndex = ImageIndexElementNotOkImported;
                         element.ListItem.SubItems[4].Text = Localizer.GetString("SUISkipBuild") + element.CannotBuildReason;
                     }
                 }
@@ -290,14 +290,14 @@ public partial class MxImportForm : Form
             if (!importBuilder.BuildDispatch(e.Model, e.ElementIndex, reader))
             {
                 errorsEncountered = true;
-                LogReaderEvent(e.Model.Name, element.Name, element.ElementType, Localizer.GetString("SUIFailedBuildException"), 0);
+                LogReaderEvent(e.Model.Name, element.Name, element.ElementType, Localizer.GetString("SUIFailedBuildException"), ImageIndexEventError);
                 Application.DoEvents();
             }
         }
         else
         {
             warningElements++;
-            LogReaderEvent(e.Model.Name, element.Name, element.ElementType, Localizer.GetString("SUISkipBuild") + element.CannotBuildReason, 5);
+            LogReaderEvent(e.Model.Name, element.Name, element.ElementType, Localizer.GetString("SUISkipBuild") + element.CannotBuildReason, ImageIndexEventWarning);
             Application.DoEvents();
         }
     }
@@ -471,9 +471,9 @@ public partial class MxImportForm : Form
         // A double-click toggles the whole model: it clears all elements if any are selected, and
         // otherwise selects all of them.
         if (selectedModel.IsSelected)
-            SelectElements(selectedModel, false, 2);
+            SelectElements(selectedModel, false, ImageIndexElementOk);
         else
-            SelectElements(selectedModel, true, 3);
+            SelectElements(selectedModel, true, ImageIndexElementOkSelected);
 
         UpdateModelSelectionStatus(selectedModel);
         StatusModelDetails(selectedModel);
@@ -481,12 +481,12 @@ public partial class MxImportForm : Form
 
     private void miSelectAllModels_Click(object sender, EventArgs e)
     {
-        SelectElements(true, 3);
+        SelectElements(true, ImageIndexElementOkSelected);
     }
 
     private void miDeselectAllModels_Click(object sender, EventArgs e)
     {
-        SelectElements(false, 2);
+        SelectElements(false, ImageIndexElementOk);
     }
 
     private void miSelectAllStringsInModel_Click(object sender, EventArgs e)
@@ -494,7 +494,7 @@ public partial class MxImportForm : Form
         if (selectedModel == null)
             return;
 
-        SelectElements(selectedModel, true, 3);
+        SelectElements(selectedModel, true, ImageIndexElementOkSelected);
         UpdateModelSelectionStatus(selectedModel);
         StatusModelDetails(selectedModel);
     }
@@ -504,7 +504,7 @@ public partial class MxImportForm : Form
         if (selectedModel == null)
             return;
 
-        SelectElements(selectedModel, false, 2);
+        SelectElements(selectedModel, false, ImageIndexElementOk);
         UpdateModelSelectionStatus(selectedModel);
         StatusModelDetails(selectedModel);
     }
@@ -583,24 +583,24 @@ public partial class MxImportForm : Form
 
         // Later checks override earlier ones: invalid (0) wins over unsupported (1), which wins
         // over supported (2). Selected (3) is applied last.
-        li.ImageIndex = 2; // Supported - selectable
+        li.ImageIndex = ImageIndexElementOk; // Supported - selectable
 
         if (!elm.IsSupported)
         {
             li.ForeColor = SystemColors.GrayText; // Unsupported - gray
-            li.ImageIndex = 1;
+            li.ImageIndex = ImageIndexElementUnsupported;
         }
 
         if (!elm.IsValid)
         {
             li.ForeColor = SystemColors.GrayText; // Invalid - gray
-            li.ImageIndex = 0;
+            li.ImageIndex = ImageIndexElementInvalid;
         }
 
         if (elm.IsSelected)
         {
             li.Checked = true;
-            li.ImageIndex = 3;
+            li.ImageIndex = ImageIndexElementOkSelected;
         }
         else
         {
@@ -744,7 +744,7 @@ public partial class MxImportForm : Form
         if (selectedModel == null)
             return;
 
-        SelectElements(selectedModel, true, 3);
+        SelectElements(selectedModel, true, ImageIndexElementOkSelected);
         UpdateModelSelectionStatus(selectedModel);
         StatusModelDetails(selectedModel);
     }
@@ -754,7 +754,7 @@ public partial class MxImportForm : Form
         if (selectedModel == null)
             return;
 
-        SelectElements(selectedModel, false, 2);
+        SelectElements(selectedModel, false, ImageIndexElementOk);
         UpdateModelSelectionStatus(selectedModel);
         StatusModelDetails(selectedModel);
     }
@@ -1073,13 +1073,13 @@ public partial class MxImportForm : Form
         {
             if (selectedModel != null)
             {
-                SelectElements(selectedModel, (MxElementType)tscbElementType.SelectedItem, true, 3);
+                SelectElements(selectedModel, (MxElementType)tscbElementType.SelectedItem, true, ImageIndexElementOkSelected);
                 UpdateModelSelectionStatus(selectedModel);
             }
         }
         else
         {
-            SelectElements((MxElementType)tscbElementType.SelectedItem, true, 3);
+            SelectElements((MxElementType)tscbElementType.SelectedItem, true, ImageIndexElementOkSelected);
         }
     }
 }
