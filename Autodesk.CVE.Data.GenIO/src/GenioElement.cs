@@ -344,7 +344,7 @@ namespace Autodesk.CVE.Data.GenIO
             if (key != null)
             {
                 CloseReader();
-                throw new GenioException(Localizer.GetString(key), GenioErrorReason.Format, (IGenioOption)LocalFormatOption);
+                throw new GenioException(Localizer.GetString(key), GenioErrorReason.Format, LocalFormatOption);
             }
             return LocalFormatOption;
         }
