@@ -175,14 +175,14 @@ public class GenioGeometryString : GenioElement
             // The count is taken first so that the result array can be sized exactly. It must use
             // the same blank test as the loop below, or the index would overrun or leave trailing
             // default records.
-            int num = NumRecordsWithHorizontalCode;
+            int count = NumRecordsWithHorizontalCode;
 
             // Callers must handle null here rather than an empty array when no record has a
             // horizontal code.
-            if (num == 0)
+            if (count == 0)
                 return null;
 
-            Record[] records = new Record[num];
+            Record[] records = new Record[count];
 
             int idx = 0;
 
@@ -228,12 +228,12 @@ public class GenioGeometryString : GenioElement
         {
             // This uses the same count-then-fill pattern as the horizontal codes. The count and
             // the loop must test Vcode in the same way.
-            int num = NumRecordsWithVerticalCode;
+            int count = NumRecordsWithVerticalCode;
 
-            if (num == 0)
+            if (count == 0)
                 return null;
 
-            Record[] records = new Record[num];
+            Record[] records = new Record[count];
 
             int idx = 0;
 
@@ -652,14 +652,14 @@ public class GenioGeometryString : GenioElement
                 List<GenioAlignmentEntityType> entityTypes = GetAlignmentEntityTypesList();
 
                 int badEntity = 0;
-                string ee = string.Empty;
+                string badCode = string.Empty;
 
                 for (int i = 0; i < entityTypes.Count; i++)
                 {
                     if (entityTypes[i] == GenioAlignmentEntityType.InvalidCode)
                     {
                         badEntity++;
-                        ee = _records[i].Hcode.Trim().ToUpperInvariant();
+                        badCode = _records[i].Hcode.Trim().ToUpperInvariant();
                         // Only the first unrecognised code is reported, and the loop stops there.
                         break;
                     }
@@ -667,7 +667,7 @@ public class GenioGeometryString : GenioElement
 
                 if (badEntity > 0)
                 {
-                    CannotBuildReason = Localizer.GetString("CannotBuildUnrecognizedHCode") + " (" + ee + ")";
+                    CannotBuildReason = Localizer.GetString("CannotBuildUnrecognizedHCode") + " (" + badCode + ")";
                     return false;
                 }
 
@@ -836,14 +836,14 @@ public class GenioGeometryString : GenioElement
 
     public GenioGeometryString.Record[] GetAllRecords()
     {
-        Record[] arr = new Record[_records.Count];
+        Record[] records = new Record[_records.Count];
 
         for (int i = 0; i < _records.Count; i++)
         {
-            arr[i] = _records[i];
+            records[i] = _records[i];
         }
 
-        return arr;
+        return records;
     }
 
     /// <summary>
