@@ -186,18 +186,18 @@ namespace Autodesk.CVE.Data.GenIO
         public override string GetOutputChunk(bool includeFormatOrderAngle)
         {
             StringBuilder sb = new();
-            string comment = string.Empty;
+            string prefix = string.Empty;
             // When commented, every output line gets the same three-space prefix, including the
             // header and the terminator lines.
-            if (IsCommented) comment = "   ";
-            sb.Append(GetFormattedComments(comment));
-            sb.Append(GenioFormatter.AsStringHeader(comment, LocalStringOption, ElementType, includeFormatOrderAngle, OutputUpperCase));
+            if (IsCommented) prefix = "   ";
+            sb.Append(GetFormattedComments(prefix));
+            sb.Append(GenioFormatter.AsStringHeader(prefix, LocalStringOption, ElementType, includeFormatOrderAngle, OutputUpperCase));
 
             for (int index = 0; index < _records.Count; index++)
             {
                 // X and Y are written as stored, so any origin added on read stays in the output.
-                sb.AppendFormat("{0}{1}{2}{3}\r\n", comment, GenioFormatter.AsD2317(_records[index].Vector.X), GenioFormatter.AsD2317(_records[index].Vector.Y), GenioFormatter.AsD2317(_records[index].Vector.Z));
-                sb.AppendFormat("{0}{1}{2}{3}\r\n", comment, GenioFormatter.AsD2317(_records[index].Chainage), GenioFormatter.AsD2317(_records[index].Bearing), GenioFormatter.AsD2317(_records[index].HorizontalRadius));
+                sb.AppendFormat("{0}{1}{2}{3}\r\n", prefix, GenioFormatter.AsD2317(_records[index].Vector.X), GenioFormatter.AsD2317(_records[index].Vector.Y), GenioFormatter.AsD2317(_records[index].Vector.Z));
+                sb.AppendFormat("{0}{1}{2}{3}\r\n", prefix, GenioFormatter.AsD2317(_records[index].Chainage), GenioFormatter.AsD2317(_records[index].Bearing), GenioFormatter.AsD2317(_records[index].HorizontalRadius));
             }
             // An empty string writes only comments and header, with no terminator pair.
             if (_records.Count > 0)
@@ -205,8 +205,8 @@ namespace Autodesk.CVE.Data.GenIO
                 int index = _records.Count - 1;
                 // The terminator record reuses the last record's Z, chainage, bearing and radius
                 // so it has six fields like the rest, keeping it in line for a reader.
-                sb.AppendFormat("{0}{1}{2}{3}\r\n", comment, GenioFormatter.AsD2317(LocalStringOption.TerminatorX), GenioFormatter.AsD2317(LocalStringOption.TerminatorY), GenioFormatter.AsD2317(_records[index].Vector.Z));
-                sb.AppendFormat("{0}{1}{2}{3}\r\n", comment, GenioFormatter.AsD2317(_records[index].Chainage), GenioFormatter.AsD2317(_records[index].Bearing), GenioFormatter.AsD2317(_records[index].HorizontalRadius));
+                sb.AppendFormat("{0}{1}{2}{3}\r\n", prefix, GenioFormatter.AsD2317(LocalStringOption.TerminatorX), GenioFormatter.AsD2317(LocalStringOption.TerminatorY), GenioFormatter.AsD2317(_records[index].Vector.Z));
+                sb.AppendFormat("{0}{1}{2}{3}\r\n", prefix, GenioFormatter.AsD2317(_records[index].Chainage), GenioFormatter.AsD2317(_records[index].Bearing), GenioFormatter.AsD2317(_records[index].HorizontalRadius));
             }
             return sb.ToString();
         }
