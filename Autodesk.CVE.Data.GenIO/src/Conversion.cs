@@ -100,29 +100,29 @@ namespace Autodesk.CVE.Data.GenIO {
             try {
                 //Same as GMS although in different order
                 // At least four digits before the point, so 530 reads as 0°05'30".
-                string d = angle.ToString( "0000.###############", CultureInfo.InvariantCulture );
-                int dpIndex = d.IndexOf( ".", StringComparison.OrdinalIgnoreCase );
+                string text = angle.ToString( "0000.###############", CultureInfo.InvariantCulture );
+                int dpIndex = text.IndexOf( ".", StringComparison.OrdinalIgnoreCase );
                 double sec;
                 double min;
                 double intPart;
                 if( dpIndex == -1 ) {
-                    sec = double.Parse( d.Substring( d.Length - 2 ), CultureInfo.InvariantCulture );
-                    min = double.Parse( d.Substring( d.Length - 4, 2 ), CultureInfo.InvariantCulture );
+                    sec = double.Parse( text.Substring( text.Length - 2 ), CultureInfo.InvariantCulture );
+                    min = double.Parse( text.Substring( text.Length - 4, 2 ), CultureInfo.InvariantCulture );
                     // When there are four digits or fewer the degrees are zero, so 3015 means
                     // 0°30'15".
-                    if( d.Length - 4 <= 0 ) {
+                    if( text.Length - 4 <= 0 ) {
                         intPart = 0;
                     } else {
-                        intPart = double.Parse( d.Substring( 0, d.Length - 4 ), CultureInfo.InvariantCulture );
+                        intPart = double.Parse( text.Substring( 0, text.Length - 4 ), CultureInfo.InvariantCulture );
                     }
                 } else {
                     // Seconds start two digits before the decimal point and keep the fraction.
-                    sec = double.Parse( d.Substring( dpIndex - 2 ), CultureInfo.InvariantCulture );
-                    min = double.Parse( d.Substring( dpIndex - 4, 2 ), CultureInfo.InvariantCulture );
+                    sec = double.Parse( text.Substring( dpIndex - 2 ), CultureInfo.InvariantCulture );
+                    min = double.Parse( text.Substring( dpIndex - 4, 2 ), CultureInfo.InvariantCulture );
                     if( dpIndex - 4 <= 0 ) {
                         intPart = 0;
                     } else {
-                        intPart = double.Parse( d.Substring( 0, dpIndex - 4 ), CultureInfo.InvariantCulture );
+                        intPart = double.Parse( text.Substring( 0, dpIndex - 4 ), CultureInfo.InvariantCulture );
                     }
                 }
 
